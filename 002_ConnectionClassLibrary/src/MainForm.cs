@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 using System.Collections.Generic;
 
-using ConnectionConfig;
+using static ConnectionClassLibrary.ConnectionConfig;
 
 namespace ConnectionClassLibrary
 {
