@@ -658,6 +658,7 @@ namespace ConnectionClassLibrary
                                 // The receive thread is started before NS is assigned.
                                 // TCP_DataReceived checks only the socket state, not NS.
                                 RecieveThread = new Thread(new ThreadStart(TCP_DataReceived));
+                                RecieveThread.IsBackground = true;
                                 RecieveThread.Start();
 
                                 if (NS != null)

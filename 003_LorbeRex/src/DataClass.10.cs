@@ -6,7 +6,6 @@ namespace LorbeRex
     using System.Runtime.InteropServices;
     using System.Collections.Generic;
 
-    using ConnectionClassLibrary.Panel_PCI;
 
     using ConnectionClassLibrary;
 

@@ -16,7 +16,6 @@ namespace LorbeRex
         #region Send Configuration
 
         #region MIRENO
-        public LibSMXReport.ReportGenerator ReportGen;
 
         public bool MIRENOSendConfig(out string error_message, bool warn = true)
         {
@@ -240,15 +239,15 @@ namespace LorbeRex
             switch (MyParentClass.Device_Type)
             {
                 case Connected_Device_Type.Compact:
-                    if (ConnectClass.Upload(ConfigArray, UploadCommand.SET_USER_CONFIGURATION) == Upload_State.Ok) Config_OK = UploadState.Success;
+                    if (ConnectClass.Upload(ConfigArray, UploadCommand.Config) == Upload_State.Success) Config_OK = UploadState.Success;
                     break;
                 case Connected_Device_Type.Modular:
                     // Each sector is erased before its upload; any step that fails stops the chain
                     // and leaves Config_OK at None, which is reported as a send failure.
-                    if (ConnectClass.SetFlashSector(Command_Code.SET_FLASH_USER_VARIABLES_SECTOR_4K)) // erase USER variable memory
-                        if (ConnectClass.Upload(ConfigArray, UploadCommand.SET_USER_CONFIGURATION) == Upload_State.Ok)
-                            if (ConnectClass.SetFlashSector(Command_Code.SET_FLASH_USER_PROGRAM_FLASH_SECTORS)) // erase USER bootloader memory    
-                                if (ConnectClass.Upload(MyParentClass.ProgBuffer, UploadCommand.SET_USER_CONFIGURATION) == Upload_State.Ok)
+                    if (ConnectClass.SetFlashSector(Command_Code.DS_SETFLASHSECTOR1)) // erase USER variable memory
+                        if (ConnectClass.Upload(ConfigArray, UploadCommand.Config) == Upload_State.Success)
+                            if (ConnectClass.SetFlashSector(Command_Code.DS_SETFLASHSECTOR2)) // erase USER bootloader memory    
+                                if (ConnectClass.Upload(MyParentClass.ProgBuffer, UploadCommand.Config) == Upload_State.Success)
                                     Config_OK = UploadState.Success;
                     break;
             }
@@ -277,7 +276,7 @@ namespace LorbeRex
                 switch (MyParentClass.Device_Type)
                 {
                     case Connected_Device_Type.Compact:
-                        if (ConnectClass.Upload(ConfigArray, UploadCommand.SET_OTC) != Upload_State.Ok)
+                        if (ConnectClass.Upload(ConfigArray, UploadCommand.Offset_Table) != Upload_State.Success)
                         {
                             error_message = FastTranslate.Translate("cannot Send Offset Table !", MyParentClass.languageID);
                             if (warn)
@@ -287,8 +286,8 @@ namespace LorbeRex
                         }
                         break;
                     case Connected_Device_Type.Modular:
-                        if (ConnectClass.SetFlashSector(Command_Code.SET_FLASH_SCANDATA_SECTOR_U1C))
-                            if (ConnectClass.Upload(ConfigArray, UploadCommand.SET_USER_CONFIGURATION) != Upload_State.Ok)
+                        if (ConnectClass.SetFlashSector(Command_Code.DS_MIRENO_OFFSETS))
+                            if (ConnectClass.Upload(ConfigArray, UploadCommand.Config) != Upload_State.Success)
                             {
                                 error_message = FastTranslate.Translate("cannot Send Offset Table !", MyParentClass.languageID);
                                 if (warn)
@@ -332,7 +331,7 @@ namespace LorbeRex
                         Marshal.Copy(ptr, ConfigArray, 0, Marshal.SizeOf(CRC_Table_Compact));
                         Marshal.FreeHGlobal(ptr);
                         
-                        if (ConnectClass.Upload(ConfigArray, UploadCommand.SET_CRC) != Upload_State.Ok)
+                        if (ConnectClass.Upload(ConfigArray, UploadCommand.CRC) != Upload_State.Success)
                         {
                             error_message = FastTranslate.Translate("cannot Send CRC table !", MyParentClass.languageID);
                             if (warn)
@@ -380,7 +379,7 @@ namespace LorbeRex
 
                         // The modular CRC table goes as a raw command payload inside the stop-mode
                         // packet rather than through Upload.
-                        Command Cmd = new Command(ConnectClass.ConnectedDeviceType, Command_Code.SET_USER_PACKAGE_ACCESS_LOCK_SETTINGS, 0, ConnectClass.CurrentSendMode);
+                        Command Cmd = new Command(ConnectClass.ConnectedDeviceType, Command_Code.DS_MIRENO_CRC, 0, ConnectClass.CurrentSendMode);
                         Buffer.BlockCopy(ConfigArray, 0, Cmd.StopModeSendPacket.Data, 0, Marshal.SizeOf(CRC_Table_Modular));
                         
                         if (ConnectClass.SendCommand(ref Cmd) != Command_State.Success)
@@ -463,20 +462,22 @@ namespace LorbeRex
 
                     switch (MyParentClass.Device_Type)
                     {
-                        // SimpleL and SimpleS take the plain single upload path, as Compact does;
-                        // they have no sector erase.
-                        case Connected_Device_Type.SimpleL:
-                        case Connected_Device_Type.SimpleS:
-                            if (ConnectClass.Upload(ConfigArray, UploadCommand.SET_USER_CONFIGURATION) == Upload_State.Ok) state = UploadState.Success;
-                            break;
+                        // ConnectionClassLibrary has no device types SimpleL and SimpleS, so
+                        // their case below stays out.
+//                        // SimpleL and SimpleS take the plain single upload path, as Compact does;
+//                        // they have no sector erase.
+//                        case Connected_Device_Type.SimpleL:
+//                        case Connected_Device_Type.SimpleS:
+//                            if (ConnectClass.Upload(ConfigArray, UploadCommand.Config) == Upload_State.Success) state = UploadState.Success;
+//                            break;
                         case Connected_Device_Type.Compact:
-                            if (ConnectClass.Upload(ConfigArray, UploadCommand.SET_USER_CONFIGURATION) == Upload_State.Ok) state = UploadState.Success;
+                            if (ConnectClass.Upload(ConfigArray, UploadCommand.Config) == Upload_State.Success) state = UploadState.Success;
                             break;
                         case Connected_Device_Type.Modular:
-                            if (ConnectClass.SetFlashSector(Command_Code.SET_FLASH_USER_VARIABLES_SECTOR_4K)) // erase USER variable memory
-                                if (ConnectClass.Upload(ConfigArray, UploadCommand.SET_USER_CONFIGURATION) == Upload_State.Ok)
-                                    if (ConnectClass.SetFlashSector(Command_Code.SET_FLASH_USER_PROGRAM_FLASH_SECTORS)) // erase USER bootloader memory    
-                                        if (ConnectClass.Upload(MyParentClass.ProgBuffer, UploadCommand.SET_USER_CONFIGURATION) == Upload_State.Ok)
+                            if (ConnectClass.SetFlashSector(Command_Code.DS_SETFLASHSECTOR1)) // erase USER variable memory
+                                if (ConnectClass.Upload(ConfigArray, UploadCommand.Config) == Upload_State.Success)
+                                    if (ConnectClass.SetFlashSector(Command_Code.DS_SETFLASHSECTOR2)) // erase USER bootloader memory    
+                                        if (ConnectClass.Upload(MyParentClass.ProgBuffer, UploadCommand.Config) == Upload_State.Success)
                                             state = UploadState.Success;
                             break;
                     }

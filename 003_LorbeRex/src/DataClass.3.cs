@@ -318,14 +318,14 @@ namespace LorbeRex
 
             switch (MyParentClass.Device_Type)
             { 
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Compact:
+                case ConnectionConfig.Connected_Device_Type.Compact:
 
                     // Return values are read as 2 for an unsupported firmware and 0 for
                     // information that could not be read. A device type not listed here keeps the
                     // value 0.
                     boarding_state = this.IsSupportVersion(Config.MinMIRENOSupportVersion_Compact);
                     break;
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Modular:
+                case ConnectionConfig.Connected_Device_Type.Modular:
 
                     boarding_state = this.IsSupportVersion(Config.MinMIRENOSupportVersion_Modular);
                     break;
@@ -360,7 +360,7 @@ namespace LorbeRex
 
             switch (MyParentClass.Device_Type)
             {
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Compact:
+                case ConnectionConfig.Connected_Device_Type.Compact:
 
                     // On a Compact device the CRC is set on the structure and the result is
                     // written back into Device.Cfg at the same offset 500. The CRC stage later
@@ -370,7 +370,7 @@ namespace LorbeRex
                     System.Buffer.BlockCopy(cfg, 0, Device.Cfg, 500, cfg.Length);
                     break;
 
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Modular:
+                case ConnectionConfig.Connected_Device_Type.Modular:
 
                     // On a Modular device the CRC is set in place through the refs, and ProgBuffer
                     // is also updated. That buffer is uploaded after the configuration sector, so
@@ -412,20 +412,20 @@ namespace LorbeRex
             //Send ABL all 
             switch (MyParentClass.Device_Type)
             {
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Compact:
+                case ConnectionConfig.Connected_Device_Type.Compact:
 
-                    if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.MIRENO) == ConnectionConfig.Upload_State.STATE100)
+                    if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.Config) == ConnectionConfig.Upload_State.Success)
                         STAGE = UploadState.Success;                   
                     break;
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Modular:
+                case ConnectionConfig.Connected_Device_Type.Modular:
 
                     // Modular upload order is: select the configuration sector, send cfg, select
                     // the program sector, then send ProgBuffer. STAGE becomes Success only if all
                     // four steps succeed, and a failure at any step stops the rest.
-                    if (ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.C125_Set_Configuration_Sektor))
-                        if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.MIRENO) == ConnectionConfig.Upload_State.STATE100)
-                            if (ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.C127_Set_Prog_Sektor))
-                                if (ConnectClass.Upload(MyParentClass.ProgBuffer, ConnectionConfig.UploadCommand.MIRENO) == ConnectionConfig.Upload_State.STATE100)
+                    if (ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.DS_SETFLASHSECTOR1))
+                        if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.Config) == ConnectionConfig.Upload_State.Success)
+                            if (ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.DS_SETFLASHSECTOR2))
+                                if (ConnectClass.Upload(MyParentClass.ProgBuffer, ConnectionConfig.UploadCommand.Config) == ConnectionConfig.Upload_State.Success)
                                     STAGE = UploadState.Success;
                     break;
             }
@@ -452,25 +452,25 @@ namespace LorbeRex
             //Send offset table
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Modular:
+                case ConnectionConfig.Connected_Device_Type.Modular:
 
                     // STAGE is still Success from the configuration stage. The upload below runs
                     // only if selecting the sector keeps it that way.
-                    if (!ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.C225_Set_ALL_Sektor)) STAGE = UploadState.Error;
+                    if (!ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.DS_MIRENO_OFFSETS)) STAGE = UploadState.Error;
                             
                     if (STAGE == UploadState.Success)//set flash sektor ok , download 
                     {
-                        if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.MIRENO) == ConnectionConfig.Upload_State.STATE100)
+                        if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.Config) == ConnectionConfig.Upload_State.Success)
                             STAGE = UploadState.Success;
                         else STAGE = UploadState.Error;
                     }                            
                     break;
 
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Compact:
+                case ConnectionConfig.Connected_Device_Type.Compact:
 
                     // Compact sends the offset table with its own command, MIRENO_OFFSET, and needs
                     // no sector switch.
-                    if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.MIRENO_OFFSET) == ConnectionConfig.Upload_State.STATE100)
+                    if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.Offset_Table) == ConnectionConfig.Upload_State.Success)
                         STAGE = UploadState.Success;
                     else STAGE = UploadState.Error;
                     break;
@@ -495,7 +495,7 @@ namespace LorbeRex
 
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Compact:
+                case ConnectionConfig.Connected_Device_Type.Compact:
 
                     // The array is pinned so that its address stays fixed while PtrToStructure
                     // reads it. The handle is freed as soon as the structure has been copied out.
@@ -522,12 +522,12 @@ namespace LorbeRex
                     Marshal.Copy(buffer, cfg, 0, Marshal.SizeOf(smx_CRC_Compact));
                     Marshal.FreeHGlobal(buffer);
 
-                    if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.MIRENO_CRC) == ConnectionConfig.Upload_State.STATE100)
+                    if (ConnectClass.Upload(cfg, ConnectionConfig.UploadCommand.CRC) == ConnectionConfig.Upload_State.Success)
                         STAGE = UploadState.Success;
                     else STAGE = UploadState.Error;
                     break;
 
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Modular:
+                case ConnectionConfig.Connected_Device_Type.Modular:
 
                     GCHandle comparativefence3 = GCHandle.Alloc(cfg, GCHandleType.Pinned);
 
@@ -542,14 +542,14 @@ namespace LorbeRex
 
                     // Modular does not upload a CRC table. The CRC structure is copied into the
                     // data of a C230 command packet and sent as a command.
-                    ConnectionConfig.Command cmd = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.C230_Set_MIRENO_Mode, 0x00, ConnectClass.CurrentSendMode);
+                    ConnectionConfig.Command cmd = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.DS_MIRENO_CRC, 0x00, ConnectClass.CurrentSendMode);
 
                     buffer = Marshal.AllocHGlobal(Marshal.SizeOf(smx100_CRC_Modular));
                     Marshal.StructureToPtr(smx100_CRC_Modular, buffer, true);
                     Marshal.Copy(buffer, cmd.StopModeSendPacket.Data, 0, Marshal.SizeOf(smx100_CRC_Modular));
                     Marshal.FreeHGlobal(buffer);
 
-                    if (ConnectClass.SendCommand(ref cmd) == ConnectionConfig.Command_State.FinShed)
+                    if (ConnectClass.SendCommand(ref cmd) == ConnectionConfig.Command_State.Success)
                         STAGE = UploadState.Success;
                     else STAGE = UploadState.Error;
 
@@ -565,7 +565,7 @@ namespace LorbeRex
 
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Compact:
+                case ConnectionConfig.Connected_Device_Type.Compact:
 
                     // The downloaded table is stored both as the current table and as the original
                     // one. Null from the download counts as failure.
@@ -575,7 +575,7 @@ namespace LorbeRex
                     else STAGE = UploadState.Error;
                     
                     break;
-                case ConnectionConfig.Connected_Device_Type.Connected_SMX_Modular:
+                case ConnectionConfig.Connected_Device_Type.Modular:
 
                     MyParentClass.CRC_Table_Modular = MyParentClass.OriCRC_Table_Modular = ConnectClass.Download_CRC_TABLE_Modular();
 
@@ -608,15 +608,15 @@ namespace LorbeRex
             {
                 case ".XLSX":
 
-                    return LibSMXReport.ReportGenerator.ReportType.EXCEL;
+                    return LibSMXReport.ReportGenerator.ReportType.excel;
 
                 case ".PDF":
 
-                    return LibSMXReport.ReportGenerator.ReportType.PDF;
+                    return LibSMXReport.ReportGenerator.ReportType.pdf;
 
                 default:
 
-                    return LibSMXReport.ReportGenerator.ReportType.Undefined;                    
+                    return LibSMXReport.ReportGenerator.ReportType.unknown;                    
             }
         }
 
@@ -631,13 +631,13 @@ namespace LorbeRex
             System.Windows.Forms.FileDialog saveas = new SaveFileDialog();
             saveas.AddExtension = true;
 
-            if (CurrentReportType == LibSMXReport.ReportGenerator.ReportType.PDF)
+            if (CurrentReportType == LibSMXReport.ReportGenerator.ReportType.pdf)
             {
                 saveas.Filter = "PDF File (*.pdf)|*.pdf|All Files (*.*)|*.*";
                 saveas.DefaultExt = "pdf";
                 extension = "pdf";
             }
-            else if (CurrentReportType == LibSMXReport.ReportGenerator.ReportType.EXCEL)
+            else if (CurrentReportType == LibSMXReport.ReportGenerator.ReportType.excel)
             {
                 saveas.Filter = "Excel File (*.xlsx)|*.xlsx|All Files (*.*)|*.*";
                 saveas.DefaultExt = "xlsx";

@@ -44,7 +44,7 @@ namespace LorbeRex
             // Modular devices read their template and parameter XML names from the "FilesM" node
             // of ReportDef.xml and compact devices from "Files", so both nodes must exist with
             // "xlsm" and "xmlpmt" children or the indexer returns null and InnerText throws.
-            if (MyParentClass.Device_Type == ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_MODULAR) f += "M";
+            if (MyParentClass.Device_Type == ConnectionConfig.Connected_Device_Type.Modular) f += "M";
             ReportGen.SetTemplate(Path.GetDirectoryName(Application.ExecutablePath) + @"\Report\" + XmlDoc["ReportDef"][f]["xlsm"].InnerText);
             ReportGen.SetXML(Path.GetDirectoryName(Application.ExecutablePath) + @"\Report\" + XmlDoc["ReportDef"][f]["xmlpmt"].InnerText);
             XmlDoc = null;
@@ -61,10 +61,10 @@ namespace LorbeRex
             // both produce the same table layout.
             switch (MyParentClass.Device_Type)
             {
-                case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_COMPACT:
+                case ConnectionConfig.Connected_Device_Type.Compact:
                     ReportGen.AddSetting("NormilizedOffsetTable", true);
                     break;
-                case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_MODULAR:
+                case ConnectionConfig.Connected_Device_Type.Modular:
                     ReportGen.AddSetting("NormilizedOffsetTable", false);
                     break;
             }
@@ -79,10 +79,10 @@ namespace LorbeRex
                 bool found = false;
                 switch (ConnectClass.ConnectedDeviceType)
                 {
-                    case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_COMPACT:
+                    case ConnectionConfig.Connected_Device_Type.Compact:
                         if (MyParentClass.OriCRC_Table_Compact == null) found = true;
                         break;
-                    case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_MODULAR:
+                    case ConnectionConfig.Connected_Device_Type.Modular:
                         if (MyParentClass.OriCRC_Table_Modular == null) found = true;
                         break;
                 }
@@ -113,7 +113,7 @@ namespace LorbeRex
                 // The configuration is read only after the device is in Stop mode, so the variable
                 // table in the report matches a device that is not running.
                 byte[] cfg = null;
-                cfg = ConnectClass.Download(ConnectionConfig.Command_Code.CMD_MCAPI_READ_VARIABLE_TABLE);
+                cfg = ConnectClass.Download(ConnectionConfig.Command_Code.DL_REQDATABLOCK_CFG);
                 if (cfg == null)
                 {
                     error_message = FastTranslate.Translate("Cannot read back device configuration!", MyParentClass.languageID);
@@ -146,7 +146,7 @@ namespace LorbeRex
                 Buffer.BlockCopy(Device.Cfg, 500, temp, 0, temp.Length);
                 switch (MyParentClass.Device_Type)
                 {
-                    case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_COMPACT:
+                    case ConnectionConfig.Connected_Device_Type.Compact:
                         // For compact devices the CRC-stamped block is written back into
                         // Device.Cfg at offset 500, so the in-memory configuration keeps the new
                         // CRCs; the modular branch updates temp and ProgBuffer by reference
@@ -154,7 +154,7 @@ namespace LorbeRex
                         temp = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(temp));
                         Buffer.BlockCopy(temp, 0, Device.Cfg, 500, temp.Length);
                         break;
-                    case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_MODULAR:
+                    case ConnectionConfig.Connected_Device_Type.Modular:
                         MyParentClass.SetCRC_Modular(ref temp, ref MyParentClass.ProgBuffer);
                         break;
                 }
@@ -206,7 +206,7 @@ namespace LorbeRex
 
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_COMPACT:
+                case ConnectionConfig.Connected_Device_Type.Compact:
                     ReportGen.AddSetting("CRC_LDV", MyParentClass.OriCRC_Table_Compact.CRC_LDV);
                     ReportGen.AddSetting("CRC_PDV", MyParentClass.OriCRC_Table_Compact.CRC_PDV);
                     ReportGen.AddSetting("CRC_PEV", MyParentClass.OriCRC_Table_Compact.CRC_PEV);
@@ -215,7 +215,7 @@ namespace LorbeRex
                     ReportGen.AddSetting("BUILD_PDV", MyParentClass.OriCRC_Table_Compact.BuildNr_PDV);
                     ReportGen.AddSetting("BUILD_PEV", MyParentClass.OriCRC_Table_Compact.BuildNr_PEV);
                     break;
-                case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_MODULAR:
+                case ConnectionConfig.Connected_Device_Type.Modular:
                     ReportGen.AddSetting("CRC_LDV", MyParentClass.OriCRC_Table_Modular.CRC_LDV);
                     ReportGen.AddSetting("CRC_PDV", MyParentClass.OriCRC_Table_Modular.CRC_PDV);
                     ReportGen.AddSetting("CRC_PEV", MyParentClass.OriCRC_Table_Modular.CRC_PEV);
@@ -227,7 +227,7 @@ namespace LorbeRex
             }
             ReportGen.SetParamTable(modoffSet);
             // The configuration's PDF setting overrides whatever report type the caller passed in.
-            if (Config.PDFReport) RType = ReportGenerator.ReportType.PDF_REPORT;
+            if (Config.PDFReport) RType = ReportGenerator.ReportType.pdf;
             ReportGen.SetReportType(RType);
             ReportGeneration = true;
             // A failed run counts as a failure only when warn is set; without warn the code goes
@@ -259,10 +259,10 @@ namespace LorbeRex
             // RType because of the PDF override.
             switch (ReportGen.GetReportType())
             {
-                case ReportGenerator.ReportType.XLSX_REPORT:
+                case ReportGenerator.ReportType.excel:
                     MyParentClass.ExportReportFileName += ".xlsx";
                     break;
-                case ReportGenerator.ReportType.PDF_REPORT:
+                case ReportGenerator.ReportType.pdf:
                     MyParentClass.ExportReportFileName += ".pdf";
                     break;
             }
@@ -322,7 +322,7 @@ namespace LorbeRex
             //read from device
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_COMPACT:
+                case ConnectionConfig.Connected_Device_Type.Compact:
                     CRC_Table_Compact = ConnectClass.Download_CRC_TABLE_Compact();
 
                     // Any difference between the stored and the read table, in any field, means
@@ -338,7 +338,7 @@ namespace LorbeRex
                     pdv = MyParentClass.CRC_Table_Compact.CRC_PDV;
                     pev = MyParentClass.CRC_Table_Compact.CRC_PEV;
                     break;
-                case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_MODULAR:
+                case ConnectionConfig.Connected_Device_Type.Modular:
                     CRC_Table_Modular = ConnectClass.Download_CRC_TABLE_Modular();
                     if (!MyParentClass.CRC_Table_Modular.Equals(CRC_Table_Modular))
                     {
@@ -382,21 +382,21 @@ namespace LorbeRex
             {
                 // The published state is captured before GotoRun, because it decides how long to
                 // wait for the device to report it is running.
-                bool Published = ((ConnectClass.Device_State == ConnectionConfig.Device_State.STOP_MODE_PUBLISHED));
+                bool Published = ((ConnectClass.Device_State == ConnectionConfig.Device_State.Stop));
                 DateTime StartTime = DateTime.Now;
                 if (!SkipRun)
                 {
                     if (ConnectClass.GotoRun)
                     {
-                        if (ConnectClass.Connection_Media != ConnectionConfig.Connect_Media.COM_PORT)
+                        if (ConnectClass.Connection_Media != ConnectionConfig.Connect_Media.Serial)
                         {
                             if (Published)
                             {
                                 // Polls every 500 ms until the device reports a running state or
                                 // FirmwareRetriveTimeout runs out.
                                 while (DateTime.Now.Subtract(StartTime).TotalMilliseconds < ConnectionConfig.FirmwareRetriveTimeout &&
-                                       (!(ConnectClass.Connection_State == ConnectionConfig.Connect_State.IDLE && ConnectClass.Device_State == ConnectionConfig.Device_State.RUNNING_MODE) ||
-                                        ConnectClass.Device_State != ConnectionConfig.Device_State.RUNNING_MODE_PUBLISHED))
+                                       (!(ConnectClass.Connection_State == ConnectionConfig.Connect_State.Connected && ConnectClass.Device_State == ConnectionConfig.Device_State.Run) ||
+                                        ConnectClass.Device_State != ConnectionConfig.Device_State.Run))
                                     ConnectClass.Wait(500);
                             }
                             else
@@ -409,7 +409,7 @@ namespace LorbeRex
 
                 switch (ConnectClass.ConnectedDeviceType)
                 {
-                    case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_COMPACT:
+                    case ConnectionConfig.Connected_Device_Type.Compact:
                         ConnectionConfig.SystemInfo_Compact_Typ info = null;
                         // System info is polled for up to four times FirmwareRetriveTimeout,
                         // measured from StartTime, and only while the connection stays idle; if
@@ -417,7 +417,7 @@ namespace LorbeRex
                         // null.
                         while (DateTime.Now.Subtract(StartTime).TotalMilliseconds <
                                ConnectionConfig.FirmwareRetriveTimeout*4 &&
-                               ConnectClass.Connection_State == ConnectionConfig.Connect_State.IDLE)
+                               ConnectClass.Connection_State == ConnectionConfig.Connect_State.Connected)
                         {
                             info = ConnectClass.Diag_SystemInfo_Compact;
                             if (info != null)
@@ -439,11 +439,11 @@ namespace LorbeRex
                             ret = true;
                         }
                         break;
-                    case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_MODULAR:
+                    case ConnectionConfig.Connected_Device_Type.Modular:
                         ConnectionConfig.SystemInfo_Modular_Typ systemInfo = null;
                         while (DateTime.Now.Subtract(StartTime).TotalMilliseconds <
                                ConnectionConfig.FirmwareRetriveTimeout*4 &&
-                               ConnectClass.Connection_State == ConnectionConfig.Connect_State.IDLE)
+                               ConnectClass.Connection_State == ConnectionConfig.Connect_State.Connected)
                         {
                             systemInfo = ConnectClass.Diag_SystemInfo_Modular;
                             if (systemInfo != null)
@@ -502,10 +502,10 @@ namespace LorbeRex
             MyParentClass.peXml.Save(ms);
             switch (MyParentClass.Device_Type)
             {
-                case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_COMPACT:
+                case ConnectionConfig.Connected_Device_Type.Compact:
                     gen.AddSetting("NormilizedOffsetTable", true);
                     break;
-                case ConnectionConfig.Connected_Device_Type.CONNECTED_DEVICE_MODULAR:
+                case ConnectionConfig.Connected_Device_Type.Modular:
                     gen.AddSetting("NormilizedOffsetTable", false);
                     break;
             }

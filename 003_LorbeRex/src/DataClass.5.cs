@@ -33,7 +33,7 @@ namespace LorbeRex
             // type falls through with no checksum check.
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.COMPACT:
+                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                     if (MyParentClass.CRC_Table_Compact == null)
                     {
                         error_message = FastTranslate.Translate("CRC not present !", MyParentClass.languageID);
@@ -42,7 +42,7 @@ namespace LorbeRex
                         return false;
                     }
                     break;
-                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.MODULAR:
+                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                     if (MyParentClass.CRC_Table_Modular == null)
                     {
                         error_message = FastTranslate.Translate("CRC not present !", MyParentClass.languageID);
@@ -62,7 +62,7 @@ namespace LorbeRex
             // info cannot be read. Any other result lets the lock continue.
             switch (MyParentClass.Device_Type)
             {
-                case ConnectionConfig.Connected_Device_Type.COMPACT:
+                case ConnectionConfig.Connected_Device_Type.Compact:
                     // Firmware is checked against the minimum for the project's device type
                     // (Device_Type), not the connected type. The two are compared only later.
                     switch (IsSupportVersion(Config.MinMIRENOSupportVersion_Compact))
@@ -81,7 +81,7 @@ namespace LorbeRex
                             return false;
                     }
                     break;
-                case ConnectionConfig.Connected_Device_Type.MODULAR:
+                case ConnectionConfig.Connected_Device_Type.Modular:
                     switch (IsSupportVersion(Config.MinMIRENOSupportVersion_Modular))
                     {
                         case 2:
@@ -159,17 +159,17 @@ namespace LorbeRex
 
             switch (MyParentClass.Device_Type)
             {
-                case ConnectionConfig.Connected_Device_Type.COMPACT:
-                    if (ConnectClass.Upload(ConfigData, ConnectionConfig.UploadCommand.DeviceConfiguration) == ConnectionConfig.Upload_State.SUCCESSFUL_UPLOAD)
+                case ConnectionConfig.Connected_Device_Type.Compact:
+                    if (ConnectClass.Upload(ConfigData, ConnectionConfig.UploadCommand.Config) == ConnectionConfig.Upload_State.Success)
                         up_state = UploadState.Success;
                     break;
-                case ConnectionConfig.Connected_Device_Type.MODULAR:
+                case ConnectionConfig.Connected_Device_Type.Modular:
                     // On modular devices, a locked-config command must succeed before the raw
                     // configuration content is sent. The upload is two steps, and the second runs
                     // only after the first.
-                    ConnectionConfig.Command CFG_SET_MD = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.CMD_SET_DEVICE_CONFIG_LOCKED_P, 0, ConnectClass.CurrentSendMode);
-                    if (ConnectClass.SendCommand(ref CFG_SET_MD) == ConnectionConfig.Command_State.SUCCEEDED)
-                        if (ConnectClass.UploadRaw(ConfigData, ConnectionConfig.Command_Code.CMD_SET_DEVICE_CONFIG_CONTENT_P) == ConnectionConfig.Upload_State.SUCCESSFUL_UPLOAD)
+                    ConnectionConfig.Command CFG_SET_MD = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.DS_MIRENO_VALINIT, 0, ConnectClass.CurrentSendMode);
+                    if (ConnectClass.SendCommand(ref CFG_SET_MD) == ConnectionConfig.Command_State.Success)
+                        if (ConnectClass.UploadRaw(ConfigData, ConnectionConfig.Command_Code.DS_MIRENO_VALCFGORI) == ConnectionConfig.Upload_State.Success)
                             up_state = UploadState.Success;
                     break;
             }
@@ -204,21 +204,21 @@ namespace LorbeRex
     
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.MODULAR:
+                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                     // if last upload successful then only upload validation
                     if (up_state == UploadState.Success)
                     {
 
-                        if (ConnectClass.UploadRaw(ConfigData, ConnectionConfig.Command_Code.CMD_SET_DEVICE_OTABLE_CONTENT_P) == ConnectionConfig.Upload_State.SUCCESSFUL_UPLOAD)
+                        if (ConnectClass.UploadRaw(ConfigData, ConnectionConfig.Command_Code.DS_MIRENO_VALOT) == ConnectionConfig.Upload_State.Success)
                         {
-                            ConnectionConfig.Command CMD_VALIDATE_MD = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.CMD_VALIDATE_DEVICE_CONFIG, 0, ConnectClass.CurrentSendMode);
+                            ConnectionConfig.Command CMD_VALIDATE_MD = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.DS_MIRENO_VALFIN, 0, ConnectClass.CurrentSendMode);
                             byte[] Val_Ret = new byte[6];
                             Boarding = "";
-                            if (ConnectClass.SendCommand(ref CMD_VALIDATE_MD) == ConnectionConfig.Command_State.SUCCEEDED)
+                            if (ConnectClass.SendCommand(ref CMD_VALIDATE_MD) == ConnectionConfig.Command_State.Success)
                                 System.Array.Copy(CMD_VALIDATE_MD.RecievePacket.Data, Val_Ret, 6);
                             else
                             {
-                                ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.RX_TX_Fails;
+                                ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Error;
                                 up_state = UploadState.Error;
                                 error_message = FastTranslate.Translate("Cannot do validation check!", MyParentClass.languageID);
                                 if (warn)
@@ -228,7 +228,7 @@ namespace LorbeRex
 
                             // Transmit_State is set to RX_TX_Fails even after a successful
                             // validate command, before the reply bytes are checked.
-                            ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.RX_TX_Fails;
+                            ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Error;
                             // The validate reply is read as six bytes. Byte 0 is the configuration
                             // result and byte 1 is the offset table result, where 1 means passed.
                             // Bytes 2-3 hold the failing configuration offset and bytes 4-5 hold
@@ -267,8 +267,8 @@ namespace LorbeRex
                             up_state = UploadState.Error;
                     }
                     break;
-                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.COMPACT:
-                    if (ConnectClass.Upload(ConfigData, ConnectionConfig.UploadCommand.OffsetTable) == ConnectionConfig.Upload_State.SUCCESSFUL_UPLOAD)
+                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
+                    if (ConnectClass.Upload(ConfigData, ConnectionConfig.UploadCommand.Offset_Table) == ConnectionConfig.Upload_State.Success)
                         up_state = UploadState.Success;
                     else
                         up_state = UploadState.Error;
@@ -297,7 +297,7 @@ namespace LorbeRex
             // values the device actually holds, not the project's values.
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case ConnectionConfig.Connected_Device_Type.COMPACT:
+                case ConnectionConfig.Connected_Device_Type.Compact:
 
                     ConnectionConfig.MIRENO_CRC_Compact crc_tmpC = ConnectClass.Download_CRC_TABLE_Compact();
                     if (crc_tmpC == null)
@@ -315,7 +315,7 @@ namespace LorbeRex
 
                     break;
 
-                case ConnectionConfig.Connected_Device_Type.MODULAR:
+                case ConnectionConfig.Connected_Device_Type.Modular:
 
                     ConnectionConfig.MIRENO_CRC_Modular crc_tmpM = ConnectClass.Download_CRC_TABLE_Modular();
                     if (crc_tmpM == null)
@@ -348,7 +348,7 @@ namespace LorbeRex
                 if (!ConnectClass.SetConfig_Verified)
                     Validated = false;
 
-                if (ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.MODULAR)
+                if (ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.Modular)
                 {
                     if (!ConnectClass.SetProgram_Verified)
                         Validated = false;

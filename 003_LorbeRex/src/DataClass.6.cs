@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using ConnectionClassLibrary;
-using ConnectionClassLibrary.xml.program;
 using LibSMXReport;
 
 namespace LorbeRex
@@ -95,7 +94,7 @@ namespace LorbeRex
             ConnectClass.Wait(1000);
             Boarding = FastTranslate.Translate("Reading Configuration", MyParentClass.languageID);
             buffer = null;
-            buffer = ConnectClass.Download((ConnectionConfig.Command_Code)smx_cfg.ConfigCommand.CMD_REQUEST_READ,ConnectionConfig.Command_Code.Sub1_Config);
+            buffer = ConnectClass.Download((ConnectionConfig.Command_Code)smx_cfg.ConfigCommand.CMD_REQUEST_READ,ConnectionConfig.Command_Code.DS_SETFLASHSECTOR1);
             if (buffer == null)
             {
                 error_message = FastTranslate.Translate("Cannot read back device configuration!", MyParentClass.languageID);
@@ -139,7 +138,7 @@ namespace LorbeRex
             if (IsPRF || IsSMF)
             {
                 int PRF_CRC = 0;
-                byte[] prfbuf = ConnectClass.Download_PRF(ref PRF_CRC);
+                byte[] prfbuf = ConnectClass.Download_PRF(out PRF_CRC);
                 if (prfbuf != null)
                 {
                     ReportGen.AddBinary(prfbuf);
@@ -160,7 +159,7 @@ namespace LorbeRex
             if (IsSMF)
             {
                 int SMFCRC = 0;
-                byte[] smfbuf = ConnectClass.Download_SMF(ref SMFCRC);
+                byte[] smfbuf = ConnectClass.Download_SMF(out SMFCRC);
                 if (smfbuf != null)
                 {
                     // SMF data read from the device is converted to the program layout before it
@@ -412,7 +411,7 @@ namespace LorbeRex
 
 		// When Config.PDFReport is set, PDF output is forced whatever type the caller asked for.
 		if(Config.PDFReport)
-			RType = ReportGenerator.ReportType.PDF;
+			RType = ReportGenerator.ReportType.pdf;
 
 		ReportGen.SetReportType(RType);
 		// ReportGeneration stays true while the generator runs, and it is cleared on every path
@@ -442,10 +441,10 @@ namespace LorbeRex
 
 		switch (ReportGen.GetReportType())
 		{
-			case ReportGenerator.ReportType.XLSX:
+			case ReportGenerator.ReportType.excel:
 				MyParentClass.MIRENOValidationReportFileName = MyParentClass.MIRENOValidationReportFileName + ".xlsx";
 				break;
-			case ReportGenerator.ReportType.PDF:
+			case ReportGenerator.ReportType.pdf:
 				MyParentClass.MIRENOValidationReportFileName = MyParentClass.MIRENOValidationReportFileName + ".pdf";
 				break;
 		}
@@ -511,7 +510,7 @@ namespace LorbeRex
 
 		ReportGeneration = true;
 		// The reports are passed in the order validation, export, then MIRENO.
-		if(!(1 == ReportGen.GenerateCompleteReport(MyParentClass.ValidationReport,MyParentClass.ExportReport,MyParentClass.MIRENOValidationReport)))
+		if(!(1 == ReportGen.GenerateCompleteReport(MyParentClass.ValidationReport,MyParentClass.ExportReport,MyParentClass.MIRENOValidationReport,MyParentClass.VendorID)))
 		{
 			ReportGeneration = false;
 			error_message = FastTranslate.Translate("Cannot Execute Complete Report !", MyParentClass.languageID);
@@ -536,7 +535,7 @@ namespace LorbeRex
         // The file name is replaced by the chosen full path, or by null if no path is chosen.
         MyParentClass.MIRENOCompleteReportFileName = GetSaveAsPath(MyParentClass.MIRENOCompleteReportFileName,
                                                 MyParentClass.MIRENOCompleteReportFileName,
-                                                ReportGenerator.ReportType.PDF);
+                                                ReportGenerator.ReportType.pdf);
         if (ReportFile != null && ReportFile.Length > 0 && MyParentClass.MIRENOCompleteReportFileName != null)
 	    {
             FileStream outputFile = new FileStream(MyParentClass.MIRENOCompleteReportFileName, FileMode.Create, FileAccess.Write, FileShare.None);

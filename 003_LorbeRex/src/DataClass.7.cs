@@ -1,4 +1,3 @@
-using LorbeRex.DatabaseDataSetTableAdapters;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -9,7 +8,7 @@ using System.IO;
 using System.Xml;
 using LibSMXReport;
 using ConnectionClassLibrary;
-using ConnectionClassLibrary.ConnectionConfig;
+using static ConnectionClassLibrary.ConnectionConfig;
 using ConnectionConfig = ConnectionClassLibrary.ConnectionConfig;
 
 
@@ -42,7 +41,7 @@ namespace LorbeRex
             #region----- if DIF is Connected to Device, else will do Direct Validation --------
             if (!Direct)
             {
-                if (ConnectClass.Connection_State != ConnectionConfig.Connect_State.Running)
+                if (ConnectClass.Connection_State != ConnectionConfig.Connect_State.Connected)
                     ConnectClass.Connect(0, 0);
 
                 MyParentClass.Device_Type = ConnectClass.ConnectedDeviceType;
@@ -69,7 +68,7 @@ namespace LorbeRex
                 ConnectClass.Wait(500);
                 Boarding = FastTranslate.Translate("Reading Configuration", MyParentClass.languageID);
                 temp = null;
-                temp = ConnectClass.Download(ConnectionConfig.Command_Code.PREDEFINED, ConnectionConfig.Command_Code.READ_data_RAM);
+                temp = ConnectClass.Download(ConnectionConfig.Command_Code.DL_REQDATABLOCK_CFG, ConnectionConfig.Command_Code.DS_SETFLASHSECTOR1);
 
                 if (temp == null)
                 {
@@ -82,9 +81,9 @@ namespace LorbeRex
 
                 CfgModularCopy = null;
 
-                if (MyParentClass.Device_Type == Connected_Device_Type.DEVICE_COMPACT2)
+                if (MyParentClass.Device_Type == Connected_Device_Type.Modular)
                 {
-                    CfgModularCopy = ConnectClass.Download(ConnectionConfig.Command_Code.PREDEFINED, ConnectionConfig.Command_Code.READ_data_FLASH);
+                    CfgModularCopy = ConnectClass.Download(ConnectionConfig.Command_Code.DL_REQDATABLOCK_CFG, ConnectionConfig.Command_Code.DS_SETFLASHSECTOR2);
 
                     if (CfgModularCopy == null)
                     {
@@ -97,7 +96,7 @@ namespace LorbeRex
 
                 switch (ConnectClass.ConnectedDeviceType)
                 {
-                    case Connected_Device_Type.DEVICE_COMPACT1:
+                    case Connected_Device_Type.Compact:
                         GCHandle pinnedArraytemp = GCHandle.Alloc(temp, GCHandleType.Pinned);
                         smx_cfg.SMXTransfer_TYP_NoHeader conftransfer = (smx_cfg.SMXTransfer_TYP_NoHeader)Marshal.PtrToStructure(pinnedArraytemp.AddrOfPinnedObject(), typeof(smx_cfg.SMXTransfer_TYP_NoHeader));
                         if (conftransfer.Config.Prf.General_flags != 0)
@@ -107,7 +106,7 @@ namespace LorbeRex
                         pinnedArraytemp.Free();
                         break;
 
-                    case Connected_Device_Type.DEVICE_COMPACT2:
+                    case Connected_Device_Type.Modular:
                         break;
 
                     default:
@@ -120,7 +119,7 @@ namespace LorbeRex
 
                 ReportGen.AddBinary(temp);
 
-                if (MyParentClass.Device_Type == Connected_Device_Type.DEVICE_COMPACT2)
+                if (MyParentClass.Device_Type == Connected_Device_Type.Modular)
                     ReportGen.AddBinary(CfgModularCopy);
 
 
@@ -128,7 +127,7 @@ namespace LorbeRex
                 {
                     int prf_crc = 0;
 
-                    byte[] prfArray = ConnectClass.Download_PRF(ref prf_crc);
+                    byte[] prfArray = ConnectClass.Download_PRF(out prf_crc);
                     if (prfArray != null)
                     {
                         ReportGen.AddBinary(prfArray);
@@ -150,7 +149,7 @@ namespace LorbeRex
                 {
                     int smf_crc = 0;
 
-                    byte[] smfArray = ConnectClass.Download_SMF(ref smf_crc);
+                    byte[] smfArray = ConnectClass.Download_SMF(out smf_crc);
                     if (smfArray != null)
                     {
                         ReportGen.AddBinary(MyParentClass.ReconstructSMF_Device2Prog(smfArray));
@@ -178,12 +177,12 @@ namespace LorbeRex
 
                 switch (MyParentClass.Device_Type)
                 {
-                    case Connected_Device_Type.DEVICE_COMPACT1:
+                    case Connected_Device_Type.Compact:
                         CfgModularCopy = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(CfgModularCopy));
                         Buffer.BlockCopy(CfgModularCopy, 0, Device.Cfg, 500, CfgModularCopy.Length);
                         break;
 
-                    case Connected_Device_Type.DEVICE_COMPACT2:
+                    case Connected_Device_Type.Modular:
                         MyParentClass.SetCRC_Modular(ref CfgModularCopy, ref MyParentClass.ProgBuffer);
                         break;
 
@@ -193,7 +192,7 @@ namespace LorbeRex
 
                 ReportGen.AddBinary(CfgModularCopy);
 
-                if (MyParentClass.Device_Type == Connected_Device_Type.DEVICE_COMPACT2)
+                if (MyParentClass.Device_Type == Connected_Device_Type.Modular)
                 {
 
                     temp = new byte[MyParentClass.ProgBuffer.Length];
@@ -210,7 +209,7 @@ namespace LorbeRex
 
                 switch (MyParentClass.Device_Type)
                 {
-                    case Connected_Device_Type.DEVICE_COMPACT1:
+                    case Connected_Device_Type.Compact:
                         GCHandle pinnedArraytemp = GCHandle.Alloc(CfgModularCopy, GCHandleType.Pinned);
                         smx_cfg.SMXTransfer_TYP_NoHeader conftransfer = (smx_cfg.SMXTransfer_TYP_NoHeader)Marshal.PtrToStructure(pinnedArraytemp.AddrOfPinnedObject(), typeof(smx_cfg.SMXTransfer_TYP_NoHeader));
                         if (conftransfer.Config.Prf.General_flags != 0)
@@ -220,7 +219,7 @@ namespace LorbeRex
                         pinnedArraytemp.Free();
                         break;
 
-                    case Connected_Device_Type.DEVICE_COMPACT2:
+                    case Connected_Device_Type.Modular:
                         break;
 
 
@@ -281,7 +280,7 @@ namespace LorbeRex
 
             string zName = "Files";
 
-            if (MyParentClass.Device_Type == Connected_Device_Type.DEVICE_COMPACT2)
+            if (MyParentClass.Device_Type == Connected_Device_Type.Modular)
                 zName = zName + "M";//modular
 
 
@@ -347,10 +346,10 @@ namespace LorbeRex
 
             switch (MyParentClass.Device_Type)
             {
-                case Connected_Device_Type.DEVICE_COMPACT1:
+                case Connected_Device_Type.Compact:
                     ReportGen.AddSetting("NormilizedOffsetTable", true);
                     break;
-                case Connected_Device_Type.DEVICE_COMPACT2:
+                case Connected_Device_Type.Modular:
                     ReportGen.AddSetting("NormilizedOffsetTable", false);
                     break;
 
@@ -367,7 +366,7 @@ namespace LorbeRex
 
             //Force pdf with current settings
             if (Config.PDFReport)
-                RType = ReportGenerator.ReportType.PDF;
+                RType = ReportGenerator.ReportType.pdf;
 
 
 
@@ -400,10 +399,10 @@ namespace LorbeRex
 
                 switch (ReportGen.GetReportType())
                 {
-                    case ReportGenerator.ReportType.EXCEL:
+                    case ReportGenerator.ReportType.excel:
                         MyParentClass.ValidationReportFileName = MyParentClass.ValidationReportFileName + ".xlsx";
                         break;
-                    case ReportGenerator.ReportType.PDF:
+                    case ReportGenerator.ReportType.pdf:
                         MyParentClass.ValidationReportFileName = MyParentClass.ValidationReportFileName + ".pdf";
                         break;
                 }
@@ -490,10 +489,10 @@ namespace LorbeRex
 
                 switch (MyParentClass.Device_Type)
                 {
-                    case Connected_Device_Type.DEVICE_COMPACT1:
+                    case Connected_Device_Type.Compact:
                         CfgModularCopy = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(CfgModularCopy), 0);
                         break;
-                    case Connected_Device_Type.DEVICE_COMPACT2:
+                    case Connected_Device_Type.Modular:
                         MyParentClass.SetCRC_Modular(ref CfgModularCopy, ref MyParentClass.ProgBuffer);
                         break;
                 }
@@ -512,17 +511,17 @@ namespace LorbeRex
                     Boarding = FastTranslate.Translate("Sending Configuration", MyParentClass.languageID);
                     switch (MyParentClass.Device_Type)
                     {
-                        case Connected_Device_Type.DEVICE_COMPACT1:
-                            if (ConnectClass.Upload(CfgModularCopy, UploadCommand.WRITE_data_RAM_UPLOAD_STRUCT) == Upload_State.OK)
+                        case Connected_Device_Type.Compact:
+                            if (ConnectClass.Upload(CfgModularCopy, UploadCommand.Config) == Upload_State.Success)
                                 UploadCurrentConfi = UploadState.Success;
                             break;
-                        case Connected_Device_Type.DEVICE_COMPACT2:
+                        case Connected_Device_Type.Modular:
                             //Prepare flash sector to write
-                            if (ConnectClass.SetFlashSector(Command_Code.WRITE_data_FLASH_PREPARE_SECTOR_32))
-                                if (ConnectClass.Upload(CfgModularCopy, UploadCommand.WRITE_data_RAM_UPLOAD_STRUCT) == Upload_State.OK)
-                                    if (ConnectClass.SetFlashSector(Command_Code.WRITE_data_FLASH_PREPARE_SECTOR_12_3_4))
+                            if (ConnectClass.SetFlashSector(Command_Code.DS_SETFLASHSECTOR1))
+                                if (ConnectClass.Upload(CfgModularCopy, UploadCommand.Config) == Upload_State.Success)
+                                    if (ConnectClass.SetFlashSector(Command_Code.DS_SETFLASHSECTOR2))
                                         //Send Program
-                                        if (ConnectClass.Upload(MyParentClass.ProgBuffer, UploadCommand.WRITE_data_RAM_UPLOAD_STRUCT) == Upload_State.OK)
+                                        if (ConnectClass.Upload(MyParentClass.ProgBuffer, UploadCommand.Config) == Upload_State.Success)
                                             UploadCurrentConfi = UploadState.Success;
                             break;
                     }
@@ -571,7 +570,7 @@ namespace LorbeRex
             if (ConnectClass.GotoStop)
             {
                 Boarding = FastTranslate.Translate("Reading Configuration", MyParentClass.languageID);
-                byte[] buffer = ConnectClass.Download(ConnectionConfig.Command_Code.PREDEFINED, ConnectionConfig.Command_Code.READ_data_RAM);
+                byte[] buffer = ConnectClass.Download(ConnectionConfig.Command_Code.DL_REQDATABLOCK_CFG, ConnectionConfig.Command_Code.DS_SETFLASHSECTOR1);
                 if (buffer != null)
                 {
                     buffer.CopyTo(Device.Cfg, 500);
@@ -632,7 +631,7 @@ namespace LorbeRex
             byte[] Conf = null;
 
             //First we need to know if the device is PRF and/or SMF
-            Conf = ConnectClass.Download(ConnectionConfig.Command_Code.PREDEFINED, ConnectionConfig.Command_Code.READ_data_RAM);
+            Conf = ConnectClass.Download(ConnectionConfig.Command_Code.DL_REQDATABLOCK_CFG, ConnectionConfig.Command_Code.DS_SETFLASHSECTOR1);
             if (Conf == null)
             {
                 MessageBox.Show(FastTranslate.Translate("Cannot read back device configuration!", MyParentClass.languageID), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -641,7 +640,7 @@ namespace LorbeRex
 
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case Connected_Device_Type.DEVICE_COMPACT1:
+                case Connected_Device_Type.Compact:
                     GCHandle pinnedArray2 = GCHandle.Alloc(Conf, GCHandleType.Pinned);
                     smx_cfg.SMXTransfer_TYP_NoHeader conf2 = (smx_cfg.SMXTransfer_TYP_NoHeader)Marshal.PtrToStructure(pinnedArray2.AddrOfPinnedObject(), typeof(smx_cfg.SMXTransfer_TYP_NoHeader));
                     if (conf2.Config.Prf.General_flags != 0)
@@ -651,7 +650,7 @@ namespace LorbeRex
                     pinnedArray2.Free();
                     break;
 
-                case Connected_Device_Type.DEVICE_COMPACT2:
+                case Connected_Device_Type.Modular:
                     break;
 
                 default:

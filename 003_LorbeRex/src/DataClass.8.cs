@@ -121,7 +121,7 @@ namespace LorbeRex
 
                 switch (MyParentClass.Device_Type)
                 {
-                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.compact:
+                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                         // The recomputed checksum structure is copied back after the header, so
                         // the Cfg written below already holds the new checksums.
                         content = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(content));
@@ -139,7 +139,7 @@ namespace LorbeRex
                             Marshal.FreeHGlobal(ObjBuffer);
                         }
                         break;
-                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.modular:
+                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                         // Both buffers are passed by ref, so content and ProgBuffer may be
                         // replaced or changed by this call.
                         MyParentClass.SetCRC_Modular(ref content, ref MyParentClass.ProgBuffer);
@@ -168,7 +168,7 @@ namespace LorbeRex
 
                 switch (MyParentClass.Device_Type)
                 {
-                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.compact:
+                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                         if (MyParentClass.OriCRC_Table_Compact != null)
                         {
                             OriUnContent = new byte[Marshal.SizeOf(typeof(ConnectionClassLibrary.ConnectionConfig.MIRENO_CRC_Compact))];
@@ -178,7 +178,7 @@ namespace LorbeRex
                             Marshal.FreeHGlobal(ObjBuffer);
                         }
                         break;
-                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.modular:
+                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                         if (MyParentClass.OriCRC_Table_Modular != null)
                         {
                             OriUnContent = new byte[Marshal.SizeOf(typeof(ConnectionClassLibrary.ConnectionConfig.MIRENO_CRC_Modular))];
@@ -272,10 +272,10 @@ namespace LorbeRex
                     {
                         switch (MyParentClass.Device_Type)
                         {
-                            case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.compact:
+                            case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                                 Spkg.AddFile(Path.GetFileName(MyParentClass.outputFilename + ".CRC"), OriUnContent);
                                 break;
-                            case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.modular:
+                            case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                                 Spkg.AddFile(Path.GetFileName(MyParentClass.outputFilename + ".CRCM"), OriUnContent);
                                 break;
                         }
@@ -286,7 +286,7 @@ namespace LorbeRex
 
                     switch (MyParentClass.Device_Type)
                     {
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.compact:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                             Spkg.AddFile(Path.GetFileName(MyParentClass.outputFilename + ".CFD"), Device.Cfg);
                             // In MIRENO mode the _ORI entry keeps the configuration as first loaded;
                             // in Export mode it is a second copy of the current Cfg.
@@ -295,7 +295,7 @@ namespace LorbeRex
                             else 
                                 Spkg.AddFile(Path.GetFileName(MyParentClass.outputFilename + ".CFD_ORI"), Device.Cfg);
                             break;
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.modular:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                             // Modular devices store the configuration and the program buffer as
                             // two entries with fixed suffixes.
                             Spkg.AddFile(Path.GetFileName(MyParentClass.outputFilename + ".CFD100CONF1"), Device.Cfg);
@@ -340,7 +340,7 @@ namespace LorbeRex
                     BinaryWriter writer;
                     switch (MyParentClass.Device_Type)
                     {
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.compact:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                             writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD", FileMode.OpenOrCreate));
                             writer.Write(Device.Cfg);
                             writer.Close();
@@ -358,7 +358,7 @@ namespace LorbeRex
                                 writer.Close();
                             }
                             break;
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.modular:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                             writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100CONF1", FileMode.OpenOrCreate));
                             writer.Write(Device.Cfg);
                             writer.Close();
@@ -386,14 +386,14 @@ namespace LorbeRex
                     {
                         switch (MyParentClass.Device_Type)
                         {
-                            case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.compact:
+                            case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                                 // Checksum files are opened with FileMode.Create, which truncates
                                 // an existing file before writing.
                                 writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CRC", FileMode.Create));
                                 writer.Write(OriUnContent);
                                 writer.Close();
                                 break;
-                            case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.modular:
+                            case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                                 writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CRCM", FileMode.Create));
                                 writer.Write(OriUnContent);
                                 writer.Close();

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Forms;
 using System.Threading;
-using libMath;
 using LorbeRex.Tools;
-using libUSBClass;
 using System.Runtime.InteropServices;
 
 namespace LorbeRex
@@ -585,6 +583,20 @@ namespace LorbeRex
             public int GetInternalAxisID
             {
                 get { return GetAxisID % 2; }
+            }
+            /// <summary>
+            /// Device number as the diagnosis and scope count it (from 0): the ACHSBG module.
+            /// </summary>
+            public int GetDevID
+            {
+                get { return GetAchsBGID; }
+            }
+            /// <summary>
+            /// Axis number within the device as the diagnosis and scope count it (from 1).
+            /// </summary>
+            public int GetDevAxisID
+            {
+                get { return GetInternalAxisID + 1; }
             }
             /// <summary>
             /// The lookup order is: an Axis element computes module ID*2 + its own ID; then an

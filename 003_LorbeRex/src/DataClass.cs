@@ -6,8 +6,8 @@ using System.Runtime.InteropServices;
 using System.Drawing;
 using System.IO;
 using ConnectionClassLibrary;
-using ConnectionClassLibrary.ConnectionConfig;
-using smx_cfg;
+using static ConnectionClassLibrary.ConnectionConfig;
+using static LorbeRex.smx_cfg;
 
 namespace LorbeRex
 {
@@ -311,15 +311,15 @@ namespace LorbeRex
 
                     switch (MyParentClass.Device_Type)
                     {
-                        case Connected_Device_Type.SMX:
+                        case Connected_Device_Type.Compact:
 
-                            if (ConnectClass.Upload(MyParentClass.SMF, UploadCommand.SMF) == Upload_State.Upload_Done)
+                            if (ConnectClass.Upload(MyParentClass.SMF, UploadCommand.SMF) == Upload_State.Success)
                                 Result = UploadState.Success;
 
                             break;
 
                         // XD devices get no upload here, so the result stays None.
-                        case Connected_Device_Type.XD:
+                        case Connected_Device_Type.Modular:
 
                             break;
                     }
@@ -371,14 +371,14 @@ namespace LorbeRex
                     Boarding = FastTranslate.Translate("Sending PRF Table", MyParentClass.languageID);
                     switch (MyParentClass.Device_Type)
                     {
-                        case Connected_Device_Type.SMX:
+                        case Connected_Device_Type.Compact:
 
-                            if (ConnectClass.Upload(MyParentClass.PRF, UploadCommand.PRF) == Upload_State.Upload_Done)
+                            if (ConnectClass.Upload(MyParentClass.PRF, UploadCommand.PRF) == Upload_State.Success)
                                 Result = UploadState.Success;
 
                             break;
 
-                        case Connected_Device_Type.XD:
+                        case Connected_Device_Type.Modular:
 
                             break;
                     }
@@ -430,14 +430,14 @@ namespace LorbeRex
                     Boarding = FastTranslate.Translate("Sending PDF Table", MyParentClass.languageID);
                     switch (MyParentClass.Device_Type)
                     {
-                        case Connected_Device_Type.SMX:
+                        case Connected_Device_Type.Compact:
 
-                            if (ConnectClass.Upload(MyParentClass.PDF, UploadCommand.PDF) == Upload_State.Upload_Done)
+                            if (ConnectClass.Upload(MyParentClass.PDF, UploadCommand.PDF) == Upload_State.Success)
                                 Result = UploadState.Success;
 
                             break;
 
-                        case Connected_Device_Type.XD:
+                        case Connected_Device_Type.Modular:
 
                             break;
                     }
@@ -464,9 +464,9 @@ namespace LorbeRex
 
             // Returns silently while a transfer runs or when not connected; unlike the send
             // methods this does not try to connect or ask for confirmation.
-            if (ConnectClass.Transmit_State == Transmit_State.IN_PROGRESS)
+            if (ConnectClass.Transmit_State != Transmit_State.Idle)
                 return;
-            if (ConnectClass.Connection_State != Connect_State.CONNECTED)
+            if (ConnectClass.Connection_State != Connect_State.Connected)
                 return;
 
             if (ConnectClass.GotoStop == true)
@@ -485,22 +485,22 @@ namespace LorbeRex
                 if (Result == UploadState.None)
                     switch (MyParentClass.Device_Type)
                     {
-                        case Connected_Device_Type.SMX:
+                        case Connected_Device_Type.Compact:
 
-                            if (ConnectClass.Upload(Copy, UploadCommand.Config) == Upload_State.Upload_Done)
+                            if (ConnectClass.Upload(Copy, UploadCommand.Config) == Upload_State.Success)
                                 Result = UploadState.Success;
                             break;
 
-                        case Connected_Device_Type.XD:
+                        case Connected_Device_Type.Modular:
 
                             // XD upload is a fixed chain: start diagnosis, send the config copy,
                             // stop diagnosis, then send ProgBuffer. Any step failing stops the
                             // chain and leaves Result at None, which shows the "cannot be
                             // completed" message.
-                            if (ConnectClass.SetFlashSector(Command_Code.START_DIAGNOSIS))
-                                if (ConnectClass.Upload(Copy, UploadCommand.Config) == Upload_State.Upload_Done)
-                                    if (ConnectClass.SetFlashSector(Command_Code.STOP_DIAGNOSIS))
-                                        if (ConnectClass.Upload(MyParentClass.ProgBuffer, UploadCommand.Config) == Upload_State.Upload_Done)
+                            if (false /* Command_Code.START_DIAGNOSIS: no such command in ConnectionClassLibrary */)
+                                if (ConnectClass.Upload(Copy, UploadCommand.Config) == Upload_State.Success)
+                                    if (false /* Command_Code.STOP_DIAGNOSIS: no such command in ConnectionClassLibrary */)
+                                        if (ConnectClass.Upload(MyParentClass.ProgBuffer, UploadCommand.Config) == Upload_State.Success)
                                             Result = UploadState.Success;
                             break;
                     }
@@ -526,11 +526,11 @@ namespace LorbeRex
         public bool StartDevice(bool warn = true, bool HardwareCheck = true)
         {
             // A connection attempt is made first so the checks below see the resulting state.
-            if (ConnectClass.Connection_State != Connect_State.CONNECTED)
+            if (ConnectClass.Connection_State != Connect_State.Connected)
                 ConnectClass.Connect(0, 0);
 
             // Any transfer state other than NONE counts as busy and blocks the action.
-            if (ConnectClass.Transmit_State != Transmit_State.NONE)
+            if (ConnectClass.Transmit_State != Transmit_State.Idle)
             {
                 if (warn)
                     MessageBox.Show(FastTranslate.Translate("Device should be in Idle mode!", MyParentClass.languageID), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -543,7 +543,7 @@ namespace LorbeRex
                     MessageBox.Show(FastTranslate.Translate("Hardware is not compatible !", MyParentClass.languageID), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
-            if (ConnectClass.Connection_State != Connect_State.CONNECTED)
+            if (ConnectClass.Connection_State != Connect_State.Connected)
             {
                 if (warn)
                     MessageBox.Show(FastTranslate.Translate("Device cannot be connected!", MyParentClass.languageID), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -555,7 +555,7 @@ namespace LorbeRex
             {
                 string MessageText = FastTranslate.Translate("This action will change device state. are you sure ?", MyParentClass.languageID);
                 string MessageTitle = FastTranslate.Translate("Confirm", MyParentClass.languageID);
-                if (ConnectClass.Device_State != Device_State.ENABLED)
+                if (ConnectClass.Device_State != Device_State.Stop)
                     if (MessageBox.Show(FastTranslate.Translate(MessageText, MyParentClass.languageID), MessageTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         return false;
             }

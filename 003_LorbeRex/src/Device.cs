@@ -739,6 +739,16 @@ namespace LorbeRex
             
              Application.Exit();
         }
+
+        /// <summary>
+        /// Tells the host that the device interface dialog is gone, when closing it failed and
+        /// the application exits without FinalizeRequest.
+        /// </summary>
+        public void DeviceInterfaceMessage()
+        {
+            if (Device_event != null)
+                Device_event.OnCloseDialog();
+        }
         #endregion window operations
 
         #region OemCom
@@ -1372,7 +1382,7 @@ namespace LorbeRex
         /// </summary>
         public void DoBinaryOperationModular(StartupParametersSMXModular inval)
         {
-            Device_Type = ConnectionConfig.Connected_Device_Type.SMX100;
+            Device_Type = ConnectionConfig.Connected_Device_Type.Modular;
 
 
             IsLocked = inval.IsLocked;
@@ -1454,7 +1464,7 @@ namespace LorbeRex
         /// </summary>
         public void DoBinaryOperationCompact(StartupParametersSMXCompact inval)
         {
-            Device_Type = ConnectionConfig.Connected_Device_Type.SMX;
+            Device_Type = ConnectionConfig.Connected_Device_Type.Compact;
 
 
             IsLocked = inval.IsLocked;
@@ -1522,7 +1532,7 @@ namespace LorbeRex
         /// </summary>
         public void DoDeviceOperationModular(StartupParametersSMXModular inval)
         {
-            Device_Type = ConnectionConfig.Connected_Device_Type.SMX100;
+            Device_Type = ConnectionConfig.Connected_Device_Type.Modular;
 
 
             IsLocked = inval.IsLocked;
@@ -1636,7 +1646,7 @@ namespace LorbeRex
                 {
                     if (System.IO.File.Exists(this.Xml_DescriptorFile)) LorbeRex_mireno_xml_org.Load(this.Xml_DescriptorFile);
                 }
-                if (Device_Type == ConnectionConfig.Connected_Device_Type.SMX)
+                if (Device_Type == ConnectionConfig.Connected_Device_Type.Compact)
                 {
 
                     LorbeRex_mireno_xml_org.Load(GetDirectoryNameX(Application.ExecutablePath) + "MIRENO_Compact.xml");
@@ -1646,7 +1656,7 @@ namespace LorbeRex
 
 
                 }
-                if (Device_Type == ConnectionConfig.Connected_Device_Type.SMX100)
+                if (Device_Type == ConnectionConfig.Connected_Device_Type.Modular)
                 {
                     LorbeRex_mireno_xml_org.Load(GetDirectoryNameX(Application.ExecutablePath) + "MIRENO_Modular.xml");
                     Data_length = Marshal.SizeOf(typeof(smx100_cfg.SMX_PARAM1_TYP));
@@ -1711,7 +1721,7 @@ namespace LorbeRex
 
 
 
-            Device_Type = ConnectionConfig.Connected_Device_Type.SMX;
+            Device_Type = ConnectionConfig.Connected_Device_Type.Compact;
             IsLocked = inval.IsLocked;
             this.languageID = inval.languageID;
             this.VendorID = inval.VendorID;
@@ -1789,8 +1799,8 @@ namespace LorbeRex
             String DirName = System.IO.Path.GetDirectoryName(path);
 
             if (DirName.Length > 0)
-                if (DirName[DirName.Length - 1] != '\\')
-                    DirName = DirName + '\\';
+                if (DirName[DirName.Length - 1] != System.IO.Path.DirectorySeparatorChar)
+                    DirName = DirName + System.IO.Path.DirectorySeparatorChar;
             return DirName;
         }
         /// <summary>
@@ -2050,7 +2060,7 @@ namespace LorbeRex
                                         Cfg = new byte[PM.GetFileContent(filename).Length];
                                         PM.GetFileContent(filename).CopyTo(Cfg, 0);
                                         if (Config.FormCase == Config.ShowingCase.MIRENO)
-                                            Device_Type = ConnectionConfig.Connected_Device_Type.SMX;
+                                            Device_Type = ConnectionConfig.Connected_Device_Type.Compact;
                                         break;
                                     case ".CFD_ORI":
                                         // for compact case only
@@ -2070,7 +2080,7 @@ namespace LorbeRex
                                         ProgBuffer = new byte[24636];
                                         PM.GetFileContent(System.IO.Path.GetFileNameWithoutExtension(filename) + ".CFD100PROG1").CopyTo(ProgBuffer, 0);
                                         if (Config.FormCase == Config.ShowingCase.MIRENO)
-                                            Device_Type = ConnectionConfig.Connected_Device_Type.SMX100;
+                                            Device_Type = ConnectionConfig.Connected_Device_Type.Modular;
                                         break;
                                     case ".PEXML":
                                         System.IO.MemoryStream stream = new System.IO.MemoryStream(PM.GetFileContent(filename));
@@ -2225,12 +2235,12 @@ namespace LorbeRex
                     {
 						case ".CFD":
 							if(Config.FormCase == Config.ShowingCase.MIRENO)
-								Device_Type = ConnectionConfig.Connected_Device_Type.SMX;
+								Device_Type = ConnectionConfig.Connected_Device_Type.Compact;
 
 							break;
 						case ".CFD100CONF1":
 							if(Config.FormCase == Config.ShowingCase.MIRENO)
-								Device_Type = ConnectionConfig.Connected_Device_Type.SMX100;
+								Device_Type = ConnectionConfig.Connected_Device_Type.Modular;
 							try
 							{
 								FS = new System.IO.FileStream(GetDirectoryNameX(cfgFileName) + System.IO.Path.GetFileNameWithoutExtension(cfgFileName) + ".CFD100PROG1", System.IO.FileMode.Open);
@@ -2261,7 +2271,7 @@ namespace LorbeRex
 				// Without the original CRC table the MIRENO view refuses the project, unless SkipCRC
 				// is configured.
 				if(Config.SkipCRCChecks == false &&
-					((Device_Type == ConnectionConfig.Connected_Device_Type.SMX && OriCRC_Table_Compact == null) || (Device_Type == ConnectionConfig.Connected_Device_Type.SMX100 && OriCRC_Table_Modular == null)))
+					((Device_Type == ConnectionConfig.Connected_Device_Type.Compact && OriCRC_Table_Compact == null) || (Device_Type == ConnectionConfig.Connected_Device_Type.Modular && OriCRC_Table_Modular == null)))
 				{
 					MessageBox.Show(FastTranslate.Translate("There is no CRC file included in this project! This project is not yet validated for export.", this.languageID));
 					return false;
@@ -2277,10 +2287,10 @@ namespace LorbeRex
                 LorbeRex_mireno_xml_org = new XmlDocument();
                 switch (Device_Type)
                 {
-                    case ConnectionConfig.Connected_Device_Type.SMX:
+                    case ConnectionConfig.Connected_Device_Type.Compact:
                         LorbeRex_mireno_xml_org.Load(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + @"\MIRENO_Compact.xml");
                         break;
-                    case ConnectionConfig.Connected_Device_Type.SMX100:
+                    case ConnectionConfig.Connected_Device_Type.Modular:
                         LorbeRex_mireno_xml_org.Load(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + @"\MIRENO_Modular.xml");
                         break;
                 }
@@ -2386,8 +2396,8 @@ namespace LorbeRex
 					dt = ConnectionConfig.Connected_Device_Type.Unknown;
                     if (XmlParameter["Config"]["Device"] != null)
                     {
-                        if (XmlParameter["Config"]["Device"].InnerText.Equals("C")) dt = ConnectionConfig.Connected_Device_Type.SMX;
-                        if (XmlParameter["Config"]["Device"].InnerText.Equals("M")) dt = ConnectionConfig.Connected_Device_Type.SMX100;
+                        if (XmlParameter["Config"]["Device"].InnerText.Equals("C")) dt = ConnectionConfig.Connected_Device_Type.Compact;
+                        if (XmlParameter["Config"]["Device"].InnerText.Equals("M")) dt = ConnectionConfig.Connected_Device_Type.Modular;
                     }
                     if (XmlParameter["Config"]["Args"] != null)
                         inputarg = XmlParameter["Config"]["Args"].InnerText;
@@ -2460,7 +2470,7 @@ namespace LorbeRex
 
                             switch (LorbeRex.Device_Type)
                             {
-                                case ConnectionConfig.Connected_Device_Type.SMX:
+                                case ConnectionConfig.Connected_Device_Type.Compact:
                                     StartupParametersSMXCompact ValSMX = new StartupParametersSMXCompact();
                                     ValSMX.DocName = LorbeRex.outputFilename;
 
@@ -2470,7 +2480,7 @@ namespace LorbeRex
                                     ValSMX.languageID = (byte)LorbeRex.languageID;
                                     LorbeRex.DoBinaryOperationCompact(ValSMX);
                                     break;
-                                case ConnectionConfig.Connected_Device_Type.SMX100:
+                                case ConnectionConfig.Connected_Device_Type.Modular:
                                     StartupParametersSMXModular ValSMX100 = new StartupParametersSMXModular();
                                     ValSMX100.DocName = LorbeRex.outputFilename;
 

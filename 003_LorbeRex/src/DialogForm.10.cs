@@ -165,10 +165,10 @@ namespace LorbeRex
 
                     // HTML is the default. Only an item whose text is exactly "Excel" selects
                     // XLSX, and no selection keeps HTML.
-                    LibSMXReport.ReportGenerator.ReportType ReportTypeForExport = LibSMXReport.ReportGenerator.ReportType.HTML;
+                    LibSMXReport.ReportGenerator.ReportType ReportTypeForExport = LibSMXReport.ReportGenerator.ReportType.pdf;
                     if (E_ExportReportTypecomboBox.SelectedItem != null)
                         if (E_ExportReportTypecomboBox.SelectedItem.ToString() == "Excel")
-                            ReportTypeForExport = LibSMXReport.ReportGenerator.ReportType.XLSX;
+                            ReportTypeForExport = LibSMXReport.ReportGenerator.ReportType.excel;
 
                     if (DataDoc.ExportReport(ReportTypeForExport, out E_Result, false, false))
                     {
@@ -197,10 +197,10 @@ namespace LorbeRex
                     LogtextBox.AppendText(Jetz + FastTranslate.Translate("Generating Report", MyParentClass.languageID) + Environment.NewLine);
                     ErrorpictureBox.Top = StatuspictureBox.Top = iTop = E_GenerateReportcheckBox.Top - 5;
 
-                    LibSMXReport.ReportGenerator.ReportType ReportType = LibSMXReport.ReportGenerator.ReportType.HTML;
+                    LibSMXReport.ReportGenerator.ReportType ReportType = LibSMXReport.ReportGenerator.ReportType.pdf;
                     if (E_ReportTypecomboBox.SelectedItem != null)
                         if (E_ReportTypecomboBox.SelectedItem.ToString() == "Excel")
-                            ReportType = LibSMXReport.ReportGenerator.ReportType.XLSX;
+                            ReportType = LibSMXReport.ReportGenerator.ReportType.excel;
 
                     // The validation report uses the same Validation call as the Device-less
                     // Project sequence. Its open button is wired to ValidationReportOpen_Click.
@@ -417,10 +417,10 @@ namespace LorbeRex
                     LogtextBox.AppendText(Jetz + FastTranslate.Translate("Generating MIRENO Report", MyParentClass.languageID) + Environment.NewLine);
                     ErrorpictureBox.Top = StatuspictureBox.Top = iTop = P_GenerateMIRENOReportcheckBox.Top - 5;
 
-                    LibSMXReport.ReportGenerator.ReportType ReportType = LibSMXReport.ReportGenerator.ReportType.HTML;
+                    LibSMXReport.ReportGenerator.ReportType ReportType = LibSMXReport.ReportGenerator.ReportType.pdf;
                     if (P_MIRENOReportTypecomboBox.SelectedItem != null)
                         if (P_MIRENOReportTypecomboBox.SelectedItem.ToString() == "Excel")
-                            ReportType = LibSMXReport.ReportGenerator.ReportType.XLSX;
+                            ReportType = LibSMXReport.ReportGenerator.ReportType.excel;
 
                     // When the complete report is also checked, the MIRENO report is not opened here.
                     // Only the complete report opens automatically at the end, which avoids
@@ -452,10 +452,10 @@ namespace LorbeRex
                     LogtextBox.AppendText(Jetz + FastTranslate.Translate("Generating Report", MyParentClass.languageID) + Environment.NewLine);
                     ErrorpictureBox.Top = StatuspictureBox.Top = iTop = P_GenerateReportcheckBox.Top - 5;
 
-                    LibSMXReport.ReportGenerator.ReportType ReportType = LibSMXReport.ReportGenerator.ReportType.HTML;
+                    LibSMXReport.ReportGenerator.ReportType ReportType = LibSMXReport.ReportGenerator.ReportType.pdf;
                     if (P_ReportTypecomboBox.SelectedItem != null)
                         if (P_ReportTypecomboBox.SelectedItem.ToString() == "Excel")
-                            ReportType = LibSMXReport.ReportGenerator.ReportType.XLSX;
+                            ReportType = LibSMXReport.ReportGenerator.ReportType.excel;
 
                     if (DataDoc.Validation(ReportType, out P_Result, false, false))
                     {
@@ -617,8 +617,9 @@ namespace LorbeRex
         /// </summary>
         private void programToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (ConnectClass.ConnectedDeviceType == ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.PPM_V5)
-                return;
+            // 002 has no PPM_V5 device type:
+            // if (ConnectClass.ConnectedDeviceType == ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.PPM_V5)
+            //     return;
 
             if (!DataDoc.StartDevice(true, false))
                 return;
@@ -633,12 +634,12 @@ namespace LorbeRex
                 dialogString += ".CFD100PROG1";
                 // The application flash sectors are erased before the upload. If the erase fails,
                 // no file is requested and nothing is written.
-                if (ConnectClass.SetFlashSector(ConnectionClassLibrary.ConnectionConfig.Command_Code.FLASH_SECTORS_ERASE_APPLICATION))
+                if (ConnectClass.SetFlashSector(ConnectionClassLibrary.ConnectionConfig.Command_Code.DS_SETFLASHSECTOR2))
                 {
                     DataDoc.Boarding = FastTranslate.Translate("Sending Program", MyParentClass.languageID);
                     // The file picker opens only after the erase has succeeded. Cancelling it at
                     // that point leaves the application area erased.
-                    ConnectionClassLibrary.ConnectionConfig.Upload_State UploadState = ConnectClass.Upload(DataDoc.LoadfileRequest(dialogString, 0), ConnectionClassLibrary.ConnectionConfig.UploadCommand.WriteBinary);
+                    ConnectionClassLibrary.ConnectionConfig.Upload_State UploadState = ConnectClass.Upload(DataDoc.LoadfileRequest(dialogString, 0), ConnectionClassLibrary.ConnectionConfig.UploadCommand.Config);
 
                     // Only a non-success result is shown, as a message box with the state name.
                     if (UploadState != ConnectionClassLibrary.ConnectionConfig.Upload_State.Success)
@@ -789,6 +790,39 @@ namespace LorbeRex
                 }
         }
 
+        /// <summary>
+        /// Opens the complete report that GenerateCompleteReport saved under its chosen path.
+        /// </summary>
+        private void P_CompleteReportOpen_Click(object sender, EventArgs e)
+        {
+            if (!string.IsNullOrEmpty(MyParentClass.MIRENOCompleteReportFileName) && File.Exists(MyParentClass.MIRENOCompleteReportFileName))
+                try
+                {
+                    System.Diagnostics.Process.Start(MyParentClass.MIRENOCompleteReportFileName);
+                }
+                catch (Exception ex)
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+        }
+
+        /// <summary>
+        /// The MIRENO batch options are stored with the package that Validate and Save writes, so
+        /// they can be edited only while that step is chosen.
+        /// </summary>
+        private void E_ValidateSavecheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            MIRENOSettingsgroupBox.Enabled = E_ValidateSavecheckBox.Checked;
+        }
+
+        /// <summary>
+        /// The report type and the complete report follow the MIRENO report option.
+        /// </summary>
+        private void MIRENOGenerateMIRENOReportcheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            MIRENOGenerateMIRENOReportcomboBox.Enabled = MIRENOGenerateCompleteReportcheckBox.Enabled = MIRENOGenerateMIRENOReportcheckBox.Checked;
+        }
+
         private void ParametersdataGridView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             // Return is handled in the preview, so the cell's dirty state is committed through the
@@ -799,6 +833,8 @@ namespace LorbeRex
 
         private void DialogForm_Shown(object sender, EventArgs e)
         {
+            // Shown is meant to run once; Mono raises it on every Show, which would recurse here.
+            Shown -= DialogForm_Shown;
             // The form is hidden and shown again with the main window as its owner, so it stays
             // tied to that window.
             this.Hide();

@@ -51,7 +51,7 @@ namespace LorbeRex
             switch (MyParentClass.Device_Type)
             {
 
-                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SMX_INT:
+                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
 
 
                     // A null Cfg skips decoding and leaves the previous structure in place, but
@@ -74,7 +74,7 @@ namespace LorbeRex
 
                     break;
 
-                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SMX_MOD:
+                case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
 
 
                     // Same decoding as the compact case, into the modular parameter structure.
@@ -615,10 +615,10 @@ namespace LorbeRex
 
                     switch (MyParentClass.Device_Type)
                     {
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SMX_INT:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                             this.Icon = Properties.Resources.Icon;
                             break;
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SMX_MOD:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                             this.Icon = Properties.Resources.Icon100;
                             break;
                     }

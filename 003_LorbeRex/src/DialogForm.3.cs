@@ -22,7 +22,6 @@ namespace LorbeRex
 		#region properties 
 
 		public List<DataClass.Parameter> ActiveParams = new List<DataClass.Parameter>();
-		private System.ComponentModel.IContainer components = null;
 		private Diagnosis.DiagnosisControl DiagnosisControl = null;
 		private Scope.ScopeControl ScopeControl = null;
 		private bool closingPending = false;
@@ -104,7 +103,7 @@ namespace LorbeRex
 				this.ConnectClass= new ConnectionClassLibrary.ConnectClass(false);
 				this.ConnectClass.IP = MyParentClass.IPAdr;
 				this.ConnectClass.RPCDLL = MyParentClass.RPC_DllPath;
-				this.ConnectClass.Connection_Media = ConnectionConfig.Connect_Media.Ethernet_RPC;
+				this.ConnectClass.Connection_Media = ConnectionConfig.Connect_Media.RPC;
 				this.ConnectClass.ConstantSetting = true;
 			}
 			else

@@ -271,6 +271,14 @@ namespace LorbeRex
             RefreshParameterCounter();
         }
 
+        /// <summary>
+        /// A double click starts editing the cell, as Change Value does.
+        /// </summary>
+        private void ParametersdataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            changeValueToolStripMenuItem_Click(sender, e);
+        }
+
        void ParametersdataGridView_KeyDown(object sender, KeyEventArgs e)
        {
        }

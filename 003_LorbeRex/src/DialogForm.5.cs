@@ -2,10 +2,8 @@ using System.Windows.Forms;
 using System;
 using SimplePackage;
 using ConnectionClassLibrary;
-using DataConvertClassLibrary;
 using LibSMXReport;
 using LorbeRex.Properties;
-using WGTStuff;
 using System.Security.Cryptography;
 
 namespace LorbeRex
@@ -159,7 +157,7 @@ namespace LorbeRex
         {
             string ex;
             DataDoc.MIRENOExport(out ex, true);
-            DataDoc.ExportReport(ReportGenerator.ReportType.Internal, out ex, true, false);
+            DataDoc.ExportReport(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Internal */, out ex, true, false);
         }
         #endregion
 
@@ -223,20 +221,20 @@ namespace LorbeRex
             if (!ConnectClass.GotoRun)
                 MessageBox.Show(FastTranslate.Translate("Cannot goto Run mode!", MyParentClass.languageID));
             else
-            if (ConnectClass.Connection_Media == ConnectionConfig.Connect_Media.USB)
+            if (false /* 002 has no Connect_Media.USB */)
             {
                 if (!ConnectClass.Config_Verify)
                 {
                     DateTime tt = DateTime.Now;
-                    while ((ConnectClass.Device_State != ConnectionConfig.Device_State.Initialization) && (DateTime.Now.Subtract(tt).TotalMilliseconds < 10000))
+                    while ((ConnectClass.Device_State != ConnectionConfig.Device_State.Init) && (DateTime.Now.Subtract(tt).TotalMilliseconds < 10000))
                         ConnectionClassLibrary.ConnectClass.Wait(1000);
 
                     ConnectClass.Request_SendSerial(Settings.Default.TrySerial);
                     tt = DateTime.Now;
-                    while ((ConnectClass.Device_State != ConnectionConfig.Device_State.Initialization) && (DateTime.Now.Subtract(tt).TotalMilliseconds < 5000))
+                    while ((ConnectClass.Device_State != ConnectionConfig.Device_State.Init) && (DateTime.Now.Subtract(tt).TotalMilliseconds < 5000))
                         ConnectionClassLibrary.ConnectClass.Wait(1000);
 
-                    if (ConnectClass.Device_State == ConnectionConfig.Device_State.Initialization)
+                    if (ConnectClass.Device_State == ConnectionConfig.Device_State.Init)
                         ConnectClass.Request_SendSerial(null);                
                 }
             }
@@ -298,7 +296,7 @@ namespace LorbeRex
 
             int passtext = 0;
             Authenticate_state = Authenticate_States.Check;
-            if (ConnectClass.Connection_Media == ConnectionConfig.Connect_Media.USB)
+            if (false /* 002 has no Connect_Media.USB */)
             {
                 string ptx = "";
                 if (GetPassword(out ptx))
@@ -350,7 +348,7 @@ namespace LorbeRex
 
                 if (Authenticate_state == Authenticate_States.Check)
                 {
-                    if (ConnectClass.Connection_Media == ConnectionConfig.Connect_Media.USB)
+                    if (false /* 002 has no Connect_Media.USB */)
                     {
                         if (Authenticate_state == Authenticate_States.Check)
                         {
@@ -423,7 +421,7 @@ namespace LorbeRex
             {
                 case Config.ShowingCase.Export:
                     DataDoc.MIRENOExport(out un, true);
-                    DataDoc.ExportReport(ReportGenerator.ReportType.Internal, out un, true, false);
+                    DataDoc.ExportReport(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Internal */, out un, true, false);
                     break;
                 case Config.ShowingCase.MIRENO:
                     if (ParametersdataGridView.CurrentCell != null)
@@ -520,7 +518,7 @@ namespace LorbeRex
             if (SetIdleCase(true))
             {
                 string un;
-                DataDoc.MIRENOValidation(ReportGenerator.ReportType.Internal, out un, true, false);
+                DataDoc.MIRENOValidation(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Internal */, out un, true, false);
             }
         }
         private void generateMIRENOReportToolStripMenuItem_Click(object sender, EventArgs e)
@@ -542,7 +540,7 @@ namespace LorbeRex
             if (SetIdleCase(true))
             {
                 string un;
-                DataDoc.Validation(ReportGenerator.ReportType.Internal, out un, true, false);
+                DataDoc.Validation(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Internal */, out un, true, false);
             }
         }
         private void generateReportToolStripMenuItem_Click(object sender, EventArgs e)

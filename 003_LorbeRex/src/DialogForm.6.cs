@@ -6,7 +6,8 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Drawing;
 
-using DataClass;
+using static LorbeRex.DataClass;
+using static ConnectionClassLibrary.ConnectionConfig;
 using ConnectionClassLibrary;
 using Scope;
 using System.Collections.Generic;
@@ -64,7 +65,7 @@ namespace LorbeRex
             // empty, so the filter and suggested name carry no extension.
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case Connected_Device_Type.Compact_100:
+                case Connected_Device_Type.Compact:
                     FileExtention = ".CFD";
                     break;
                 case Connected_Device_Type.Modular:
@@ -82,7 +83,7 @@ namespace LorbeRex
 
                 DataDoc.Boarding = FastTranslate.Translate("Reading Configuration", MyParentClass.languageID);
 
-                this.DataDoc.SavefileRequest(ConnectClass.Download(Command_Code.ExportConfigForConfigEditor), "Binary Files|*" + FileExtention, 500, MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + FileExtention);
+                this.DataDoc.SavefileRequest(ConnectClass.Download(Command_Code.DL_REQDATABLOCK_CFG), "Binary Files|*" + FileExtention, 500, MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + FileExtention);
             }
         }
         private void DL_pRFTableToolStripMenuItem_Click(object sender, EventArgs e)
@@ -99,7 +100,7 @@ namespace LorbeRex
 
                 // The status returned through nPrfStatus is not checked here; the downloaded data
                 // goes straight to the save request.
-                this.DataDoc.SavefileRequest(ConnectClass.Download_PRF(ref nPrfStatus), "PRF Files|*.prf", 0, MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + ".PRF");
+                this.DataDoc.SavefileRequest(ConnectClass.Download_PRF(out nPrfStatus), "PRF Files|*.prf", 0, MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + ".PRF");
             }
         }
         private void DL_sMFMatrixToolStripMenuItem_Click(object sender, EventArgs e)
@@ -114,7 +115,7 @@ namespace LorbeRex
 
                 int nSmfStatus = 0;
 
-                this.DataDoc.SavefileRequest(ConnectClass.Download_SMF(ref nSmfStatus), "SMF Files|*.smf", 0, MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + ".SMF");
+                this.DataDoc.SavefileRequest(ConnectClass.Download_SMF(out nSmfStatus), "SMF Files|*.smf", 0, MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + ".SMF");
             }
         }
 
@@ -134,7 +135,7 @@ namespace LorbeRex
                 {
                     // The modular device needs its configuration flash sector selected before an
                     // upload; if that fails nothing is sent.
-                    if (!(ConnectClass.SetFlashSector(Command_Code.SetConfigFlashSector)))
+                    if (!(ConnectClass.SetFlashSector(Command_Code.DS_SETFLASHSECTOR1)))
                         bRet = false;
                 } // if
 
@@ -153,18 +154,18 @@ namespace LorbeRex
                     // a failure ends the handler without a message.
                     if (ConnectClass.ConnectedDeviceType == Connected_Device_Type.Modular)
                     {
-                        if (!(ConnectClass.SetFlashSector(Command_Code.SetConfigFlashSector)))
+                        if (!(ConnectClass.SetFlashSector(Command_Code.DS_SETFLASHSECTOR1)))
                             return;
                     } // if
 
 
                     // The same filter string is used for the file dialog, with 500 passed to the
                     // load request as for the configuration download.
-                    Upload_State state = ConnectClass.Upload(this.DataDoc.LoadfileRequest(FileExtention, 500), UploadCommand.UploadConfigurationFile);
+                    Upload_State state = ConnectClass.Upload(this.DataDoc.LoadfileRequest(FileExtention, 500), UploadCommand.Config);
 
                     // Any result other than Done is reported to the user with the state name; a
                     // successful upload shows nothing.
-                    if (!(state == Upload_State.Done))
+                    if (!(state == Upload_State.Success))
                         MessageBox.Show(FastTranslate.Translate("Configuration Data send state : ", MyParentClass.languageID) + state.ToString());
                 }//if
             }
@@ -179,9 +180,9 @@ namespace LorbeRex
 
                 DataDoc.Boarding = FastTranslate.Translate("Sending PRF", MyParentClass.languageID);
 
-                Upload_State state = ConnectClass.Upload(this.DataDoc.LoadfileRequest("PRF Files|*.prf"), UploadCommand.UploadPRFFile);
+                Upload_State state = ConnectClass.Upload(this.DataDoc.LoadfileRequest("PRF Files|*.prf", 0), UploadCommand.PRF);
 
-                if (!(state == Upload_State.Done))
+                if (!(state == Upload_State.Success))
                     MessageBox.Show(FastTranslate.Translate("PRF data send state : ", MyParentClass.languageID) + state.ToString());
             }
         }
@@ -195,9 +196,9 @@ namespace LorbeRex
 
                 DataDoc.Boarding = FastTranslate.Translate("Sending SMF", MyParentClass.languageID);
 
-                Upload_State state = ConnectClass.Upload(this.DataDoc.LoadfileRequest("SMF Files|*.smf"), UploadCommand.UploadSMFFile);
+                Upload_State state = ConnectClass.Upload(this.DataDoc.LoadfileRequest("SMF Files|*.smf", 0), UploadCommand.SMF);
 
-                if (!(state == Upload_State.Done))
+                if (!(state == Upload_State.Success))
                     MessageBox.Show(FastTranslate.Translate("SMF Data send state : ", MyParentClass.languageID) + state.ToString());
             }
         }
@@ -243,7 +244,7 @@ namespace LorbeRex
                     changeValueToolStripMenuItemContext.Enabled = false;
             }
 
-            if (ConnectClass.Device_State == Device_State.Ready)
+            if (ConnectClass.Device_State == Device_State.BusInit)
                 sendSerialToolStripMenuItem.Visible =
                 SendSerialtoolStripButton.Visible = true;
             else
@@ -251,7 +252,7 @@ namespace LorbeRex
                 SendSerialtoolStripButton.Visible = false;
 
 
-            if (ConnectClass.Connection_State == Connect_State.Idle)
+            if (ConnectClass.Connection_State == Connect_State.Disconnected)
             {
                 connectToolStripMenuItem.Enabled =
                 SettingtoolStripButton.Enabled =
@@ -296,13 +297,13 @@ namespace LorbeRex
 
                     runToolStripMenuItem.Enabled =
                         RuntoolStripButton.Enabled =
-                        (ConnectClass.Device_State == Device_State.Idle) && Authenticate_state == Authenticate_States.Allow;
+                        (ConnectClass.Device_State == Device_State.Stop) && Authenticate_state == Authenticate_States.Allow;
 
 
 
                     stopToolStripMenuItem.Enabled =
                         StoptoolStripButton.Enabled =
-                        (ConnectClass.Device_State != Device_State.Idle) && Authenticate_state == Authenticate_States.Allow;
+                        (ConnectClass.Device_State != Device_State.Stop) && Authenticate_state == Authenticate_States.Allow;
 
                 }
                 else
@@ -377,7 +378,7 @@ namespace LorbeRex
             StatustoolStripStatusLabel.ToolTipText = "Working Status";
             DescStripStatusLabel.Text = "";
             string ErrorWarningCode = "";
-            if (ConnectClass.Device_State == Device_State.Error)
+            if (ConnectClass.Device_State == Device_State.Failure)
             {
                 ErrorWarningCode = ConnectClass.Packet.FehlerCode.ToString();
                 if (ConnectClass.Packet.FehlerCode.ToString().Length < 5)
@@ -395,7 +396,7 @@ namespace LorbeRex
                 }
             }
 
-            if (ConnectClass.Device_State == Device_State.Warning)
+            if (ConnectClass.Device_State == Device_State.Alarm)
             {
                 ErrorWarningCode = ConnectClass.Packet.AlarmCode.ToString();
                 if (ConnectClass.Packet.AlarmCode.ToString().Length < 5)
@@ -429,7 +430,7 @@ namespace LorbeRex
                 }
             }
 
-            if ((ConnectClass.Device_State == Device_State.Running || ConnectClass.Device_State == Device_State.Unknown) && ConnectClass.Packet.AlarmCode != 0)
+            if ((ConnectClass.Device_State == Device_State.Run || ConnectClass.Device_State == Device_State.None) && ConnectClass.Packet.AlarmCode != 0)
                 StatustoolStripStatusLabel.Text += " (E" + ConnectClass.Packet.AlarmCode + ")";
 
             //For updating connection media
@@ -438,14 +439,14 @@ namespace LorbeRex
                 case Connect_Media.Serial:
                     MediatoolStripStatusLabel.Text = ConnectClass.SerialComPort;
                     break;
-                case Connect_Media.Ethernet:
+                case Connect_Media.TCP:
                     MediatoolStripStatusLabel.Text = ConnectClass.IP;
                     break;
-                case Connect_Media.CAN: // CAN RPC-DLL
+                case Connect_Media.RPC: // CAN RPC-DLL
                     MediatoolStripStatusLabel.Text = Path.GetFileName(ConnectClass.RPCDLL);
                     break;
                 default:
-                    MediatoolStripStatusLabel.Text = Connect_Media.NoMedia.ToString();
+                    MediatoolStripStatusLabel.Text = Connect_Media.None.ToString();
                     break;
             }
 
@@ -456,13 +457,11 @@ namespace LorbeRex
             {
                 switch (ConnectClass.Transmit_State)
                 {
-                    case Transmit_State.SendConfig:
-                    case Transmit_State.DownloadConfig:
-                    case Transmit_State.UploadConfig:
-                    case Transmit_State.UploadSMF:
-                    case Transmit_State.UploadPRF:
-                    case Transmit_State.DirectDownloadProgram:
-                    case Transmit_State.BootDownloadProgram:
+                    case Transmit_State.Upload: // SendConfig, UploadConfig
+                    case Transmit_State.Download: // DownloadConfig
+                    case Transmit_State.UploadSmf:
+                    case Transmit_State.UploadPrf:
+                    case Transmit_State.DownloadBinary: // DirectDownloadProgram; 002 has no BootDownloadProgram
                         DUStatustoolStripStatusLabel.Text = DataDoc.Boarding + " (" + ConnectClass.CurrentProcessPercent + "%)";
                         // The freeze is set only once per transfer; it is released in the
                         // connected-and-idle branch above, which also calls SetDiagMode again.
@@ -475,8 +474,7 @@ namespace LorbeRex
                         if (DeviceProgressBar.Value != ConnectClass.CurrentProcessPercent)
                             DeviceProgressBar.Value = ConnectClass.CurrentProcessPercent;
                         return;
-                    case Transmit_State.Recover:
-                    case Transmit_State.None:
+                    case Transmit_State.Idle: // None; 002 has no Recover
                         break;
                 }
 
@@ -510,11 +508,11 @@ namespace LorbeRex
 
             foreach (DataGridViewCell dgc in ParametersdataGridView.SelectedCells)
             {
-                if (!GoneThrough.Exists(p => p.ParamKey == ((Parameter)ActiveParams.Find(pr => pr.ParamKey == dgc.OwningRow.Cells[0].Value.ToString())).ParamKey))
+                if (!GoneThrough.Exists(p => p.RowID == dgc.RowIndex))
                 {
-                    GoneThrough.Add((Parameter)ActiveParams.Find(p => p.ParamKey == dgc.OwningRow.Cells[0].Value.ToString()));
+                    GoneThrough.Add((Parameter)ActiveParams.Find(p => p.RowID == dgc.RowIndex));
                     RowsToChange.Add(dgc.RowIndex);
-                    ((Parameter)ActiveParams.Find(p => p.ParamKey == dgc.OwningRow.Cells[0].Value.ToString())).Active = State;
+                    ((Parameter)ActiveParams.Find(p => p.RowID == dgc.RowIndex)).Active = State;
                 }
             }//foreach
 
@@ -642,7 +640,7 @@ namespace LorbeRex
             {
                 switch (ConnectClass.ConnectedDeviceType)
                 {
-                    case Connected_Device_Type.Compact_100:
+                    case Connected_Device_Type.Compact:
                         DiagnosisControl.MaxDevice = 1;
                         // MIRENO info is turned on only when IsSupportVersion returns exactly 1 for
                         // the minimum version of this device type.
@@ -725,7 +723,7 @@ namespace LorbeRex
             // for other types MaxDevice stays 1 and MaxAccessID keeps its previous value.
             switch (ConnectClass.ConnectedDeviceType)
             {
-                case Connected_Device_Type.Compact_100:
+                case Connected_Device_Type.Compact:
                     ScopeControl.MaxDevice = 1;
                     ScopeControl.MaxAccessID = 16;
                     break;

@@ -11,7 +11,6 @@ using LorbeRex.Properties;
 using System.Collections.Generic;
 using System.Xml;
 using LorbeRex;
-using FixedTabs;
 
 namespace LorbeRex
 {
@@ -148,8 +147,9 @@ namespace LorbeRex
             ScopeControl.Einheit = 5;
             // For this device type the scope numbers devices one higher than the project does.
             // Decrementing a byte of 0 wraps to 255, which matches no axis.
-            if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
-                --DeviceNo;
+            // 002 has no OSAI_SMX device type:
+            // if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
+            //     --DeviceNo;
             // The first project axis on the device is used. The search is repeated only to get the
             // element; Find returns null when nothing matches.
             if (DataDoc.AchsBG.TotalAxis.Find(
@@ -163,8 +163,8 @@ namespace LorbeRex
                    {
                        return (Ele.GetDevID == DeviceNo);
                    });
-                ScopeControl.PFactor = element.FaktorPos;
-                ScopeControl.VFactor = element.FaktorSpeed;
+                ScopeControl.PFactor = (long)element.FaktorPos;
+                ScopeControl.VFactor = (long)element.FaktorSpeed;
                 ScopeControl.Einheit = element.Einheit;
             }
 
@@ -179,8 +179,9 @@ namespace LorbeRex
             ScopeControl.Einheit = 5;
             byte DeviceNo = ScopeControl.CurrentDevice;
 
-            if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
-                --DeviceNo;
+            // 002 has no OSAI_SMX device type:
+            // if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
+            //     --DeviceNo;
             if (DataDoc.AchsBG.TotalAxis.Find(
                 delegate(DataClass.Element Ele)
                 {
@@ -194,8 +195,8 @@ namespace LorbeRex
                    {
                        return (Ele.GetDevID == DeviceNo) && (Ele.GetDevAxisID == AxisNo);
                    });
-                ScopeControl.PFactor = element.FaktorPos;
-                ScopeControl.VFactor = element.FaktorSpeed;
+                ScopeControl.PFactor = (long)element.FaktorPos;
+                ScopeControl.VFactor = (long)element.FaktorSpeed;
                 ScopeControl.Einheit = element.Einheit;
             }
 
@@ -206,8 +207,9 @@ namespace LorbeRex
             // keeps the last unit when no axis matches.
             DiagnosisControl.VFactor = 1;
             DiagnosisControl.PFactor = 1;
-            if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
-                --DeviceNo;
+            // 002 has no OSAI_SMX device type:
+            // if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
+            //     --DeviceNo;
             if (DataDoc.AchsBG.TotalAxis.Find(
                 delegate(DataClass.Element Ele)
                 {
@@ -219,8 +221,8 @@ namespace LorbeRex
                    {
                        return (Ele.GetDevID == DeviceNo);
                    });
-                DiagnosisControl.PFactor = element.FaktorPos;
-                DiagnosisControl.VFactor = element.FaktorSpeed;
+                DiagnosisControl.PFactor = (long)element.FaktorPos;
+                DiagnosisControl.VFactor = (long)element.FaktorSpeed;
                 DiagnosisControl.Einheit = element.Einheit;
             }
 
@@ -233,8 +235,9 @@ namespace LorbeRex
             DiagnosisControl.PFactor = 1;
             byte DeviceNo = DiagnosisControl.CurrentDevice;
 
-            if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
-                --DeviceNo;
+            // 002 has no OSAI_SMX device type:
+            // if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
+            //     --DeviceNo;
             if (DataDoc.AchsBG.TotalAxis.Find(
                 delegate(DataClass.Element Ele)
                 {
@@ -246,8 +249,8 @@ namespace LorbeRex
                    {
                        return (Ele.GetDevID == DeviceNo) && (Ele.GetDevAxisID == AxisNo);
                    });
-                DiagnosisControl.PFactor = element.FaktorPos;
-                DiagnosisControl.VFactor = element.FaktorSpeed;
+                DiagnosisControl.PFactor = (long)element.FaktorPos;
+                DiagnosisControl.VFactor = (long)element.FaktorSpeed;
                 DiagnosisControl.Einheit = element.Einheit;
             }
 
@@ -263,7 +266,8 @@ namespace LorbeRex
             Suppervision_Fcts = new List<DataClass.Element>();
             switch (Function)
             {
-                case Scope.ScopeControl.ScopeType.Function_SLS:
+                // 005's ScopeType has no Function_SLS / Funktion_SCA:
+                /* case Scope.ScopeControl.ScopeType.Function_SLS:
                     Suppervision_Fcts = DataDoc.Supervision.Elements.FindAll(
                             delegate(DataClass.Element item) { return (item.Name == "SLS"); }
                         );
@@ -272,7 +276,7 @@ namespace LorbeRex
                     Suppervision_Fcts = DataDoc.Supervision.Elements.FindAll(
                             delegate(DataClass.Element item) { return (item.Name == "SCA"); }
                         );
-                    break;
+                    break; */
             }
             if (Suppervision_Fcts.Exists(
                     delegate(DataClass.Element item)
@@ -599,9 +603,9 @@ namespace LorbeRex
                 int Size = 0;
 
                 if (SMF_Flag)
-                    SMFData = ConnectClass.Download_SMF(ref Size);
+                    SMFData = ConnectClass.Download_SMF(out Size);
                 if (PRF_Flag)
-                    PRFData = ConnectClass.Download_PRF(ref offset);
+                    PRFData = ConnectClass.Download_PRF(out offset);
 
                 // A null array hides its grids, so tables missing on the device disappear from the
                 // view.

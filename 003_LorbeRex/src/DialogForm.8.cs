@@ -29,7 +29,7 @@ namespace LorbeRex
 				ConnectionClassLibrary.ConnectClass.Wait(1000);
 				if (ConnectClass.Device_State == ConnectionConfig.Device_State.Stop)
 				{
-					ConnectClass.Download_PRFSMF_CRC(ref smfCrc, ref prfCrc);
+					ConnectClass.Download_PRFSMF_CRC(out smfCrc, out prfCrc);
 					MessageBox.Show("PRF CRC:" + prfCrc + "\nSMF CRC:" + smfCrc);
 				}
 			}
@@ -66,7 +66,7 @@ namespace LorbeRex
 				// The suggested file name reuses the directory and base name of the current output
 				// file with a .PDFbin extension. For example, C:\p\plant.cfg gives
 				// C:\p\plant.PDFbin.
-				DataDoc.SavefileRequest(ConnectClass.Download_PDF(ref length), "PDF Files|*.pdf", 0,
+				DataDoc.SavefileRequest(ConnectClass.Download_PDF(out length), "PDF Files|*.pdf", 0,
 					MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + ".PDFbin");
 			}
 		}
@@ -78,10 +78,10 @@ namespace LorbeRex
 
 			// Writing the CRC block needs the device in stop mode. If it is not already stopped
 			// and cannot be stopped, nothing is sent.
-			if (ConnectClass.CurrentSendMode != ConnectionConfig.Send_Mode.Stop_Mode && !ConnectClass.GotoStop)
+			if (ConnectClass.CurrentSendMode != ConnectClass.RelatedStopMode && !ConnectClass.GotoStop)
 				return;
 
-			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Write_MIRENO_CRC_Modular, 0, ConnectClass.CurrentSendMode);
+			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* 002 lacks Write_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
 			int size = Marshal.SizeOf(crcModular);
 			IntPtr buffer = Marshal.AllocHGlobal(size);
 			// The destination is newly allocated and holds no earlier structure, yet passing true
@@ -98,7 +98,7 @@ namespace LorbeRex
 			ConnectionConfig.MIRENO_CRC_Modular crcModular = new ConnectionConfig.MIRENO_CRC_Modular();
 			crcModular.Send_Mode = 1;
 
-			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Read_MIRENO_CRC_Modular, 0, ConnectClass.CurrentSendMode);
+			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* 002 lacks Read_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
 			ConnectClass.SendCommand(ref command);
 
 			int size = Marshal.SizeOf(crcModular);
@@ -114,10 +114,10 @@ namespace LorbeRex
 			ConnectionConfig.MIRENO_CRC_Modular crcModular = new ConnectionConfig.MIRENO_CRC_Modular();
 			crcModular.Send_Mode = 1;
 
-			if (ConnectClass.CurrentSendMode != ConnectionConfig.Send_Mode.Stop_Mode && !ConnectClass.GotoStop)
+			if (ConnectClass.CurrentSendMode != ConnectClass.RelatedStopMode && !ConnectClass.GotoStop)
 				return;
 
-			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Write_MIRENO_CRC_Modular, 0, ConnectClass.CurrentSendMode);
+			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* 002 lacks Write_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
 			byte[] data = DataDoc.LoadfileRequest("MIRENO CRC Modlar Files|*.pcm", 0);
 			if (data == null)
 				return;
@@ -139,7 +139,7 @@ namespace LorbeRex
 		{
 			// UnknownStruct is true for every device type except SMX. It is set before StartDevice
 			// so the device layout in use matches the connected type.
-			Device.UnknownStruct = ConnectClass.ConnectedDeviceType != ConnectionConfig.Connected_Device_Type.SMX;
+			Device.UnknownStruct = ConnectClass.ConnectedDeviceType != ConnectionConfig.Connected_Device_Type.Compact;
 			if (!DataDoc.StartDevice(true, true))
 				return;
 
@@ -153,14 +153,14 @@ namespace LorbeRex
 			{
 				ConnectionClassLibrary.ConnectClass.Wait(500);
 				DataDoc.Boarding = FastTranslate.Translate("Reading Firmware", MyParentClass.languageID);
-				DataDoc.SavefileRequest(ConnectClass.Download(ConnectionConfig.Command_Code.Read_Firmware, ConnectionConfig.Command_Code.None), "Firmware Files|*.cfg", 0,
+				DataDoc.SavefileRequest(ConnectClass.Download(ConnectionConfig.Command_Code.DL_REQDATABLOCK_FW, ConnectionConfig.Command_Code.NONE), "Firmware Files|*.cfg", 0,
 					MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + extension);
 			}
 		}
 
 		private void sendFileToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Device.UnknownStruct = ConnectClass.ConnectedDeviceType != ConnectionConfig.Connected_Device_Type.SMX;
+			Device.UnknownStruct = ConnectClass.ConnectedDeviceType != ConnectionConfig.Connected_Device_Type.Compact;
 			if (!DataDoc.StartDevice(true, true))
 				return;
 
@@ -176,7 +176,7 @@ namespace LorbeRex
 
 		private void sendWithCRCToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Device.UnknownStruct = ConnectClass.ConnectedDeviceType != ConnectionConfig.Connected_Device_Type.SMX;
+			Device.UnknownStruct = ConnectClass.ConnectedDeviceType != ConnectionConfig.Connected_Device_Type.Compact;
 			if (!DataDoc.StartDevice(true, true))
 				return;
 
@@ -212,7 +212,7 @@ namespace LorbeRex
 		private void readCompactToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			DataDoc.Boarding = FastTranslate.Translate("Downloading Offset Table", MyParentClass.languageID);
-			DataDoc.SavefileRequest(ConnectClass.Download(ConnectionConfig.Command_Code.Read_Offset_Table_Compact, ConnectionConfig.Command_Code.None), "Offset Table Files|*.ot", 0, "");
+			DataDoc.SavefileRequest(ConnectClass.Download(ConnectionConfig.Command_Code.DS_DNLDATABLOCK_OFFSET, ConnectionConfig.Command_Code.NONE), "Offset Table Files|*.ot", 0, "");
 			// The status text is cleared after the download. The other handlers leave it as it is.
 			DataDoc.Boarding = "";
 		}
@@ -224,8 +224,8 @@ namespace LorbeRex
 
 			// On Modular devices the target flash sector has to be selected first, and the upload
 			// runs only if that selection succeeds.
-			if (ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.Offset_Table_Sector))
-				ConnectClass.Upload(DataDoc.LoadfileRequest("Offset Table Files|*.ot", 0), ConnectionConfig.UploadCommand.OffsetTable);
+			if (ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.Unknown /* 002 lacks Offset_Table_Sector */))
+				ConnectClass.Upload(DataDoc.LoadfileRequest("Offset Table Files|*.ot", 0), ConnectionConfig.UploadCommand.Offset_Table);
 		}
 
 		private void readModularToolStripMenuItem_Click(object sender, EventArgs e)
@@ -233,20 +233,20 @@ namespace LorbeRex
 			if (ConnectClass.ConnectedDeviceType != ConnectionConfig.Connected_Device_Type.Modular)
 				return;
 
-			DataDoc.SavefileRequest(ConnectClass.Download(ConnectionConfig.Command_Code.Read_Flash_Sector, ConnectionConfig.Command_Code.Offset_Table_Sector), "Offset Table Files|*.ot", 0, "Untitled.ot");
+			DataDoc.SavefileRequest(ConnectClass.Download(ConnectionConfig.Command_Code.Unknown /* 002 lacks Read_Flash_Sector */, ConnectionConfig.Command_Code.Unknown /* 002 lacks Offset_Table_Sector */), "Offset Table Files|*.ot", 0, "Untitled.ot");
 		}
 
 		private void deviceToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			string result;
-			DataDoc.Validation(ReportGenerator.ReportType.Device, out result, true, true);
+			DataDoc.Validation(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Device */, out result, true, true);
 		}
 
 		private void exportToolStripMenuItem_Click_1(object sender, EventArgs e)
 		{
 			DataDoc.BuildPEXML();
 			string result;
-			DataDoc.ExportReport(ReportGenerator.ReportType.Device, out result, true, true);
+			DataDoc.ExportReport(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Device */, out result, true, true);
 			// Focus is returned to this form after the export.
 			this.Focus();
 		}
@@ -254,7 +254,7 @@ namespace LorbeRex
 		private void mireNoToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			string result;
-			DataDoc.MIRENOValidation(ReportGenerator.ReportType.Device, out result, true, true);
+			DataDoc.MIRENOValidation(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Device */, out result, true, true);
 			this.Focus();
 		}
 
@@ -310,9 +310,10 @@ namespace LorbeRex
 
 			switch (MyParentClass.Device_Type)
 			{
-				case ConnectionConfig.Connected_Device_Type.SMX:
-					DataDoc.SavefileRequest(data, "Binary Files|*.bin", 500, "");
-					break;
+				// SMX is 002's Compact, handled below:
+				// case ConnectionConfig.Connected_Device_Type.SMX:
+				// 	DataDoc.SavefileRequest(data, "Binary Files|*.bin", 500, "");
+				// 	break;
 				case ConnectionConfig.Connected_Device_Type.Compact:
 					DataDoc.SavefileRequest(data, "Binary Files|*.CFD", 500, "");
 					break;
@@ -404,7 +405,7 @@ namespace LorbeRex
 				// The raw upload is framed by Start_Raw_Upload and End_Raw_Upload commands. The
 				// two data blocks are sent between them, configuration first and offset table
 				// second.
-				ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Start_Raw_Upload, 0, ConnectClass.CurrentSendMode);
+				ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.DS_MIRENO_VALINIT, 0, ConnectClass.CurrentSendMode);
 				ConnectClass.SendCommand(ref command);
 
 				if (configuration != null)
@@ -413,22 +414,22 @@ namespace LorbeRex
 					// The raw data is sent only to Modular devices. For any other device the start
 					// and end commands still go out, but no data is sent between them.
 					if (ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.Modular)
-						ConnectClass.UploadRaw(configuration, ConnectionConfig.Command_Code.Raw_Original_Configuration);
+						ConnectClass.UploadRaw(configuration, ConnectionConfig.Command_Code.DS_MIRENO_VALCFGORI);
 				}
 
 				if (offsetTable != null)
 				{
 					DataDoc.Boarding = FastTranslate.Translate("Sending Offset Table", MyParentClass.languageID);
 					if (ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.Modular)
-						ConnectClass.UploadRaw(offsetTable, ConnectionConfig.Command_Code.Raw_Offset_Table);
+						ConnectClass.UploadRaw(offsetTable, ConnectionConfig.Command_Code.DS_MIRENO_VALOT);
 				}
 
 				// After the raw data, the device is sent the end command, is told to run again,
 				// and the transmit state is reset to Idle so later transfers are not blocked.
 				ConnectionClassLibrary.ConnectClass.Wait(100);
-				command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.End_Raw_Upload, 0, ConnectClass.CurrentSendMode);
+				command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.DS_MIRENO_VALFIN, 0, ConnectClass.CurrentSendMode);
 				ConnectClass.SendCommand(ref command);
-				ConnectClass.SendCommand(ConnectionConfig.Command_Code.Go_Run, 0, ConnectClass.CurrentSendMode);
+				ConnectClass.SendCommand(ConnectionConfig.Command_Code.SYSTEM_GOTORUN, 0, ConnectClass.CurrentSendMode);
 				ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Idle;
 			}
 		}
@@ -442,7 +443,7 @@ namespace LorbeRex
 			{
 				ConnectionClassLibrary.ConnectClass.Wait(500);
 				DataDoc.Boarding = FastTranslate.Translate("Sending Original Configuration", MyParentClass.languageID);
-				ConnectionConfig.Upload_State state = ConnectClass.Upload(DataDoc.LoadfileRequest("Binary Files|*.cfd", 500), ConnectionConfig.UploadCommand.OriginalConfiguration);
+				ConnectionConfig.Upload_State state = ConnectClass.Upload(DataDoc.LoadfileRequest("Binary Files|*.cfd", 500), ConnectionConfig.UploadCommand.Config_Ori);
 				if (state != ConnectionConfig.Upload_State.Success)
 					MessageBox.Show(FastTranslate.Translate("Original Configuration Data send state : ", MyParentClass.languageID) + state.ToString());
 			}

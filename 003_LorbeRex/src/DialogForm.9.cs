@@ -334,11 +334,11 @@ namespace LorbeRex
                 {
                     LogtextBox.AppendText(Jetz + FastTranslate.Translate("Generating Report", MyParentClass.languageID) + Environment.NewLine);
                     StatuspictureBox.Top = ErrorpictureBox.Top = D_GenerateReportcheckBox.Top - 5;
-                    ReportGenerator.ReportType type = ReportGenerator.ReportType.PDF;
+                    ReportGenerator.ReportType type = ReportGenerator.ReportType.pdf;
                     // The report is PDF unless the selected item's text is exactly "Excel",
                     // compared case-sensitively.
                     if (D_ReportTypecomboBox.SelectedItem != null && D_ReportTypecomboBox.SelectedItem.ToString() == "Excel")
-                        type = ReportGenerator.ReportType.Xlsx;
+                        type = ReportGenerator.ReportType.excel;
 
                     // On failure, the ErrorText returned by Validation is logged as it is, without
                     // translation.

@@ -54,7 +54,7 @@ namespace LorbeRex
 
                 // Set LogBook is in a CL150 and activate LogBook
 
-                if (MyParentClass.Device_Type == ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.CL150)
+                if (MyParentClass.Device_Type == ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SCP)
                 {
                     // Logbook and field-bus views are enabled only for CL150 devices, independent
                     // of the showing case.
@@ -89,7 +89,9 @@ namespace LorbeRex
                 this.ScopetabPage.Controls.Add(this.ScopeControl);
                 this.ScopeControl.CurrentAccessID = 1;
                 this.ScopeControl.CurrentAxis = 1;
-                this.ScopeControl.CurrentSchema = ScopeControl.ScopeType.Configuration;
+                // 005's ScopeType has no Configuration; 005's own ScopeForm starts with eSpeedEncoder, the
+                // schema its setter also falls back to.
+                this.ScopeControl.CurrentSchema = ScopeControl.ScopeType.eSpeedEncoder;
                 this.ScopeControl.Dock = System.Windows.Forms.DockStyle.Fill;
                 this.ScopeControl.LanguageID = 0;
                 this.ScopeControl.Location = new System.Drawing.Point(0, 0);

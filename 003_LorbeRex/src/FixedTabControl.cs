@@ -13,8 +13,14 @@ namespace LorbeRex
         /// </summary>
         protected override void OnHandleCreated(EventArgs e)
         {
-            // Disable visual style API
-            SetWindowTheme(this.Handle, "", "");
+            // Disable visual style API (there is no uxtheme.dll under Mono; the default look stays)
+            try
+            {
+                SetWindowTheme(this.Handle, "", "");
+            }
+            catch (DllNotFoundException)
+            {
+            }
 
             base.OnHandleCreated(e);
         }

@@ -16,6 +16,15 @@ namespace LorbeRex
     /// </summary>
     public class smx_cfg
     {
+        /// <summary>
+        /// Request codes of the configuration transfer, given to ConnectClass.Download as a
+        /// Command_Code.
+        /// </summary>
+        public enum ConfigCommand
+        {
+            CMD_REQUEST_READ = (int)ConnectionClassLibrary.ConnectionConfig.Command_Code.DL_REQDATABLOCK_CFG
+        }
+
         /***************************************************************************/
         /*                    Class 0x1401: 5207 SPDeviceDescr                     */
         /***************************************************************************/

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Linq;
-using ConnectionClassLibrary.ConnectionConfig;
+using static ConnectionClassLibrary.ConnectionConfig;
 
 namespace Diagnosis
 {

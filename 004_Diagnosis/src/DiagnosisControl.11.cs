@@ -44,13 +44,13 @@ namespace Diagnosis
                 {
                     switch (ConnectClass.SupposedDeviceType)
                     {
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_COMPACT:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                             init_Compact_Text();
                             break;
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_MODULAR:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                             init_Modular_Text();
                             break;
-                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SAFETY_SCP:
+                        case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SCP:
                             init_SCP_Text();
                             break;
                         default:
@@ -60,13 +60,13 @@ namespace Diagnosis
 
                 switch (ConnectClass.Connection_State)
                 {
-                    case ConnectionClassLibrary.ConnectionConfig.Connect_State.CONNECTED:
+                    case ConnectionClassLibrary.ConnectionConfig.Connect_State.Connected:
                         switch (DisplayMode)
                         {
                             case DisplayModes.ProcessImage:
                                 switch (ConnectClass.SupposedDeviceType)
                                 {
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_COMPACT:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                                         if (ExtendedPI)
                                             ShowProcessImage_Compact(PI_Compact_EX);
                                         else
@@ -74,10 +74,10 @@ namespace Diagnosis
                                         // Returning ends the tick. Nothing follows the outer
                                         // switch, so this behaves like break.
                                         return;
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_MODULAR:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                                         ShowProcessImage_Modular(PI_Modular);
                                         return;
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SAFETY_SCP:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SCP:
                                         ShowProcessImage_SCP(PI_SCP);
                                         return;
                                 }
@@ -88,13 +88,13 @@ namespace Diagnosis
                                 // function block case, so nothing is drawn.
                                 switch (ConnectClass.ConnectedDeviceType)
                                 {
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_COMPACT:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                                         if (ExtendedPI)
                                             ShowFunctionBlock_Compact(PI_Compact_EX);
                                         else
                                             ShowFunctionBlock_Compact(PI_Compact);
                                         return;
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_MODULAR:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                                         ShowFunctionBlock_Modular(PI_Modular);
                                         return;
                                 }
@@ -102,13 +102,13 @@ namespace Diagnosis
                             case DisplayModes.SystemInfo:
                                 switch (ConnectClass.SupposedDeviceType)
                                 {
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_COMPACT:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                                         ShowSystemInfo_Compact(SI_Compact);
                                         return;
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_MODULAR:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                                         ShowSystemInfo_Modular(SI_Modular);
                                         return;
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SAFETY_SCP:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.SCP:
                                         ShowSystemInfo_SCP(SI_SCP);
                                         return;
                                     default:
@@ -120,10 +120,10 @@ namespace Diagnosis
                                 // any other type the view is left as it is.
                                 switch (ConnectClass.ConnectedDeviceType)
                                 {
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_COMPACT:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
                                         ShowMIRENOInfo(MIRENO_CRC_Compact);
                                         break;
-                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.NC_MODULAR:
+                                    case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
                                         ShowMIRENOInfo(MIRENO_CRC_Modular);
                                         break;
                                 }
@@ -141,7 +141,7 @@ namespace Diagnosis
                                 break;
                             case DisplayModes.PrfSmfCRC:
                                 // In Config state the CRC values are hidden instead of shown.
-                                if (ConnectClass.Device_State != ConnectionClassLibrary.ConnectionConfig.Device_State.Config)
+                                if (ConnectClass.Device_State != ConnectionClassLibrary.ConnectionConfig.Device_State.Init)
                                     ShowPrfSmfCRCInfo();
                                 else
                                     HidePrfSmfCRCInfo();
@@ -160,7 +160,7 @@ namespace Diagnosis
                     // Only a full disconnect clears every view. Any other state clears only the
                     // process image and system info, so the remaining views keep their last
                     // values.
-                    case ConnectionClassLibrary.ConnectionConfig.Connect_State.DISCONNECTED:
+                    case ConnectionClassLibrary.ConnectionConfig.Connect_State.Disconnected:
                         HideProcessImage();
                         HideFunctionBlock();
                         HideSystemInfo();

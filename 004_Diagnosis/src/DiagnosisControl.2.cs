@@ -24,7 +24,7 @@ namespace Diagnosis
             ProcesssplitContainer.Panel2Collapsed = true;
             
             //** change the initial to Colt device type
-            InitCase = ConnectionConfig.Connected_Device_Type.Colt;
+            InitCase = ConnectionConfig.Connected_Device_Type.Compact;
 
             //** Project Area initialize data GridView for Process Image
             PAEdataGridView.Rows.Clear();

@@ -21,7 +21,7 @@ namespace Diagnosis
             ProcesssplitContainer.Panel2Collapsed = false;
             // Records which device layout the grids were built for, so other code can tell whether
             // they match the connected device.
-            InitCase = ConnectionConfig.Connected_Device_Type.MX2;
+            InitCase = ConnectionConfig.Connected_Device_Type.Modular;
 
             // Clearing first lets this method run again, for example after a language change,
             // without doubling the rows.

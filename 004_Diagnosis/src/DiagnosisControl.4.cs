@@ -20,7 +20,7 @@ namespace Diagnosis
             ProcesssplitContainer.Panel2Collapsed = false;
 
             // InitCase records which layout was built, and it is set before any rows exist.
-            InitCase = ConnectionConfig.Connected_Device_Type.Scp;
+            InitCase = ConnectionConfig.Connected_Device_Type.SCP;
 
             // Clearing first keeps a repeated call from adding the same rows a second time.
             PAEdataGridView.Rows.Clear();

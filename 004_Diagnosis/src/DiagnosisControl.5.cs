@@ -1,4 +1,4 @@
-using ConnectionClassLibrary.ConnectionConfig;
+using static ConnectionClassLibrary.ConnectionConfig;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -31,16 +31,14 @@ namespace Diagnosis
         #region Funktionsbaustein
 
         /// <summary>
-        /// Links a function block, by name, to its grid row and to a source and destination number.
-        /// Being a struct, copies taken out of FBIndexes are values; changing a field on such a
-        /// copy does not change the entry stored in the list.
+        /// Links a function block to its grid row. Being a class, entries taken out of FBIndexes
+        /// are references, so changing a field changes the entry stored in the list.
         /// </summary>
-        private struct FunctionBlockIndex
+        private class FunctionBlockIndex
         {
-            public string Name;
-            public DataGridViewRow Row;
-            public UInt16 Source;
-            public UInt16 Destination;
+            public FunctionBlockStruct FB;
+            public DataGridViewRow row;
+            public bool MarkedForRemove;
         }
 
         private List<FunctionBlockIndex> FBIndexes = new List<FunctionBlockIndex>();

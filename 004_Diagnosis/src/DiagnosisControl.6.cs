@@ -3,7 +3,7 @@ namespace Diagnosis
     using System;
     using System.Windows.Forms;
     using ConnectionClassLibrary;
-    using ConnectionClassLibrary.ConnectionConfig;
+    using static ConnectionClassLibrary.ConnectionConfig;
 
     public partial class DiagnosisControl : UserControl, IDisposable
     {

@@ -11,10 +11,6 @@ namespace Diagnosis
     public partial class DiagnosisControl : System.Windows.Forms.UserControl
     {
         /// <summary>
-        /// The language ID for FastTranslate; the label prefixes are translated on every update.
-        /// </summary>
-        private int CLanguageID;
-        /// <summary>
         /// Update the displayed Process Image
         /// </summary>
         /// <param name="PI">Process Image</param>

@@ -95,7 +95,7 @@ namespace Diagnosis
                     return;
                 CurrentAxisIDValue = value;
                 // Only modular devices need the access ID switched to the selected axis.
-                if (ConnectClass != null && ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.MODULAR_20)
+                if (ConnectClass != null && ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.Modular)
                     ConnectClass.SetAccessID(CurrentAxisIDValue);
                 // The handler is copied to a local first, so a listener removed on another thread
                 // between the check and the call cannot cause a null call. Listeners receive the
@@ -329,7 +329,7 @@ namespace Diagnosis
                                 // ConnectedDeviceType.
                                 switch (ConnectClass.SupposedDeviceType)
 		                        {
-                                    case ConnectionConfig.Connected_Device_Type.COMPACT_12:
+                                    case ConnectionConfig.Connected_Device_Type.Compact:
                                         // ExtendedPI picks the extended compact read. The buffer
                                         // of the other variant is left untouched.
                                         if (ExtendedPI)
@@ -343,7 +343,7 @@ namespace Diagnosis
                                                 PI_Compact = null;
                                         }
                                         break;
-                                    case ConnectionConfig.Connected_Device_Type.MODULAR_20:
+                                    case ConnectionConfig.Connected_Device_Type.Modular:
                                         if (!ConnectClass.Diag_ProcessData_Modular(ref PI_Modular))
                                             PI_Modular = null;
                                         break;
@@ -358,10 +358,10 @@ namespace Diagnosis
                             case DisplayModes.SystemInfo:
                                 switch (ConnectClass.SupposedDeviceType)
                                 {
-                                    case ConnectionConfig.Connected_Device_Type.COMPACT_12:
+                                    case ConnectionConfig.Connected_Device_Type.Compact:
                                         SI_Compact = ConnectClass.Diag_SystemInfo_Compact;                                        
                                         break;
-                                    case ConnectionConfig.Connected_Device_Type.MODULAR_20:
+                                    case ConnectionConfig.Connected_Device_Type.Modular:
                                         SI_Modular = ConnectClass.Diag_SystemInfo_Modular;   
                                         break;
                                     case ConnectionConfig.Connected_Device_Type.SCP:
@@ -376,10 +376,10 @@ namespace Diagnosis
                                 // other type the previous table stays in place.
                                 switch (ConnectClass.ConnectedDeviceType)
                                 {
-                                    case ConnectionConfig.Connected_Device_Type.COMPACT_12:
+                                    case ConnectionConfig.Connected_Device_Type.Compact:
                                         MIRENO_CRC_Compact = ConnectClass.Download_CRC_TABLE_Compact();   
                                         break;
-                                    case ConnectionConfig.Connected_Device_Type.MODULAR_20:
+                                    case ConnectionConfig.Connected_Device_Type.Modular:
                                         MIRENO_CRC_Modular = ConnectClass.Download_CRC_TABLE_Modular();   
                                         break;
                                     default:
@@ -389,13 +389,13 @@ namespace Diagnosis
                             case DisplayModes.EncoderPosition:
                                 switch (ConnectClass.ConnectedDeviceType)
                                 {
-                                    case ConnectionConfig.Connected_Device_Type.COMPACT_12:
+                                    case ConnectionConfig.Connected_Device_Type.Compact:
                                         // The axis passed is the 1-based CurrentAxisIDValue, not
                                         // the 0-based index.
                                         if (!ConnectClass.Scope_SpeedEncoder(ref SpeedEncoder, CurrentAxisIDValue))
                                             SpeedEncoder = null;
                                         break;
-                                    case ConnectionConfig.Connected_Device_Type.MODULAR_20:
+                                    case ConnectionConfig.Connected_Device_Type.Modular:
                                         if (!ConnectClass.Scope_SpeedEncoder(ref SpeedEncoder, CurrentAxisIDValue))
                                             SpeedEncoder = null;
                                         break;
@@ -406,11 +406,11 @@ namespace Diagnosis
                             case DisplayModes.EncoderInterface:
                                 switch (ConnectClass.ConnectedDeviceType)
                                 {
-                                    case ConnectionConfig.Connected_Device_Type.COMPACT_12:
+                                    case ConnectionConfig.Connected_Device_Type.Compact:
                                         if (!ConnectClass.Diag_PicEncoderPass1(ref PicEncoder))
                                             PicEncoder = null;
                                         break;
-                                    case ConnectionConfig.Connected_Device_Type.MODULAR_20:
+                                    case ConnectionConfig.Connected_Device_Type.Modular:
                                         // Modular devices have no encoder interface read, so the
                                         // field is always cleared for them.
                                         PicEncoder = null;
@@ -422,11 +422,11 @@ namespace Diagnosis
                             case DisplayModes.AlarmMuting:
                                 switch (ConnectClass.ConnectedDeviceType)
                                 {
-                                    case ConnectionConfig.Connected_Device_Type.COMPACT_12:
+                                    case ConnectionConfig.Connected_Device_Type.Compact:
                                         if (!ConnectClass.Diag_AlarmMuting(ref GAMData))
                                             GAMData = null;
                                         break;
-                                    case ConnectionConfig.Connected_Device_Type.MODULAR_20:
+                                    case ConnectionConfig.Connected_Device_Type.Modular:
                                         // Alarm muting is read only from compact devices. Modular
                                         // clears the data.
                                         GAMData = null;
@@ -438,10 +438,14 @@ namespace Diagnosis
                             case DisplayModes.PrfSmfCRC:
                                 switch (ConnectClass.ConnectedDeviceType)
                                 {
-                                    case ConnectionConfig.Connected_Device_Type.COMPACT_12:
-                                        ConnectClass.Download_PRFSMF_CRC(ref SmfCrc, ref PrfCrc);
+                                    case ConnectionConfig.Connected_Device_Type.Compact:
+                                        // The read zeroes its out values first, so it gets locals and the
+                                        // fields the display reads change only once the read is over.
+                                        ConnectClass.Download_PRFSMF_CRC(out int smf, out int prf);
+                                        SmfCrc = smf;
+                                        PrfCrc = prf;
                                         break;
-                                    case ConnectionConfig.Connected_Device_Type.MODULAR_20:
+                                    case ConnectionConfig.Connected_Device_Type.Modular:
                                         // Modular devices report both CRCs as 0 instead of reading
                                         // them.
                                         SmfCrc = 0;
@@ -474,12 +478,12 @@ namespace Diagnosis
                             case DisplayModes.FirmwareInfo:
                                 switch (ConnectClass.ConnectedDeviceType)
                                 {
-                                    case ConnectionConfig.Connected_Device_Type.COMPACT_12:
+                                    case ConnectionConfig.Connected_Device_Type.Compact:
                                         // Compact devices have no hidden firmware parameters, so
                                         // the field is cleared.
                                         FirmwareInfo = null;
                                         break;
-                                    case ConnectionConfig.Connected_Device_Type.MODULAR_20:
+                                    case ConnectionConfig.Connected_Device_Type.Modular:
                                         FirmwareInfo = ConnectClass.Diag_HiddenFirmwareParam_Modular;
                                         break;
                                     default:
@@ -498,7 +502,7 @@ namespace Diagnosis
                     // With no device or a closed connection, every read returns at once. This 40
                     // ms wait keeps the loop from busy-looping in that state.
                     if (ConnectClass != null)
-                        if (ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.NONE || ConnectClass.Connection_State == ConnectionConfig.Connect_State.Closed)
+                        if (ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.Unknown || ConnectClass.Connection_State == ConnectionConfig.Connect_State.Disconnected)
                             ConnectClass.Wait(40);
                 }
             } while (DiagRefresh.ThreadState != ThreadState.AbortRequested && !IsDisposed);
@@ -532,7 +536,12 @@ namespace Diagnosis
         }
         public void ActivatePrfSmfInfo(bool flag)
         {
-            if (DiagtabControl.TabPages.Contains(PRFSMFtabPage))
+            if (flag)
+            {
+                if (!DiagtabControl.TabPages.Contains(PRFSMFtabPage))
+                    DiagtabControl.TabPages.Add(PRFSMFtabPage);
+            }
+            else if (DiagtabControl.TabPages.Contains(PRFSMFtabPage))
                 DiagtabControl.TabPages.Remove(PRFSMFtabPage);    
         }
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Mitov.PlotLab;
 using Mitov.SignalLab;
-using CC = ConnectionClassLibrary.ConnectionClass;
 using System.Diagnostics;
 
 namespace Scope

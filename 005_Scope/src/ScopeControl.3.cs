@@ -9,14 +9,11 @@ namespace Scope
     public partial class ScopeControl : UserControl
     {
         #region Definitions
-        public delegate void AxisEventHandler();
         public event AxisEventHandler OnAxisChange;
         /// <summary>
         /// Raised by the CurrentDevice setter with the stored device ID.
         /// </summary>
-        public delegate void DeviceEventHandler(byte AccessID);
         public event DeviceEventHandler OnDeviceChange;
-        public delegate void AccessIDEventHandler(byte AccessID);
         public event AccessIDEventHandler OnAccessIDChange;
 
         /// <summary>

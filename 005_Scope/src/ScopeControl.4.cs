@@ -78,11 +78,11 @@ namespace Scope
                 CurrentAxisIDValue = value;
                 Statustimer.Enabled = false;
                 // The access ID is sent to the device only for mDNC connections.
-                if (ConnectClass != null && ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.mDNC) ConnectClass.SetAccessID(CurrentAxisIDValue);                
+                if (ConnectClass != null && ConnectClass.ConnectedDeviceType == ConnectionConfig.Connected_Device_Type.Modular) ConnectClass.SetAccessID(CurrentAxisIDValue);                
                 Statustimer.Enabled = true;
                 // The callback receives the zero-based axis. Since value is at least 1, the result
                 // fits in a byte.
-                if (a != null) a(Convert.ToByte(CurrentAxisIDValue - 1));
+                if (OnAxisChange != null) OnAxisChange(Convert.ToByte(CurrentAxisIDValue - 1));
             }
         }
 
@@ -96,7 +96,7 @@ namespace Scope
                 CurrentAccessIDValue = value;
                 // The callback receives the current schema and the zero-based axis, not the access
                 // ID.
-                if (c != null) c(CurrentSchema, Convert.ToByte(CurrentAxisIDValue - 1));
+                if (OnAccessIDChange != null) OnAccessIDChange(CurrentSchema, Convert.ToByte(CurrentAxisIDValue - 1));
             }
         }
 
@@ -300,27 +300,27 @@ namespace Scope
                     this.SetScopeProperties();
                     ConnectionClassLibrary.ConnectClass.Wait(8);
                     return;
-                } else if (ConnectClass.Device_State != ConnectionConfig.Device_State.cError && ConnectClass.Device_State == ConnectionConfig.Device_State.Idle && ConnectClass.Device_State != ConnectionConfig.Device_State.mConnecting && ConnectClass.Device_State != ConnectionConfig.Device_State.notConnecting) {
+                } else if (ConnectClass.Device_State != ConnectionConfig.Device_State.Failure && ConnectClass.Device_State == ConnectionConfig.Device_State.Run && ConnectClass.Device_State != ConnectionConfig.Device_State.Alarm && ConnectClass.Device_State != ConnectionConfig.Device_State.RunIntern) {
                     this.SetScopeProperties();
                     ConnectionClassLibrary.ConnectClass.Wait(8);
-                    ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.diagnoseControl;
+                    ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Idle;
                     return;
                 }
-                ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.mUpdateActive;
+                ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Scope;
                 // PutData means the values are polled into LiveValues and the outputs, but nothing
                 // is plotted and min/max are not updated.
                 PutData = true;
             } else {
                 // During capture, any device state other than error, connecting, notConnecting or
                 // Idle ends capture and switches the device back to diagnoseControl.
-                if (ConnectClass.Device_State != ConnectionConfig.Device_State.cError && ConnectClass.Device_State != ConnectionConfig.Device_State.mConnecting && ConnectClass.Device_State != ConnectionConfig.Device_State.notConnecting && ConnectClass.Device_State != ConnectionConfig.Device_State.Idle) {                    
+                if (ConnectClass.Device_State != ConnectionConfig.Device_State.Failure && ConnectClass.Device_State != ConnectionConfig.Device_State.Alarm && ConnectClass.Device_State != ConnectionConfig.Device_State.RunIntern && ConnectClass.Device_State != ConnectionConfig.Device_State.Run) {                    
                     this.SetScopeProperties();
                     ConnectionClassLibrary.ConnectClass.Wait(8);
-                    ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.diagnoseControl;
+                    ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Idle;
                     Capturing = false;
                     return;
                 } else {
-                    ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.mUpdateActive;
+                    ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Scope;
                     // The first tick of a capture segment sets the seed and marks FirstCapture, so
                     // that tick cannot trigger a hold.
                     if (TimeSeed == new DateTime(0)) {
@@ -591,10 +591,10 @@ namespace Scope
                         // Encoder positions are read only from xDNC devices. mDNC and any other
                         // device type produce no data for this scheme.
                         switch (ConnectClass.ConnectedDeviceType) {
-                            case ConnectionConfig.Connected_Device_Type.xDNC:
+                            case ConnectionConfig.Connected_Device_Type.Compact:
                                 if (!ConnectClass.Scope_SpeedEncoder(ref EncPos, CurrentAxis)) EncPos = null;
                                 break;
-                            case ConnectionConfig.Connected_Device_Type.mDNC:
+                            case ConnectionConfig.Connected_Device_Type.Modular:
                                 EncPos = null;
                                 break;
                         }

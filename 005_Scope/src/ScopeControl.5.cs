@@ -5,8 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Vcl;
-using Ports;
 using System.Xml;
 using Mitov.PlotLab;
 using Mitov.SignalLab;
@@ -343,10 +341,10 @@ namespace Scope
                         OutputsdataGridView.Rows[i].Cells[1].Value = LiveOutputs[i] ? "1" : "0";
                 }
 
-            SSbutton.Enabled = (ConnectClass != null && (ConnectClass.Device_State == ConnectionClassLibrary.ConnectionConfig.Device_State.BOXMODE ||
-            ConnectClass.Device_State == ConnectionClassLibrary.ConnectionConfig.Device_State.DEBUGMODE ||
-            ConnectClass.Device_State == ConnectionClassLibrary.ConnectionConfig.Device_State.DOWNLOAD ||
-            ConnectClass.Device_State == ConnectionClassLibrary.ConnectionConfig.Device_State.ERROR));
+            SSbutton.Enabled = (ConnectClass != null && (ConnectClass.Device_State == ConnectionClassLibrary.ConnectionConfig.Device_State.Run ||
+            ConnectClass.Device_State == ConnectionClassLibrary.ConnectionConfig.Device_State.RunIntern ||
+            ConnectClass.Device_State == ConnectionClassLibrary.ConnectionConfig.Device_State.Alarm ||
+            ConnectClass.Device_State == ConnectionClassLibrary.ConnectionConfig.Device_State.Failure));
            
             Pausebutton.Enabled = Capturing;
 

@@ -366,7 +366,7 @@ namespace Scope
             CurrentSaveFileDialog.DefaultExt = "scpxml";
             CurrentSaveFileDialog.Filter = "Scope Package Files|*.ScpXml";
             if (CurrentSaveFileDialog.ShowDialog() == DialogResult.Cancel) return;
-            // en-US makes "n2" write '.' as the decimal point and gives English day and month
+            // en-US makes "F2" write '.' as the decimal point and gives English day and month
             // names in the timestamp. The change stays in effect on this thread after the export.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             XmlWriterSettings CurrentSettings = new XmlWriterSettings();
@@ -418,7 +418,7 @@ namespace Scope
                 double[] Channel1Data = MitovScope.Channels[0].Data.GetYData();
                 double[] Channel2Data = MitovScope.Channels[1].Data.GetYData();
                 double[] Channel3Data = MitovScope.Channels[2].Data.GetYData();
-                object Channel4Name = MitovScope.Channels[3].Name;
+                object Channel4Name = MitovScope.Channels.Count > 3 ? MitovScope.Channels[3].Name : null;
                 
                 double[] Channel4Data;
                 // A main channel 3 with no name is exported as a zero column as long as channel 1,
@@ -543,7 +543,7 @@ namespace Scope
                 CurrentWriter.WriteEndElement();
 
                 CurrentWriter.WriteStartElement("GraphDescr_4");
-                if (MitovScope.Channels[3].Name == null)
+                if (Channel4Name == null)
                 {
                     CurrentWriter.WriteString("-");
                 }
@@ -734,14 +734,14 @@ namespace Scope
                     // The "000#" format pads to four digits but drops a lone zero: 0 gives T000, 7
                     // gives T0007, 12345 gives T12345.
                     CurrentWriter.WriteStartElement("T" + IPos.ToString("000#"));
-                    // Each sample holds five "n2" values, each followed by ", ", including the
-                    // last. For example, 1.5 is written as "1.50".
+                    // Each sample holds five "F2" values separated by ", ", as the import reads
+                    // them. For example, 1.5 is written as "1.50".
                     CurrentWriter.WriteString(
-                    Channel1Data[IPos].ToString("n2") + ", " +
-                    Channel2Data[IPos].ToString("n2") + ", " +
-                    Channel3Data[IPos].ToString("n2") + ", " +
-                    Channel4Data[IPos].ToString("n2") + ", " +
-                    Channel5Data[IPos].ToString("n2") + ", ");
+                    Channel1Data[IPos].ToString("F2") + ", " +
+                    Channel2Data[IPos].ToString("F2") + ", " +
+                    Channel3Data[IPos].ToString("F2") + ", " +
+                    Channel4Data[IPos].ToString("F2") + ", " +
+                    Channel5Data[IPos].ToString("F2"));
                     CurrentWriter.WriteEndElement();
                 }
                 // This closes Data, Root and any other open elements.

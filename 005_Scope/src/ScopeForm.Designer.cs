@@ -152,6 +152,7 @@ namespace Scope
             this.ScopeControl.LanguageID = CLanguageID;
             this.ScopeControl.OnAxisChange += ScopeControl_OnAxisChange;
             this.ScopeControl.OnAccessIDChange += ScopeControl_OnAccessIDChange;
+            this.ScopeControl.Hold = false;
         }
 
         void ScopeControl_OnAxisChange(byte AxisNo)
@@ -209,11 +210,11 @@ namespace Scope
         {
             switch (MyParentClass.ConnectClass.Connection_State)
             {
-                case ConnectionClassLibrary.ConnectionConfig.Connect_State.eCONNECTED:
+                case ConnectionClassLibrary.ConnectionConfig.Connect_State.Connected:
                     Connectbutton.Text = Txt_Connect;
                     MyParentClass.ConnectClass.Disconnect();
                     break;
-                case ConnectionClassLibrary.ConnectionConfig.Connect_State.eDISCONNECT:
+                case ConnectionClassLibrary.ConnectionConfig.Connect_State.Disconnected:
                     Connectbutton.Text = Txt_DisConnect;
                     MyParentClass.ConnectClass.Connect(0, 0);
                     break;

@@ -380,6 +380,7 @@ namespace LibSMXReport
             {
                 Parse();
             }
+            if (!HHub.Errors.Fine) return;
 
             HHub.WriteLog(Nodes.ToString() + " Nodes, " + Steps.ToString() + " Steps\n\n");
 
@@ -467,6 +468,7 @@ namespace LibSMXReport
             {
                 Parse();
             }
+            if (!HHub.Errors.Fine) return;
 
             HHub.WriteLog(Nodes.ToString() + " Nodes, " + Steps.ToString() + " Steps\n\n");
 
@@ -699,7 +701,7 @@ namespace LibSMXReport
         public int GenerateCompleteReport(byte[] Validation, 
                                 byte[] Export, 
                                 byte[] MIRENO,
-                                int VendorID)
+                                int VendorID = 0)
         { 
             if (HHub.Pdf.oPDF.CompleteReport(Validation,
                                             Export,

@@ -3,7 +3,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.factories;
 
-namespace LibLORLEVOReport.PdfReport
+namespace LibSMXReport.PdfReport
 {
     internal class Cell : Table
     {

@@ -4,7 +4,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 
 
-namespace LibLORLEVOReport.PdfReport
+namespace LibSMXReport.PdfReport
 {
     /// <summary>
     /// Wraps one iTextSharp PdfPTable. Most constructors build 5 or 6 columns. Count tracks the

@@ -68,6 +68,13 @@ namespace LibSMXReport.Handler
             /// </summary>
             public int HorizontalAlign;
             /// <summary>
+            /// values of HorizontalAlign, as the PDF library counts them
+            /// </summary>
+            public static class Align
+            {
+                public const int Default = 0, Center = 1, Right = 2;
+            }
+            /// <summary>
             /// displays this cell as a checkbox (checked: value = "0", not checked: value = "1")
             /// </summary>
             public Boolean CheckBox;

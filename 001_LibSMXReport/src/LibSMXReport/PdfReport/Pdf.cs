@@ -64,9 +64,9 @@ namespace LibSMXReport.PdfReport
             return ft.Translate(ID, LangID);
         }
 
-        public void FillDict(string DEU, string ENG , string ESP, string POR, string CHN, string JPN, string ID)
+        public void FillDict(string DEU, string ENG, string ID)
         {
-            ft.FillDict(DEU, ENG, ESP, POR, CHN, JPN, ID);
+            ft.FillDict(DEU, ENG, ID);
         }
 
         public void GetTables(List<LibSMXReport.Handler.PdfFileHandler.Table> intables)
@@ -672,7 +672,7 @@ namespace LibSMXReport.PdfReport
             PdfContentByte cb_title = stamper.GetOverContent(1);
             //create a white area to conseal the odd front page of the file
             Rectangle pageSize1 = new Rectangle(50f, 630f, 545f, 750f);
-            pageSize1.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+            pageSize1.BackgroundColor = iTextSharp.text.BaseColor.White;
             cb_title.Rectangle(pageSize1);
             cb_title.BeginText();
             // Title at x 210, y 720, inside the white box spanning y 630 to 750.
@@ -694,7 +694,7 @@ namespace LibSMXReport.PdfReport
                 // A 140 x 40 white box at the lower left covers the number stamped when each
                 // report was generated, before the new one is written.
                 pageSize1 = new Rectangle (0, 0, 140 , 40);
-                pageSize1.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+                pageSize1.BackgroundColor = iTextSharp.text.BaseColor.White;
                 cb_fakecon.Rectangle(pageSize1);
                 string pgn = null;
 

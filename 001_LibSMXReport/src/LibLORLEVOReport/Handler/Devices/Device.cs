@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LibLORLEVOReport.Handler;
-using LibLORLEVOReport.Handler.PLC.EADef;
+using LibSMXReport.Handler;
+using LibSMXReport.Handler.PLC.EADef;
 
-namespace LibLORLEVOReport.Handler.Devices
+namespace LibSMXReport.Handler.Devices
 {
     /// <summary>
     /// One device slot as read for the report; an ID of 0 marks the slot as unused, and display
@@ -21,7 +21,7 @@ namespace LibLORLEVOReport.Handler.Devices
         /// Computed on every read, so a changed ID is reflected at once.
         /// </summary>
         public string Name { get { return GetName(); } }
-        public LibLORLEVOReport.Handler.PLC.EADef.EADef EA { get; set; }
+        public LibSMXReport.Handler.PLC.EADef.EADef EA { get; set; }
         public List<DeviceEMU> EMU;
         public int ResetAlarm { get; set; }
 

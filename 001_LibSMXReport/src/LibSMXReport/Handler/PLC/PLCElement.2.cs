@@ -75,6 +75,11 @@ namespace LibSMXReport.Handler.PLC
         /// </summary>
         public PLCElement() : this(0, 0, 0, 0) { }
 
+        /// <summary>
+        /// An element that stands in no program line, such as a reset input; its index is -1.
+        /// </summary>
+        public PLCElement(int op, int bytea, int bita) : this(op, bytea, bita, -1) { }
+
         public PLCElement(DeviceHandler dev, bool Extended) : this(0, 0, 0, 0)
         {
             this.DevHandler = dev;

@@ -557,7 +557,7 @@ namespace LibSMXReport.Handler.Tools
         /// <summary>
         /// Empty parts are dropped, so "a,,b" split on ',' gives two Variants.
         /// </summary>
-        public Variant[] Split(char[] delim)
+        public Variant[] Split(params char[] delim)
         {
             string[] s = null;
             Variant[] v = null;

@@ -1,5 +1,4 @@
 using System;
-using Spire.Pdf;
 using Variant = LibSMXReport.Handler.Tools.Variant;
 
 namespace LibSMXReport.Handler.Xml

@@ -194,3 +194,68 @@ namespace LibSMXReport.Handler.Xml.SmfPrf
         #endregion 
     }
 }
+
+namespace LibSMXReport.Handler.Xml.SmfPrf
+{
+    using Handler.Tools;
+
+    /// <summary>
+    /// Returns one property of the loaded SMF matrix, chosen by the "info" attribute: crcframe,
+    /// crccell, countx, county, classid, or cell with an index child (byte of the matrix).
+    /// </summary>
+    class NodeSmfInfo : Node
+    {
+        protected Node Index;
+
+        public NodeSmfInfo(string name, Node parent)
+            : base(name, parent)
+        {
+        }
+
+        public override void Proceed()
+        {
+            Variant info = GetAttribute("info");
+            string sinfo = null;
+            if (info != null && !info.IsNull())
+            {
+                sinfo = info.ToTextLower().Trim();
+            }
+
+            // Without a loaded SMF matrix Value is left unchanged.
+            if (Tools.PrfSmf.Smf == null || sinfo == null)
+            {
+                DoAccumulate();
+                Tools.ReportProgress();
+                return;
+            }
+            SMF.tSmfTransferType smf = Tools.PrfSmf.Smf.Value;
+            if (sinfo.Equals("crcframe"))
+                Value = new Variant(smf.ulCrcFrame);
+            else if (sinfo.Equals("crccell"))
+                Value = new Variant(smf.ulCrcCellValue);
+            else if (sinfo.Equals("countx"))
+                Value = new Variant(smf.uiCountX);
+            else if (sinfo.Equals("county"))
+                Value = new Variant(smf.uiCountY);
+            else if (sinfo.Equals("classid"))
+                Value = new Variant(smf.uiClassId);
+            else if (sinfo.Equals("cell") && Index != null)
+            {
+                Index.Proceed();
+                Value = new Variant(smf.aabCells[Index.GetValue().ToInt()]);
+            }
+            DoAccumulate();
+            Tools.ReportProgress();
+        }
+
+        protected override bool AcceptNode(string name, Node n)
+        {
+            if (name.Equals("index"))
+            {
+                Index = n;
+                return true;
+            }
+            return base.AcceptNode(name, n);
+        }
+    }
+}
