@@ -5,6 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// The parts keep static state (the connection, the open project), so test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The main program finds its data files beside Application.ExecutablePath, which under the test
 /// host is the host's own folder. A test that needs them calls Run at its start: the test is then
@@ -27,10 +30,12 @@ public static class ProgramDir
         start.EnvironmentVariables["MONO_IOMAP"] = "all";
         using (Process child = Process.Start(start))
         {
-            string output = child.StandardOutput.ReadToEndAsync().Result + child.StandardError.ReadToEnd();
-            if (!child.WaitForExit(120000))
+            var output = child.StandardOutput.ReadToEndAsync();
+            var errors = child.StandardError.ReadToEndAsync();
+            bool ended = child.WaitForExit(120000);
+            if (!ended)
                 child.Kill();
-            Assert.True(child.ExitCode == 0, output);
+            Assert.True(ended && child.ExitCode == 0, output.Result + errors.Result);
         }
         return false;
     }

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using LorbeRex.Tools;
+using BinData = LibSMXReport.Handler.Tools.BinData;
 
 namespace LorbeRex
 {

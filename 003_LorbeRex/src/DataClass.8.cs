@@ -587,7 +587,7 @@ namespace LorbeRex
             public string DefDescr = "";
             public double EncodedVal = 0;
             public double Val;
-            public LorbeRex.Tools.BinData bindata = null;
+            public LibSMXReport.Handler.Tools.BinData bindata = null;
             public int RowID = -1;
             #endregion
 

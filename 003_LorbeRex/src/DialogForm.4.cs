@@ -194,14 +194,14 @@ namespace LorbeRex
 
                         using (var nrow = ParametersdataGridView.Rows[id])
                         {
-                            nrow.Cells["ActiveColumn"] = celActive;
-                            nrow.Cells["NameColumn"] = celName;
-                            nrow.Cells["RengeFagColumn"] = celRangeFlag;
-                            nrow.Cells["MinColumn"] = celMin;
-                            nrow.Cells["ValColumn"] = celVal;
-                            nrow.Cells["MaxColumn"] = celMax;
-                            nrow.Cells["UnitColumn"] = celUnit;
-                            nrow.Cells["DescriptionColumn"] = celDescr;
+                            SetCell(nrow, "ActiveColumn", celActive);
+                            SetCell(nrow, "NameColumn", celName);
+                            SetCell(nrow, "RengeFagColumn", celRangeFlag);
+                            SetCell(nrow, "MinColumn", celMin);
+                            SetCell(nrow, "ValColumn", celVal);
+                            SetCell(nrow, "MaxColumn", celMax);
+                            SetCell(nrow, "UnitColumn", celUnit);
+                            SetCell(nrow, "DescriptionColumn", celDescr);
                         }
 
                         if (Config.FormCase == Config.ShowingCase.MIRENO && !Locked)
@@ -269,6 +269,17 @@ namespace LorbeRex
                 ParametersdataGridView.Rows.Clear();
             }
             RefreshParameterCounter();
+        }
+
+        /// <summary>
+        /// Puts a cell into the row's column slot. Mono's cell indexer inserts instead of
+        /// replacing, which shifts every later cell by one, so there the old cell is removed first.
+        /// </summary>
+        static void SetCell(DataGridViewRow row, string column, DataGridViewCell cell)
+        {
+            int i = row.DataGridView.Columns[column].Index;
+            if (Type.GetType("Mono.Runtime") != null) { row.Cells.RemoveAt(i); row.Cells.Insert(i, cell); }
+            else row.Cells[i] = cell;
         }
 
         /// <summary>

@@ -366,6 +366,7 @@ namespace Diagnosis
 
             // The A/B rows alternate per driver, so A and B of driver 1 come before driver 2. The
             // A/B pairs below follow the same pattern.
+            EncInterfacedataGridView.Rows.Clear();
             EncInterfacedataGridView.Rows.Add(new object[] { FastTranslate.Translate("Encoder A: U Diff Driver 1", CLanguageID), "-" });
             EncInterfacedataGridView.Rows.Add(new object[] { FastTranslate.Translate("Encoder B: U Diff Driver 1", CLanguageID), "-" });
             EncInterfacedataGridView.Rows.Add(new object[] { FastTranslate.Translate("Encoder A: U Diff Driver 2", CLanguageID), "-" });

@@ -832,8 +832,8 @@ namespace Diagnosis
             EncPositiondataGridView.Rows.Add(FastTranslate.Translate("Raw Position A", CLanguageID), "-");
             EncPositiondataGridView.Rows.Add(FastTranslate.Translate("Raw Position B", CLanguageID), "-");
 
-            // This grid is filled without a Clear call in front of it. Each call therefore adds
-            // its 17 rows after any rows already in the grid.
+            // Clearing first keeps a repeated call from adding the 17 rows a second time.
+            EncInterfacedataGridView.Rows.Clear();
             EncInterfacedataGridView.Rows.Add(FastTranslate.Translate("Encoder A: U Diff Driver 1", CLanguageID), "-");
             EncInterfacedataGridView.Rows.Add(FastTranslate.Translate("Encoder B: U Diff Driver 1", CLanguageID), "-");
             EncInterfacedataGridView.Rows.Add(FastTranslate.Translate("Encoder A: U Diff Driver 2", CLanguageID), "-");

@@ -516,7 +516,7 @@ namespace LibSMXReport
                 for (int i = 0; i < 10; i++)
                 {
                     HHub.Excel.GetSheet("Text", false);
-                    HHub.Excel.SetCell(6, i + 1, Headers[i]);
+                    HHub.Excel.SetCell(i + 1, 6, Headers[i]);
                 }
                 #endregion
 

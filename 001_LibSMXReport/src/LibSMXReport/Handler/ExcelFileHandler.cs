@@ -126,7 +126,7 @@ namespace LibSMXReport.Handler
             {
                 // The workbook is swapped in only after the stream opens, so a missing file leaves
                 // the previous workbook in place. The stream itself is never closed here.
-                newWorkbook = new SLDocument(new FileStream(source, FileMode.Open));
+                newWorkbook = new SLDocument(new FileStream(source, FileMode.Open, FileAccess.Read));
 
                 // The new workbook is assigned before ReadConfig runs. If the template has no
                 // config sheet, the workbook is kept but Fonts may be partly filled.

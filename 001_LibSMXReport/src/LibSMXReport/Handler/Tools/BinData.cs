@@ -166,6 +166,15 @@ namespace LibSMXReport.Handler.Tools
             }
             return r;
         }
+        /// <summary>
+        /// True when any byte of the range is non-zero.
+        /// </summary>
+        public bool ToBool()
+        {
+            foreach (byte b in mData)
+                if (b != 0) return true;
+            return false;
+        }
 
     }
 }

@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using System.Text;
+using ClosedXML.Excel;
+using iTextSharp.text.pdf;
+using LibSMXReport;
+using Xunit;
+
+namespace Tests.LibSMXReport
+{
+    /// <summary>
+    /// The report jobs of LibSMXReport, called the way the main program calls them, on a small
+    /// configuration binary: axis count at byte 0, extension devices at 1, CRC at 4, speed limit
+    /// (2 bytes) at 8, position limit (4 bytes) at 10, standstill flag in bit 0 of byte 14.
+    /// </summary>
+    [Collection("LibSMXReport")]
+    public class ReportJobTests
+    {
+        static readonly string Dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report");
+
+        internal static byte[] Cfg(int speed, int pos, bool stop)
+        {
+            byte[] b = new byte[64];
+            b[0] = 1; b[1] = 2;
+            BitConverter.GetBytes(0x12345678).CopyTo(b, 4);
+            BitConverter.GetBytes((ushort)speed).CopyTo(b, 8);
+            BitConverter.GetBytes(pos).CopyTo(b, 10);
+            b[14] = (byte)(stop ? 1 : 0);
+            return b;
+        }
+
+        internal static ReportGenerator Generator(string xml, byte[] cfg, string desc = "ParamDesc.xml")
+        {
+            ReportGenerator g = new ReportGenerator();
+            if (cfg != null) g.AddBinary(cfg);
+            g.SetCfgType("OEM01");
+            g.SetTemplate(Path.Combine(Dir, "ReportTemplate.xlsx"));
+            g.SetXML(xml);
+            g.SetTranslate(Path.Combine(Dir, "Translate.xml"));
+            g.AddSetting("language", 2);
+            g.AddSetting("FIRMWARE_SERIAL", 4711);
+            g.AddSetting("FIRMWARE_VERSION", "9.9.9.9");
+            g.AddSetting("FIRMWARE_UPLOAD_CNT", 42);
+            g.AddSetting("Fld_Des_Installation", "Press line 7");
+            foreach (string f in new[] { "Customer", "Supplier", "Installer", "Version", "Phone1", "Phone2", "Phone3", "Phone4", "AKZ", "Fax1", "Fax2", "Fax3", "Fax4", "FunctionalCharacteristic", "Desc", "EndCustomer", "Labelling", "Location", "InstallerDesc", "Configuration", "Date", "Hardware" })
+                g.AddSetting("Fld_Des_" + f, "-");
+            g.SetParamDesc(File.ReadAllBytes(Path.Combine(Dir, desc)), 1000);
+            g.AddSetting("NormilizedOffsetTable", true);
+            g.LoadParamExport(File.ReadAllBytes(Path.Combine(Dir, "ParamExport.xml")));
+            return g;
+        }
+
+        internal static byte[] Run(ReportGenerator g, ReportGenerator.ReportType type)
+        {
+            g.SetReportType(type);
+            Assert.Equal(1, g.RunStandalone());
+            byte[] b = new byte[g.OutStream.Length];
+            g.OutStream.Read(b, 0, b.Length);
+            return b;
+        }
+
+        static uint[] OffsetTable()
+        {
+            ReportGenerator gen = new ReportGenerator();
+            gen.SetParamDesc(File.ReadAllBytes(Path.Combine(Dir, "ParamDesc.xml")), 1000);
+            gen.AddSetting("NormilizedOffsetTable", true);
+            gen.LoadParamExport(File.ReadAllBytes(Path.Combine(Dir, "ParamExport.xml")));
+            gen.LoadParamModified(Cfg(1500, -2500, true), Cfg(1800, 3000, true));
+            return gen.GetParamTable();
+        }
+
+        static byte[] Export(string mode)
+        {
+            ReportGenerator g = Generator(Path.Combine(Dir, "ReportStructPmt.xml"), null);
+            g.SetBinary(Cfg(1800, 3000, true));
+            g.AddSetting("mireno_mode", mode);
+            g.SetParamTable(OffsetTable());
+            return Run(g, ReportGenerator.ReportType.pdf);
+        }
+
+        internal static string PdfText(byte[] pdf)
+        {
+            PdfReader reader = new PdfReader(pdf);
+            StringBuilder sb = new StringBuilder();
+            for (int i = 1; i <= reader.NumberOfPages; i++)
+                sb.Append(Encoding.GetEncoding(1252).GetString(reader.GetPageContent(i)));
+            return sb.ToString();
+        }
+
+        [Fact]
+        public void ValidationPdfShowsTheConfigurationValues()
+        {
+            string text = PdfText(Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, 3000, true)), ReportGenerator.ReportType.pdf));
+            Assert.Contains("(Speed limit)", text);
+            Assert.Contains("(1800)", text);
+            Assert.Contains("(3000)", text);
+            Assert.Contains("(305419896)", text);
+        }
+
+        [Fact]
+        public void ValidationExcelFillsTheTableSheetAndTheHeader()
+        {
+            byte[] xlsx = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, -20, false)), ReportGenerator.ReportType.excel);
+            XLWorkbook wb = new XLWorkbook(new MemoryStream(xlsx));
+            IXLWorksheet ws = wb.Worksheet("Configuration");
+            Assert.Equal("Speed limit", ws.Cell(5, 1).GetString());
+            Assert.Equal("1800", ws.Cell(5, 2).GetString());
+            Assert.Equal("-20", ws.Cell(6, 2).GetString());
+            Assert.Equal("0", ws.Cell(7, 2).GetString());
+            Assert.Equal("Press line 7", wb.Worksheet("Text").Cell(6, 1).GetString());
+            Assert.Equal("Configuration Report", wb.Worksheet("Header").Cell(1, 1).GetString());
+            Assert.Equal(XLWorksheetVisibility.VeryHidden, wb.Worksheet("P_CONFIG").Visibility);
+        }
+
+        [Fact]
+        public void ExportReportListsTheParametersOfTheOffsetTable()
+        {
+            string text = PdfText(Export("export"));
+            Assert.Contains("(Speed limit axis 1)", text);
+            Assert.Contains("(1800)", text);
+            Assert.Contains("(mm/s)", text);
+        }
+
+        [Fact]
+        public void MirenoValidationReportListsTheChangedParameters()
+        {
+            string text = PdfText(Export("validation"));
+            Assert.Contains("(Speed limit axis 1)", text);
+            Assert.Contains("(3000)", text);
+        }
+
+        [Fact]
+        public void CompleteReportMergesTheThreeReports()
+        {
+            byte[] v = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, 3000, true)), ReportGenerator.ReportType.pdf);
+            byte[] e = Export("export");
+            byte[] m = Export("validation");
+            ReportGenerator g = new ReportGenerator();
+            g.AddSetting("language", 2);
+            Assert.Equal(1, g.GenerateCompleteReport(v, e, m));
+            PdfReader reader = new PdfReader(g.OutStream.ToArray());
+            Assert.True(reader.NumberOfPages > new PdfReader(v).NumberOfPages + new PdfReader(e).NumberOfPages);
+            string text = PdfText(g.OutStream.ToArray());
+            Assert.Contains("(Complete Report)", text);
+            Assert.Contains("(Export Report)", text);
+        }
+
+        [Fact]
+        public void OffsetTableMarksOnlyChangedParametersModified()
+        {
+            uint[] table = OffsetTable();
+            bool speed = false, stop = false;
+            foreach (uint u in table)
+            {
+                if ((u & 0xffff) == 8) speed = (u >> 16 & 0x400) != 0;
+                if ((u & 0xffff) == 14) stop = (u >> 16 & 0x400) != 0;
+            }
+            Assert.True(speed);
+            Assert.False(stop);
+        }
+
+        [Fact]
+        public void VersionStringNamesBuildAndAssembly()
+        {
+            Assert.Matches(@"^REP-170322-\d+\.\d+\.\d+\.\d+$", new ReportGenerator().GetVersionString());
+        }
+    }
+}

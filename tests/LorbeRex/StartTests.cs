@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LorbeRex;
+using Xunit;
+
+namespace LorbeRexTests
+{
+    /// <summary>
+    /// The start in each view, through Device.Main as the program runs it: the side XML beside the
+    /// program (here Tests.xml beside Tests.exe) picks the view and device, the first argument is
+    /// the project file. A timer inside the message loop reads the open dialog's title, tabs and
+    /// tree, then closes it, so Main runs to its end.
+    /// </summary>
+    [Collection("LorbeRex static state")]
+    public class StartTests : IDisposable
+    {
+        private readonly string dir, sideXml;
+        private string title;
+        private string[] tabs;
+        private int treeNodes = -1;
+
+        public StartTests()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "LorbeRexStartTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            sideXml = Path.ChangeExtension(Application.ExecutablePath, ".xml");
+        }
+
+        public void Dispose()
+        {
+            File.Delete(sideXml);
+            Directory.Delete(dir, true);
+        }
+
+        // configuration image with a 500-byte header, as Device.Init reads it, every General_flags
+        // bit of the descriptor set
+        private string MakeProject(string name, int size, string descriptor)
+        {
+            byte[] cfg = new byte[size];
+            byte[] header = System.Text.Encoding.ASCII.GetBytes("<Header><Name>Test</Name></Header>");
+            for (int i = 0; i < 500; i++)
+                cfg[i] = i < header.Length ? header[i] : (byte)' ';
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, descriptor));
+            foreach (System.Xml.XmlNode flags in doc.GetElementsByTagName("General_flags"))
+                if (flags["ByteOffs"] != null)
+                    cfg[500 + int.Parse(flags["ByteOffs"].InnerText)] |= 1;
+            string file = Path.Combine(dir, name);
+            File.WriteAllBytes(file, cfg);
+            return file;
+        }
+
+        private void RunMain(string side, params string[] args)
+        {
+            if (side != null)
+                File.WriteAllText(sideXml, side);
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                DialogForm form = Application.OpenForms.OfType<DialogForm>().FirstOrDefault();
+                if (form == null || !form.Visible)
+                    return;
+                timer.Stop();
+                try
+                {
+                    title = form.Text;
+                    tabs = ((TabControl)form.Controls.Find("MaintabControl", true)[0]).TabPages.Cast<TabPage>().Select(p => p.Name).ToArray();
+                    // the tree sits on the Parameters tab, which the device view removes
+                    treeNodes = form.Controls.Find("ElementstreeView", true).OfType<TreeView>().Select(t => t.Nodes.Count).DefaultIfEmpty(-1).First();
+                }
+                finally
+                {
+                    // the host's way out: no exit question
+                    ((Device)typeof(DialogForm).GetField("MyParentClass", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form)).ForceClose = true;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            typeof(Device).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, new object[] { args });
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void Start_WithoutSideXml_OpensMirenoView()
+        {
+            if (!ProgramDir.Run(this, nameof(Start_WithoutSideXml_OpensMirenoView)))
+                return;
+
+            RunMain(null);
+
+            Assert.StartsWith("SafeMIRENO Parameter Editor", title);
+            Assert.Equal(new[] { "ControltabPage", "ProjecttabPage", "ParameterstabPage", "DiagtabPage", "ScopetabPage" }, tabs);
+            Assert.Equal(0, treeNodes);
+        }
+
+        [Fact]
+        public void Start_ShowCaseExport_OpensCompactProjectInExportView()
+        {
+            if (!ProgramDir.Run(this, nameof(Start_ShowCaseExport_OpensCompactProjectInExportView)))
+                return;
+            string file = MakeProject("plant.CFD", 5964, "MIRENO_Compact.xml");
+
+            RunMain("<Config ShowCase=\"E\"><Device>C</Device></Config>", file);
+
+            Assert.StartsWith("Parameter Export", title);
+            Assert.Contains("plant", title);
+            // without a developer dongle the diagnosis and scope tabs are removed in this view
+            Assert.Equal(new[] { "ControltabPage", "ProjecttabPage", "ParameterstabPage" }, tabs);
+            Assert.Equal(4, treeNodes);
+        }
+
+        [Fact]
+        public void Start_ShowCaseDevice_OpensModularDeviceView()
+        {
+            if (!ProgramDir.Run(this, nameof(Start_ShowCaseDevice_OpensModularDeviceView)))
+                return;
+
+            RunMain("<Config ShowCase=\"D\"><Device>M</Device></Config>");
+
+            Assert.StartsWith("Device Interface", title);
+            Assert.Equal(new[] { "ControltabPage", "DiagtabPage", "ScopetabPage" }, tabs);
+            Assert.Equal(-1, treeNodes);
+        }
+    }
+}
