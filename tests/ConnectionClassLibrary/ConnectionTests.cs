@@ -269,6 +269,34 @@ namespace Tests.ConnectionClassLibrary
         }
 
         [Fact]
+        public void RunModeBlockReadIsNumberedByTheDevice()
+        {
+            Open(false);
+
+            var table = cc.Download_CRC_TABLE_Compact();   // two 6-byte requests, replies numbered 1 and 2
+
+            Assert.Equal(sim.Serial, table.Seriennummer);
+        }
+
+        [Fact]
+        public void PrfSmfCrcPollInRun()
+        {
+            Open(false, s => s.Store["prf"] = Pattern(8808, 5));
+            Assert.NotNull(cc.Diag_SystemInfo_Compact);
+
+            Assert.True(cc.Download_PRFSMF_CRC(out int smfCrc, out int prfCrc));
+            Assert.Equal((int)Simulator.Crc32(sim.Store["prf"]), prfCrc);
+        }
+
+        [Fact]
+        public void FirmwareInfoStartsWithTheSerialNumber()
+        {
+            Open(true, s => s.Serial = 4711);
+
+            Assert.Equal(4711u, cc.Diag_HiddenFirmwareParam_Modular.Seriennummer);
+        }
+
+        [Fact]
         public void LostReplyIsFetchedAgainWithSendLastPacket()
         {
             Open(false);

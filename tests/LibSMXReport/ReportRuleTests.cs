@@ -72,8 +72,7 @@ namespace Tests.LibSMXReport
         {
             // Tag and attribute names are read in lower case; an unknown tag is a plain node that
             // passes on the value of its single child (and has none with several, which the Excel
-            // cell shows as " "); a node reads
-            // only its own attributes, not those of its children.
+            // cell shows as " "); a node reads only its own attributes, not those of its children.
             IXLRow row = Row4("nodes.xml", "<text>speed</text>" + cell, ReportJobTests.Cfg(1800, 0, true));
             Assert.Equal(expected, row.Cell(2).GetString());
         }

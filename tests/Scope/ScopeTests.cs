@@ -160,23 +160,37 @@ namespace Tests.Scope
 
         /// <summary>
         /// Answers the next modal dialogs in turn, once each has been shown for a second: every step
-        /// gets the dialog's form.
+        /// gets the dialog's form. A dialog still open a second after its step gets the step again,
+        /// and one still open after ten tries is closed, so that the test fails instead of hanging.
         /// </summary>
         static void Answer(params Action<Form>[] steps)
         {
             var known = Application.OpenForms.Cast<Form>().ToList();
             var seen = new Dictionary<Form, DateTime>();
-            int next = 0;
+            var step = new Dictionary<Form, int>();
+            var tries = new Dictionary<Form, int>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !known.Contains(f) && f.Visible);
-                if (top == null) return;
-                if (!seen.ContainsKey(top)) seen[top] = DateTime.Now;
+                if (top == null)
+                {
+                    if (step.Count == steps.Length) timer.Dispose();
+                    return;
+                }
+                if (!seen.ContainsKey(top))
+                {
+                    seen[top] = DateTime.Now;
+                    step[top] = step.Count;
+                    tries[top] = 0;
+                    return;
+                }
                 if (DateTime.Now.Subtract(seen[top]).TotalMilliseconds < 1000) return;
-                known.Add(top);
-                steps[next++](top);
-                if (next == steps.Length) timer.Dispose();
+                seen[top] = DateTime.Now;
+                if (++tries[top] > 10 || step[top] >= steps.Length)
+                    top.Close();
+                else
+                    steps[step[top]](top);
             };
             timer.Start();
         }
