@@ -162,35 +162,42 @@ namespace Tests.Scope
         /// Answers the next modal dialogs in turn, once each has been shown for a second: every step
         /// gets the dialog's form. A dialog still open a second after its step gets the step again,
         /// and one still open after ten tries is closed, so that the test fails instead of hanging.
+        /// A hidden form may be shown again (a file dialog is reused), so only visible forms count
+        /// as known.
         /// </summary>
         static void Answer(params Action<Form>[] steps)
         {
-            var known = Application.OpenForms.Cast<Form>().ToList();
-            var seen = new Dictionary<Form, DateTime>();
-            var step = new Dictionary<Form, int>();
-            var tries = new Dictionary<Form, int>();
+            var known = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+            Form current = null;
+            DateTime since = DateTime.MinValue;
+            int next = 0, tries = 0;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !known.Contains(f) && f.Visible);
-                if (top == null)
+                if (current != null && !current.Visible)
                 {
-                    if (step.Count == steps.Length) timer.Dispose();
+                    current = null;
+                    if (next == steps.Length)
+                    {
+                        timer.Dispose();
+                        return;
+                    }
+                }
+                if (current == null)
+                {
+                    current = Application.OpenForms.Cast<Form>().LastOrDefault(f => !known.Contains(f) && f.Visible);
+                    if (current == null) return;
+                    since = DateTime.Now;
+                    tries = 0;
+                    next++;
                     return;
                 }
-                if (!seen.ContainsKey(top))
-                {
-                    seen[top] = DateTime.Now;
-                    step[top] = step.Count;
-                    tries[top] = 0;
-                    return;
-                }
-                if (DateTime.Now.Subtract(seen[top]).TotalMilliseconds < 1000) return;
-                seen[top] = DateTime.Now;
-                if (++tries[top] > 10 || step[top] >= steps.Length)
-                    top.Close();
+                if (DateTime.Now.Subtract(since).TotalMilliseconds < 1000) return;
+                since = DateTime.Now;
+                if (++tries > 10 || next > steps.Length)
+                    current.Close();
                 else
-                    steps[step[top]](top);
+                    steps[next - 1](current);
             };
             timer.Start();
         }
@@ -349,6 +356,8 @@ namespace Tests.Scope
             Open();
             Capture(1500);
             Mouse(Overview, 100, 20, "OnMouseDown");
+            // The status timer moves the first cursor to the window's start.
+            Assert.True(WaitFor(() => Overview.Cursors[0].Position.X < Overview.XAxis.PixelToScale(100), 3000));
             Mouse(Overview, 300, 20, "OnMouseUp");
             Pump(300);
             Assert.Equal(2, Overview.Cursors.Count);
