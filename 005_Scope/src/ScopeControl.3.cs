@@ -253,10 +253,11 @@ namespace Scope
                         CursordataGridView.Rows.Clear();
                         MitovScope.Cursors.Clear();
                         Outputsscope.Cursors.Clear();
-                        // Recorded data is reset only on a schema change or when Fullscope has no
-                        // channels. The Y axis returns to -100 through 100, and the pan and zoom
-                        // bars return to their start.
-                        if (change || Fullscope.Channels.Count == 0)
+                        // Recorded data is reset only on a schema change or when Fullscope's
+                        // channels do not fit the schema (the SelectedIndex assignment above runs
+                        // this setter again with no change). The Y axis returns to -100 through
+                        // 100, and the pan and zoom bars return to their start.
+                        if (change || Fullscope.Channels.Count != Outputs)
                         {
                             Fullscope.Channels.Clear();
                             MitovScope.Channels.Clear();

@@ -306,6 +306,16 @@ namespace Tests.Scope
         }
 
         [Fact]
+        public void SchemeSetByTheMainProgramRebuildsTheChannels()
+        {
+            Open();
+            // The main program's Scope tab sets the saved scheme through CurrentSchema.
+            sc.CurrentSchema = ScopeType.eEncoder;
+            Assert.Equal(4, Main.Channels.Count);
+            Assert.Equal((int)ScopeType.eEncoder, sc.SchemacomboBox.SelectedIndex);
+        }
+
+        [Fact]
         public void CursorsAreAddedDraggedPinnedAndRemoved()
         {
             Open();
