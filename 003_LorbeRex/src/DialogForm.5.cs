@@ -157,7 +157,7 @@ namespace LorbeRex
         {
             string ex;
             DataDoc.MIRENOExport(out ex, true);
-            DataDoc.ExportReport(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Internal */, out ex, true, false);
+            DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Internal; its reports are PDFs */, out ex, true, false);
         }
         #endregion
 
@@ -421,7 +421,7 @@ namespace LorbeRex
             {
                 case Config.ShowingCase.Export:
                     DataDoc.MIRENOExport(out un, true);
-                    DataDoc.ExportReport(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Internal */, out un, true, false);
+                    DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Internal; its reports are PDFs */, out un, true, false);
                     break;
                 case Config.ShowingCase.MIRENO:
                     if (ParametersdataGridView.CurrentCell != null)
@@ -518,7 +518,7 @@ namespace LorbeRex
             if (SetIdleCase(true))
             {
                 string un;
-                DataDoc.MIRENOValidation(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Internal */, out un, true, false);
+                DataDoc.MIRENOValidation(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Internal; its reports are PDFs */, out un, true, false);
             }
         }
         private void generateMIRENOReportToolStripMenuItem_Click(object sender, EventArgs e)
@@ -540,7 +540,7 @@ namespace LorbeRex
             if (SetIdleCase(true))
             {
                 string un;
-                DataDoc.Validation(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Internal */, out un, true, false);
+                DataDoc.Validation(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Internal; its reports are PDFs */, out un, true, false);
             }
         }
         private void generateReportToolStripMenuItem_Click(object sender, EventArgs e)

@@ -239,14 +239,14 @@ namespace LorbeRex
 		private void deviceToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			string result;
-			DataDoc.Validation(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Device */, out result, true, true);
+			DataDoc.Validation(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Device; its reports are PDFs */, out result, true, true);
 		}
 
 		private void exportToolStripMenuItem_Click_1(object sender, EventArgs e)
 		{
 			DataDoc.BuildPEXML();
 			string result;
-			DataDoc.ExportReport(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Device */, out result, true, true);
+			DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Device; its reports are PDFs */, out result, true, true);
 			// Focus is returned to this form after the export.
 			this.Focus();
 		}
@@ -254,7 +254,7 @@ namespace LorbeRex
 		private void mireNoToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			string result;
-			DataDoc.MIRENOValidation(ReportGenerator.ReportType.unknown /* 001 has no ReportType.Device */, out result, true, true);
+			DataDoc.MIRENOValidation(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Device; its reports are PDFs */, out result, true, true);
 			this.Focus();
 		}
 
