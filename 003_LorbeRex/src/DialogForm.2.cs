@@ -95,7 +95,10 @@ namespace LorbeRex
 
 
             //GUI
+            // Clearing raises no AfterSelect on .NET; Mono raises it, while the new DataDoc is still empty.
+            ElementstreeView.AfterSelect -= ElementstreeView_AfterSelect;
             ElementstreeView.Nodes.Clear();
+            ElementstreeView.AfterSelect += ElementstreeView_AfterSelect;
 
             // The tree and description fields are filled only for a loaded configuration of a
             // known structure. Otherwise the tree stays empty from the Clear above, and the text

@@ -53,7 +53,9 @@ namespace LorbeRexTests
             return file;
         }
 
-        private void RunMain(string side, params string[] args)
+        private void RunMain(string side, params string[] args) => RunMain(side, null, args);
+
+        private void RunMain(string side, Action<DialogForm> act, params string[] args)
         {
             if (side != null)
                 File.WriteAllText(sideXml, side);
@@ -66,6 +68,7 @@ namespace LorbeRexTests
                 timer.Stop();
                 try
                 {
+                    act?.Invoke(form);
                     title = form.Text;
                     tabs = ((TabControl)form.Controls.Find("MaintabControl", true)[0]).TabPages.Cast<TabPage>().Select(p => p.Name).ToArray();
                     // the tree sits on the Parameters tab, which the device view removes
@@ -123,6 +126,24 @@ namespace LorbeRexTests
             Assert.StartsWith("Device Interface", title);
             Assert.Equal(new[] { "ControltabPage", "DiagtabPage", "ScopetabPage" }, tabs);
             Assert.Equal(-1, treeNodes);
+        }
+
+        [Fact]
+        public void ReloadWithANodeSelected_RebuildsTheTree()
+        {
+            if (!ProgramDir.Run(this, nameof(ReloadWithANodeSelected_RebuildsTheTree)))
+                return;
+            string file = MakeProject("plant.CFD", 5964, "MIRENO_Compact.xml");
+
+            // the reload that Recover from device and a host's Send Configuration run (InitLoad)
+            RunMain("<Config ShowCase=\"E\"><Device>C</Device></Config>", form =>
+            {
+                TreeView tree = (TreeView)form.Controls.Find("ElementstreeView", true)[0];
+                tree.SelectedNode = tree.Nodes[2];
+                typeof(DialogForm).GetMethod("InitLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { true });
+            }, file);
+
+            Assert.Equal(4, treeNodes);
         }
     }
 }
