@@ -353,8 +353,7 @@ namespace Scope
         
         private void ExportOldFile_Click(object sender, EventArgs e)
         {
-            // At least four main channels are read below (indexes 0..3), so this check alone does
-            // not cover the precondition.
+            // Main channels 0 and 1 are read below; channels 2 and 3 only where the scheme has them.
             if (MitovScope.Channels.Count == 0) return;
             SelectOutputForm CurrentSelectOutput=new SelectOutputForm();
             CurrentSelectOutput.ShowDialog();
@@ -417,12 +416,13 @@ namespace Scope
 
                 double[] Channel1Data = MitovScope.Channels[0].Data.GetYData();
                 double[] Channel2Data = MitovScope.Channels[1].Data.GetYData();
-                double[] Channel3Data = MitovScope.Channels[2].Data.GetYData();
+                object Channel3Name = MitovScope.Channels.Count > 2 ? MitovScope.Channels[2].Name : null;
+                double[] Channel3Data = Channel3Name == null ? new double[Channel1Data.Length] : MitovScope.Channels[2].Data.GetYData();
                 object Channel4Name = MitovScope.Channels.Count > 3 ? MitovScope.Channels[3].Name : null;
                 
                 double[] Channel4Data;
-                // A main channel 3 with no name is exported as a zero column as long as channel 1,
-                // and its description is written as "-".
+                // A main channel 2 or 3 with no name is exported as a zero column as long as
+                // channel 1, and its description is written as "-".
                 if (Channel4Name == null)
                 {
                     Channel4Data = new double[Channel1Data.Length];
@@ -539,7 +539,7 @@ namespace Scope
                 CurrentWriter.WriteEndElement();
 
                 CurrentWriter.WriteStartElement("GraphDescr_3");
-                CurrentWriter.WriteString(MitovScope.Channels[2].Name);
+                CurrentWriter.WriteString(Channel3Name == null ? "-" : MitovScope.Channels[2].Name);
                 CurrentWriter.WriteEndElement();
 
                 CurrentWriter.WriteStartElement("GraphDescr_4");

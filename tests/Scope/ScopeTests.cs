@@ -474,6 +474,25 @@ namespace Tests.Scope
         }
 
         [Fact]
+        public void ExportOfTwoChannelSchemeImportsBack()
+        {
+            Open();
+            sc.SchemacomboBox.SelectedIndex = (int)ScopeType.eEncoderPosition;
+            Capture(1500);
+            double[] a = Y(Main, 0), b = Y(Main, 1);
+            string file = Path.Combine(dir, "position.ScpXml");
+            Answer(ChooseOutput(0), FileName(file));
+            Click("Exportbutton");
+            Assert.Contains("<GraphDescr_3>-</GraphDescr_3>", File.ReadAllText(file));
+
+            Click("Resetbutton");
+            Answer(FileName(file));
+            Click("Importbutton");
+            Assert.Equal(a.Select(v => Math.Round(v, 2)), Y(Main, 0));
+            Assert.Equal(b.Select(v => Math.Round(v, 2)), Y(Main, 1));
+        }
+
+        [Fact]
         public void MinimumAndMaximumFollowTheRecordedSamples()
         {
             Open();
