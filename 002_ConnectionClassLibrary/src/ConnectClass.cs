@@ -2990,7 +2990,7 @@ namespace ConnectionClassLibrary
                             else myUploadState = Upload_State.FinilizeError;
                             break;
                         case Connected_Device_Type.Modular:
-                            if (internalcounter == buffer.Length)
+                            if (internalcounter == bufferlen)
                                 myUploadState = Upload_State.Success;
                             break;
                     }

@@ -198,6 +198,19 @@ namespace Tests.ConnectionClassLibrary
         }
 
         [Fact]
+        public void FullSizeSmfUploadToModularSucceeds()
+        {
+            Open(true);
+            ToStop();
+            // a whole SMF as the main program writes it, 64 x 32 cells used: 208 + 2048 bytes go out
+            byte[] smf = Pattern(262352, 13);
+            smf[16] = 64; smf[17] = 0; smf[18] = 32; smf[19] = 0;
+
+            Assert.Equal(Upload_State.Success, cc.Upload(smf, UploadCommand.SMF));
+            Assert.Equal(smf.Take(2256).ToArray(), cc.Download_SMF(out int crc));
+        }
+
+        [Fact]
         public void SendSerialLeavesBusInit()
         {
             Open(false, s => { s.Serial = 0; s.State = Simulator.StBusInit; });
