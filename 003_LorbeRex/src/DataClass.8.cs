@@ -85,12 +85,12 @@ namespace LorbeRex
                     if (PackageContainer)
                     {
                         SaveFileD.DefaultExt = "mireno";
-                        SaveFileD.Filter = "All Files|*.*|Mireno Package Files|*.Mireno";
+                        SaveFileD.Filter = "All Files|*.*|Mireno Package Files|*.MIRENO";
                     }
                     else
                     {
                         SaveFileD.DefaultExt = "pexml";
-                        SaveFileD.Filter = "All Files|*.*|PeXml Files|*.PeXml";
+                        SaveFileD.Filter = "All Files|*.*|PeXml Files|*.PEXML";
                     }
 
                     SaveFileD.FilterIndex = 2;
@@ -224,12 +224,12 @@ namespace LorbeRex
                     if (PackageContainer)
                     {
                         SaveFileD.DefaultExt = "mireno";
-                        SaveFileD.Filter = "All Files|*.*|Mireno Package Files|*.Mireno";
+                        SaveFileD.Filter = "All Files|*.*|Mireno Package Files|*.MIRENO";
                     }
                     else
                     {
                         SaveFileD.DefaultExt = "pexml";
-                        SaveFileD.Filter = "All Files|*.*|PeXml Files|*.PeXml";
+                        SaveFileD.Filter = "All Files|*.*|PeXml Files|*.PEXML";
                     }
 
                     SaveFileD.FilterIndex = 2;
@@ -315,7 +315,7 @@ namespace LorbeRex
                     {
                         // SavePackage signals failure by returning 0; the password is handed to it
                         // only when protection is ticked.
-                        if (Spkg.SavePackage(MyParentClass.outputFilename + ".mireno", password) == 0)
+                        if (Spkg.SavePackage(MyParentClass.outputFilename + ".MIRENO", password) == 0)
                         {
                             error_message = FastTranslate.Translate("Cannot export Package File!", MyParentClass.languageID);
                             if (warn) MessageBox.Show(error_message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -325,7 +325,7 @@ namespace LorbeRex
                     else
                     {
                         // A null password writes the package without protection.
-                        if (Spkg.SavePackage(MyParentClass.outputFilename + ".mireno", null) == 0)
+                        if (Spkg.SavePackage(MyParentClass.outputFilename + ".MIRENO", null) == 0)
                         {
                             error_message = FastTranslate.Translate("Cannot export Package File!", MyParentClass.languageID);
                             if (warn) MessageBox.Show(error_message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -411,7 +411,7 @@ namespace LorbeRex
 
                     // The XML is written last; an exception at any earlier write skips it and
                     // leaves the dirty state unchanged.
-                    MyParentClass.peXml.Save(MyParentClass.outputFilename + ".PeXml");
+                    MyParentClass.peXml.Save(MyParentClass.outputFilename + ".PEXML");
                 }
 
                 // The backup and the dirty flag are reset only after every write has succeeded, so

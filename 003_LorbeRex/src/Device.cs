@@ -1399,11 +1399,11 @@ namespace LorbeRex
             try
             {
                 // A bare file name gets no directory prefix. Otherwise GetDirectoryNameX adds the
-                // trailing separator. For example, "C:\p\a.cfd" gives "C:\p\a.peXML".
+                // trailing separator. For example, "C:\p\a.cfd" gives "C:\p\a.PEXML".
                 if (System.IO.Path.GetDirectoryName(inputFilename).Length == 0)
-                    outputFilename = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".peXML";
+                    outputFilename = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".PEXML";
                 else
-                    outputFilename = GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".peXML";
+                    outputFilename = GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".PEXML";
 
           
                 if (this.peXml.InnerXml == "")
@@ -1490,9 +1490,9 @@ namespace LorbeRex
 
                 ReadProject();
                 if (System.IO.Path.GetDirectoryName(inputFilename).Length == 0)
-                    outputFilename = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".peXML";
+                    outputFilename = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".PEXML";
                 else
-                    outputFilename = GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".peXML";
+                    outputFilename = GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".PEXML";
 
 
 
@@ -1611,9 +1611,9 @@ namespace LorbeRex
                 ReadProject();
 
                 if (System.IO.Path.GetDirectoryName(inputFilename).Length == 0)
-                    outputFilename = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".peXML";
+                    outputFilename = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".PEXML";
                 else
-                    outputFilename = GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".peXML";
+                    outputFilename = GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".PEXML";
 
                 // FormCase is set after ReadProject, because reading the package does not depend
                 // on it, while the peXML block below does.
@@ -2210,8 +2210,8 @@ namespace LorbeRex
                     ValidationReportFileName = "";
                     // When both exist, the .XLSX report is checked second and so replaces the .PDF
                     // name.
-                    if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ValidationReport + ".PDF")) ValidationReportFileName = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ValidationReport + ".PDF";
-                    if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ValidationReport + ".XLSX")) ValidationReportFileName = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ValidationReport + ".XLSX";
+                    if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ValidationReport + ".pdf")) ValidationReportFileName = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ValidationReport + ".pdf";
+                    if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ValidationReport + ".xlsx")) ValidationReportFileName = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ValidationReport + ".xlsx";
                     if (ValidationReportFileName.Length > 0)
                     {
                         FS = new System.IO.FileStream(GetDirectoryNameX(inputFilename) + ValidationReportFileName, System.IO.FileMode.Open);
@@ -2221,8 +2221,8 @@ namespace LorbeRex
                     }
 
                     ExportReportFileName = "";
-                    if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ExportReport + ".PDF")) ExportReportFileName = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ExportReport + ".PDF";
-                    if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ExportReport + ".XLSX")) ExportReportFileName = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ExportReport + ".XLSX";
+                    if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ExportReport + ".pdf")) ExportReportFileName = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ExportReport + ".pdf";
+                    if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ExportReport + ".xlsx")) ExportReportFileName = System.IO.Path.GetFileNameWithoutExtension(inputFilename) + Config.ExportReport + ".xlsx";
                     if (ExportReportFileName.Length > 0)
                     {
                         FS = new System.IO.FileStream(GetDirectoryNameX(inputFilename) + ExportReportFileName, System.IO.FileMode.Open);

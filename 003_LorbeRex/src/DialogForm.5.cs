@@ -126,7 +126,7 @@ namespace LorbeRex
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Filter = "All supported files|*.mireno;*.cfd;*.pexml|MIRENO Package|*.mireno|Binary Files|*.cfd|PeXml Files|*.pexml|All files (*.*)|*.*";
+            openFileDialog1.Filter = "All supported files|*.MIRENO;*.CFD;*.PEXML|MIRENO Package|*.MIRENO|Binary Files|*.CFD|PeXml Files|*.PEXML|All files (*.*)|*.*";
             if (openFileDialog1.ShowDialog() == DialogResult.Cancel) return;
             MyParentClass.outputFilename = MyParentClass.inputFilename = openFileDialog1.FileName;
 
