@@ -236,6 +236,14 @@ namespace LorbeRex
                             celMin.ReadOnly = celMax.ReadOnly = true;
                             celMin.Style.BackColor = celMax.Style.BackColor = Color.FromArgb(0xe0, 0xe0, 0xe0);
                         }
+                        // Mono edits no cell of a read-only row or column, even one set writable above;
+                        // each cell keeps its own flag and the row and value column are cleared, as .NET does
+                        if (Type.GetType("Mono.Runtime") != null)
+                        {
+                            foreach (DataGridViewCell c in ParametersdataGridView.Rows[id].Cells)
+                                c.ReadOnly = c.ReadOnly;
+                            ParametersdataGridView.Rows[id].ReadOnly = ValColumn.ReadOnly = false;
+                        }
                     }
                 }
             }
