@@ -256,8 +256,11 @@ namespace LorbeRex
             if (MyParentClass.IsConfigLoaded == false)
                 return;
 
-            // Unlike ResetTotalToOrigin, the buffer is not restored here; the handler and
-            // categories are only rebuilt from the current Device.Cfg contents.
+            // In MIRENO mode the buffer is restored from the last saved version (BakCfg), as
+            // ResetTotalToOrigin restores it from the original; the handler and categories are
+            // then rebuilt from it.
+            if (Config.FormCase == Config.ShowingCase.MIRENO)
+                Device.BakCfg.CopyTo(Device.Cfg, 0);
             MyParentClass.binfilehandler = new BinFileHandler(Device.Cfg);
             
             Supervision.Reload();

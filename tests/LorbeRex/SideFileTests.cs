@@ -12,7 +12,8 @@ namespace LorbeRexTests
 {
     /// <summary>
     /// The side files that a save writes beside the project are found again under the names that
-    /// opening the project looks for (on a file system that tells upper from lower case).
+    /// opening the project looks for (on a file system that tells upper from lower case), and
+    /// Undo (Global) in the MIRENO view goes back to the values last saved.
     /// </summary>
     [Collection("LorbeRex static state")]
     public class SideFileTests : IDisposable
@@ -30,13 +31,10 @@ namespace LorbeRexTests
             Directory.Delete(dir, true);
         }
 
-        [Fact]
-        public void ExportSavedAsSeparateFiles_OpensInMirenoView()
+        // a compact project opened in the Export view: every General_flags bit set, MSC-1 speed
+        // limit 1500 with speed factor 5 on axis 0 (shown as 300)
+        private DataClass OpenCompactProject(string file)
         {
-            if (!ProgramDir.Run(this, nameof(ExportSavedAsSeparateFiles_OpensInMirenoView)))
-                return;
-            // Export view: a compact project (every General_flags bit set, MSC-1 speed limit 1500 with speed
-            // factor 5 on axis 0), its SpeedMax exported
             Config.FormCase = Config.ShowingCase.Export;
             byte[] cfg = new byte[5964];
             byte[] header = System.Text.Encoding.ASCII.GetBytes("<Header><Name>Test</Name></Header>");
@@ -49,7 +47,6 @@ namespace LorbeRexTests
                     cfg[500 + int.Parse(flags["ByteOffs"].InnerText)] |= 1;
             BitConverter.GetBytes((short)1500).CopyTo(cfg, 500 + 806);
             BitConverter.GetBytes(5).CopyTo(cfg, 500 + 1236);
-            string file = Path.Combine(dir, "plant.CFD");
             File.WriteAllBytes(file, cfg);
             Device device = new Device { Device_Type = Connected_Device_Type.Compact, Standalone = true, inputFilename = file, outputFilename = file };
             Assert.True(device.Init());
@@ -58,7 +55,22 @@ namespace LorbeRexTests
             Device.SMX = (smx_cfg.SMXTransfer_TYP)Marshal.PtrToStructure(pin.AddrOfPinnedObject(), typeof(smx_cfg.SMXTransfer_TYP));
             pin.Free();
             data.XMLParser(device.LorbeRex_mireno_xml_org.DocumentElement, new TreeView().Nodes);
-            data.Supervision.TotalParameters.First(p => p.Function == "MSC" && p.Name == "SpeedMax").Active = true;
+            return data;
+        }
+
+        private static DataClass.Parameter SpeedMax(DataClass data)
+        {
+            return data.Supervision.TotalParameters.First(p => p.Function == "MSC" && p.Name == "SpeedMax");
+        }
+
+        [Fact]
+        public void ExportSavedAsSeparateFiles_OpensInMirenoView()
+        {
+            if (!ProgramDir.Run(this, nameof(ExportSavedAsSeparateFiles_OpensInMirenoView)))
+                return;
+            string file = Path.Combine(dir, "plant.CFD");
+            DataClass data = OpenCompactProject(file);
+            SpeedMax(data).Active = true;
 
             // File > Save with "PeXml file" chosen in the save dialog: separate files, no package
             Device.Exp.PCradioButton.Checked = false;
@@ -78,6 +90,23 @@ namespace LorbeRexTests
             }
             Assert.True(opened);
             Assert.Equal(1, reopened.peXml.GetElementsByTagName("Parameter").Count);
+        }
+
+        [Fact]
+        public void UndoGlobal_InMirenoView_GoesBackToTheSavedValues()
+        {
+            if (!ProgramDir.Run(this, nameof(UndoGlobal_InMirenoView_GoesBackToTheSavedValues)))
+                return;
+            DataClass data = OpenCompactProject(Path.Combine(dir, "plant.CFD"));
+            Config.FormCase = Config.ShowingCase.MIRENO;
+            DataClass.Parameter speed = SpeedMax(data);
+
+            // the value changed as the grid's end of edit does it, then Edit > Undo (Global)
+            speed.Val = 250;
+            speed.Save();
+            data.UndoTotal();
+
+            Assert.Equal(300, speed.Val);
         }
     }
 }
