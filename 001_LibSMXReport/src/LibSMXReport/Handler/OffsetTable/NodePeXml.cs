@@ -57,7 +57,8 @@ namespace LibSMXReport.Handler.OffsetTable
         }
 
         /// <summary>
-        /// The text of the first direct child with that name, or null.
+        /// The text of the first direct child with that name (empty when the child has no text),
+        /// or null when there is no such child.
         /// </summary>
         public string ExportChild(string name)
         {
@@ -66,7 +67,7 @@ namespace LibSMXReport.Handler.OffsetTable
                 if (n.ClassName.Equals(name))
                 {
                     if (n.Value == null)
-                        return null;
+                        return "";
                     return n.Value.ToText();
                 }
             }
