@@ -255,6 +255,7 @@ namespace ConnectionClassLibrary
         /// </summary>
         public ConnectClass(bool ShowSetup = true)
         {
+            FormsThread = System.Threading.Thread.CurrentThread;
             Monitoring = false;
             ButtonLock = false;
 
@@ -3382,14 +3383,17 @@ namespace ConnectionClassLibrary
         #region Wait Util
         /// <summary>
         /// Busy-waits while pumping Windows messages, so the UI stays responsive during blocking
-        /// calls. From a worker thread, DoEvents has no form messages to pump.
+        /// calls. From a worker thread, DoEvents has no form messages to pump; Mono's would pump the
+        /// forms' one X connection, so there only the thread that made the connection pumps.
         /// </summary>
+        static System.Threading.Thread FormsThread;
         public static void Wait(int milisec)
         {
             DateTime BegZeit = DateTime.Now;
             while (DateTime.Now.Subtract(BegZeit).TotalMilliseconds < milisec)
             {
-                System.Windows.Forms.Application.DoEvents();
+                if (FormsThread == null || FormsThread == System.Threading.Thread.CurrentThread)
+                    System.Windows.Forms.Application.DoEvents();
                 System.Threading.Thread.Sleep(1);
             }
         }
