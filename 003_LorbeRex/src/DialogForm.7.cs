@@ -39,6 +39,18 @@ namespace LorbeRex
 
         #region Tab Control Events
 
+        /// <summary>
+        /// Runs a tab page's Enter handler when the page is entered: on its first Enter and on the
+        /// first Enter after its Leave. Mono raises Enter again, with no Leave before it, when focus
+        /// moves between containers inside the page and when a dialog opened from the page closes.
+        /// </summary>
+        private void HookTabPageEnter(TabPage page, EventHandler handler)
+        {
+            bool entered = false;
+            page.Enter += (sender, e) => { if (!entered) { entered = true; handler(sender, e); } };
+            page.Leave += (sender, e) => entered = false;
+        }
+
         private void MaintabControl_Selecting(object sender, TabControlCancelEventArgs e)
         {
             // Cancel the event if the page is not Selectable anymore

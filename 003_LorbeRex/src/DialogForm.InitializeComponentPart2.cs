@@ -846,7 +846,7 @@ namespace LorbeRex
 			this.ControltabPage.Size = new System.Drawing.Size(1434, 623);
 			this.ControltabPage.TabIndex = 5;
 			this.ControltabPage.Text = "Control";
-			this.ControltabPage.Enter += new System.EventHandler(this.ControltabPage_Enter);
+			this.HookTabPageEnter(this.ControltabPage, this.ControltabPage_Enter);
 			this.ControltabPage.Leave += new System.EventHandler(this.ControltabPage_Leave);
 			// 
 			// MIRENOSettingsgroupBox

@@ -382,7 +382,7 @@ namespace LorbeRex
             this.DiagtabPage.Size = new System.Drawing.Size(1434, 623);
             this.DiagtabPage.TabIndex = 1;
             this.DiagtabPage.Text = "Diagnosis";
-            this.DiagtabPage.Enter += new System.EventHandler(this.DiagtabPage_Enter);
+            this.HookTabPageEnter(this.DiagtabPage, this.DiagtabPage_Enter);
             this.DiagtabPage.Leave += new System.EventHandler(this.DiagtabPage_Leave);
             // 
             // ScopetabPage
@@ -397,7 +397,7 @@ namespace LorbeRex
             this.ScopetabPage.Size = new System.Drawing.Size(1434, 623);
             this.ScopetabPage.TabIndex = 2;
             this.ScopetabPage.Text = "Scope";
-            this.ScopetabPage.Enter += new System.EventHandler(this.ScopetabPage_Enter);
+            this.HookTabPageEnter(this.ScopetabPage, this.ScopetabPage_Enter);
             this.ScopetabPage.Leave += new System.EventHandler(this.ScopetabPage_Leave);
             // 
             // PrfSmftabPage
@@ -423,7 +423,7 @@ namespace LorbeRex
             this.PrfSmftabPage.Size = new System.Drawing.Size(1434, 623);
             this.PrfSmftabPage.TabIndex = 4;
             this.PrfSmftabPage.Text = "PRF SMF";
-            this.PrfSmftabPage.Enter += new System.EventHandler(this.PrfSmftabPage_Enter);
+            this.HookTabPageEnter(this.PrfSmftabPage, this.PrfSmftabPage_Enter);
             this.PrfSmftabPage.Leave += new System.EventHandler(this.PrfSmftabPage_Leave);
             // 
             // ApplyGUItoSMFPRFbutton
