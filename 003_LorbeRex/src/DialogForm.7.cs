@@ -542,6 +542,9 @@ namespace LorbeRex
                 if (byte.TryParse(SMFdataGridView.SelectedCells[0].Value.ToString(), out value))
                 {
                     ByteEditorForm dlg = new ByteEditorForm(value, MyParentClass.languageID);
+                    // Mono begins editing the cell on the second click of the double-click; the edit
+                    // is ended first, as on .NET, or the commit below writes the old text back.
+                    SMFdataGridView.EndEdit();
                     dlg.ShowDialog();
                     if (DialogResult.OK == dlg.DialogResult)
                     {
