@@ -553,8 +553,11 @@ namespace LorbeRex
             if (!StartDevice(true))
                 return result;
 
-            MIRENO_CRC_Compact CRCTable = ConnectClass.Download_CRC_TABLE_Compact();
-            if (!MyParentClass.CRC_Table_Compact.Equals(CRCTable))
+            // The device's CRC table is compared with the project's table of its own device type.
+            bool SameProject = MyParentClass.Device_Type == Connected_Device_Type.Modular ?
+                MyParentClass.CRC_Table_Modular.Equals(ConnectClass.Download_CRC_TABLE_Modular()) :
+                MyParentClass.CRC_Table_Compact.Equals(ConnectClass.Download_CRC_TABLE_Compact());
+            if (!SameProject)
             {
                 MessageBox.Show(FastTranslate.Translate("The values cannot be used because the configuration on the device was created with a different MIRENO project.", MyParentClass.languageID), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return result;
