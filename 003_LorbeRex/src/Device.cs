@@ -659,7 +659,12 @@ namespace LorbeRex
                 }
                 if (Standalone)
                 {
-                    Application.Run(mform);
+                    // Under Mono a form closed from inside a DoEvents loop (a menu or key handled
+                    // while a device wait pumps) loses the loop's quit message; the loop is then
+                    // ended at the next idle time once the form is gone.
+                    ApplicationContext context = new ApplicationContext(mform);
+                    Application.Idle += delegate { if (context.MainForm != null && context.MainForm.IsDisposed) { context.MainForm = null; context.ExitThread(); } };
+                    Application.Run(context);
                     FinalizeRequest();
                 }
                 else
