@@ -68,7 +68,11 @@ namespace LorbeRexTests
                 timer.Stop();
                 try
                 {
+                    // the host's way out: no exit question
+                    ((Device)typeof(DialogForm).GetField("MyParentClass", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form)).ForceClose = true;
                     act?.Invoke(form);
+                    if (form.IsDisposed)
+                        return;
                     title = form.Text;
                     tabs = ((TabControl)form.Controls.Find("MaintabControl", true)[0]).TabPages.Cast<TabPage>().Select(p => p.Name).ToArray();
                     // the tree sits on the Parameters tab, which the device view removes
@@ -76,9 +80,8 @@ namespace LorbeRexTests
                 }
                 finally
                 {
-                    // the host's way out: no exit question
-                    ((Device)typeof(DialogForm).GetField("MyParentClass", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form)).ForceClose = true;
-                    form.Close();
+                    if (!form.IsDisposed)
+                        form.Close();
                 }
             };
             timer.Start();
@@ -144,6 +147,41 @@ namespace LorbeRexTests
             }, file);
 
             Assert.Equal(4, treeNodes);
+        }
+
+        [Fact]
+        public void FocusMoveInsideControlTab_KeepsTheTickedBox()
+        {
+            if (!ProgramDir.Run(this, nameof(FocusMoveInsideControlTab_KeepsTheTickedBox)))
+                return;
+            bool ticked = false, kept = true;
+
+            RunMain(null, form =>
+            {
+                CheckBox config = (CheckBox)form.Controls.Find("P_ConfigcheckBox", true)[0];
+                config.Checked = ticked = !config.Checked;
+                // focus goes to another box of the same page, as a click on it does
+                form.Controls.Find("P_SavecheckBox", true)[0].Select();
+                kept = config.Checked;
+                config.Checked = !ticked;
+            });
+
+            Assert.Equal(ticked, kept);
+        }
+
+        [Fact]
+        public void CloseFromInsideDoEvents_EndsMain()
+        {
+            if (!ProgramDir.Run(this, nameof(CloseFromInsideDoEvents_EndsMain)))
+                return;
+
+            // Exit chosen while a device wait pumps closes the dialog from inside DoEvents; a Main
+            // that never returns keeps the child process alive until ProgramDir.Run gives up
+            RunMain(null, form =>
+            {
+                form.BeginInvoke(new MethodInvoker(form.Close));
+                Application.DoEvents();
+            });
         }
     }
 }

@@ -43,6 +43,9 @@ namespace Tests.Scope
         void Open(bool modular = false)
         {
             Directory.CreateDirectory(dir);
+            // Mono's file dialog falls back to the desktop folder when the folder it used last is
+            // gone, and then refuses to save until that folder exists
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             for (int i = 0; sim == null; i++)
             {
                 var s = new Simulator(modular, IPAddress.Parse("127.0.0." + Rnd.Next(100, 250)));
