@@ -40,6 +40,9 @@ namespace ConnectionClassLibrary
             MyParentClass = P;
 
             InitializeComponent();
+            // Mono closes a modal form as soon as a button's DialogResult is set, before Click runs;
+            // there OK's Click sets the result itself, so a bad address keeps the dialog open.
+            if (Type.GetType("Mono.Runtime") != null) SettingOkbutton.DialogResult = DialogResult.None;
 
             // Serial stays selected when the stored media matches none of the three checks below.
             RSradioButton.Checked = true;

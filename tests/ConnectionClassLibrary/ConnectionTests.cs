@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using ConnectionClassLibrary;
 using DeviceSimulator;
 using Xunit;
@@ -110,6 +111,47 @@ namespace Tests.ConnectionClassLibrary
             Assert.Equal(Connect_State.Disconnected, cc.Connection_State);
             Assert.False(cc.IsPortConnected);
             Assert.True(disconnected);
+        }
+
+        [Fact]
+        public void SettingsWithAnInvalidAddressStayOpenAfterTheMessage()
+        {
+            cc = new ConnectClass(false);
+            savedIP = cc.IP;
+            savedMedia = cc.Connection_Media;
+            savedTimeout = cc.Timeout_Interval;
+            Form setup = null;
+            bool messageShown = false, stayedOpen = false;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (setup == null && top is SetupForm)
+                {
+                    setup = top;
+                    ((RadioButton)setup.Controls.Find("EthrradioButton", true)[0]).Checked = true;
+                    setup.Controls.Find("IPmaskedTextBox", true)[0].Text = "300.1.2.3";
+                    setup.BeginInvoke((Action)((Button)setup.Controls.Find("SettingOkbutton", true)[0]).PerformClick);
+                }
+                else if (setup != null && top != null && top != setup)
+                {
+                    messageShown = true;
+                    top.Close();
+                }
+                else if (messageShown)
+                {
+                    timer.Stop();
+                    stayedOpen = setup.Visible;
+                    setup.Close();
+                }
+            };
+            timer.Start();
+            cc.ShowSetting();
+            timer.Dispose();
+
+            Assert.True(messageShown);
+            Assert.True(stayedOpen);
+            Assert.Equal(savedIP, cc.IP);
         }
 
         [Fact]
