@@ -592,11 +592,11 @@ namespace LorbeRex
                 get { return GetAchsBGID; }
             }
             /// <summary>
-            /// Axis number within the device as the diagnosis and scope count it (from 1).
+            /// Axis number within the device as the diagnosis and scope hand it to their listeners (from 0).
             /// </summary>
             public int GetDevAxisID
             {
-                get { return GetInternalAxisID + 1; }
+                get { return GetInternalAxisID; }
             }
             /// <summary>
             /// The lookup order is: an Axis element computes module ID*2 + its own ID; then an

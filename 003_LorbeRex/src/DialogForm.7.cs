@@ -409,7 +409,10 @@ namespace LorbeRex
             {
                 SMFdataGridView.Visible = true;
 
-                SourceHandle = GCHandle.Alloc(SMF, GCHandleType.Pinned);
+                // The structure is read from a buffer of its full size; SMF holds only the used cells.
+                byte[] SMFFull = new byte[Marshal.SizeOf(typeof(smx_cfg.SMF_Transfer_Typ))];
+                Buffer.BlockCopy(SMF, 0, SMFFull, 0, Math.Min(SMF.Length, SMFFull.Length));
+                SourceHandle = GCHandle.Alloc(SMFFull, GCHandleType.Pinned);
                 smx_cfg.SMF_Transfer_Typ SMFHelper = new smx_cfg.SMF_Transfer_Typ();
                 SMFHelper = (smx_cfg.SMF_Transfer_Typ)Marshal.PtrToStructure(SourceHandle.AddrOfPinnedObject(), typeof(smx_cfg.SMF_Transfer_Typ));
                 SourceHandle.Free();
@@ -497,7 +500,9 @@ namespace LorbeRex
                 smx_cfg.SMF_Transfer_Typ Helper;
                 if (null != SMF)
                 {
-                    TargerHandle = GCHandle.Alloc(SMF, GCHandleType.Pinned);
+                    byte[] SMFFull = new byte[Marshal.SizeOf(typeof(smx_cfg.SMF_Transfer_Typ))];
+                    Buffer.BlockCopy(SMF, 0, SMFFull, 0, Math.Min(SMF.Length, SMFFull.Length));
+                    TargerHandle = GCHandle.Alloc(SMFFull, GCHandleType.Pinned);
                     Helper = new smx_cfg.SMF_Transfer_Typ();
                     Helper = (smx_cfg.SMF_Transfer_Typ)Marshal.PtrToStructure(TargerHandle.AddrOfPinnedObject(), typeof(smx_cfg.SMF_Transfer_Typ));
                     TargerHandle.Free();

@@ -20,14 +20,15 @@ typedef struct
     double def;
 } Range_typ;
 
-/* range per normalisation function (index = i_fkt); functions beyond the table use the last row */
+/* range per normalisation function (index = i_fkt), within the type of the fields using it (AccMax
+   and MaxSpeed are shorts); functions beyond the table use the last row */
 static const Range_typ ranges[] =
 {
     { 0.0,        0.0,       0.0 },   /* 0: no normalisation */
     { 0.0,    32767.0,       0.0 },   /* 1: speed */
     { 0.0,  2000000.0,       0.0 },   /* 2: position / distance */
     { 0.0,    65535.0,       0.0 },   /* 3: time */
-    { 0.0,  1000000.0,       0.0 },   /* 4: acceleration */
+    { 0.0,    32767.0,       0.0 },   /* 4: acceleration */
     { 0.0,      100.0,       0.0 },   /* 5: percent */
     { 0.0,  2147483647.0,    0.0 },   /* 6: unrestricted */
 };

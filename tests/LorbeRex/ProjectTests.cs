@@ -123,6 +123,26 @@ namespace LorbeRexTests
         }
 
         [Fact]
+        public void AccelerationLimit_SavesTheTopOfItsShownRange()
+        {
+            if (!ProgramDir.Run(this, nameof(AccelerationLimit_SavesTheTopOfItsShownRange)))
+                return;
+            string file = Path.Combine(dir, "test.CFD");
+            File.WriteAllBytes(file, MakeConfiguration("MIRENO_Compact.xml", 5964));
+            Device device = new Device { Device_Type = Connected_Device_Type.Compact, Standalone = true, inputFilename = file };
+            DataClass.Parameter acc = Find(Open(device, new TreeView()).Supervision.TotalParameters, "MSC", "AccMax");
+
+            // what the grid's end of edit does with a value inside the shown range
+            acc.Val = acc.MaxVal;
+            acc.Save();
+            acc.LoadValue(Device.Cfg);
+            acc.DecodeParamValue(Device.Cfg, false, false);
+
+            Assert.True(acc.MaxVal > 0);
+            Assert.Equal(acc.MaxVal, acc.Val);
+        }
+
+        [Fact]
         public void ElementWithoutGeneralFlag_IsLeftOut()
         {
             if (!ProgramDir.Run(this, nameof(ElementWithoutGeneralFlag_IsLeftOut)))

@@ -150,6 +150,34 @@ namespace LorbeRexTests
         }
 
         [Fact]
+        public void ScopeAndDiagnosisAxis_TakeThatAxisFactors()
+        {
+            if (!ProgramDir.Run(this, nameof(ScopeAndDiagnosisAxis_TakeThatAxisFactors)))
+                return;
+            string file = MakeProject("plant.CFD", 5964, "MIRENO_Compact.xml");
+            byte[] cfg = File.ReadAllBytes(file);
+            // FaktorPos and FaktorSpeed of axis 1 and axis 2 (MIRENO_Compact.xml)
+            int[] offsets = { 1232, 1236, 1344, 1348 };
+            for (int i = 0; i < offsets.Length; i++)
+                BitConverter.GetBytes(10 * (i + 1)).CopyTo(cfg, 500 + offsets[i]);
+            File.WriteAllBytes(file, cfg);
+            var factors = new System.Collections.Generic.List<long>();
+
+            RunMain("<Config ShowCase=\"D\"><Device>C</Device></Config>", form =>
+            {
+                var scope = (Scope.ScopeControl)form.Controls.Find("ScopeControl", true)[0];
+                var diag = (Diagnosis.DiagnosisControl)form.Controls.Find("DiagnosisControl", true)[0];
+                for (byte axis = 1; axis <= 2; axis++)
+                {
+                    scope.CurrentAxis = diag.CurrentAxis = axis;
+                    factors.AddRange(new[] { scope.PFactor, scope.VFactor, diag.PFactor, diag.VFactor });
+                }
+            }, file);
+
+            Assert.Equal(new long[] { 10, 20, 10, 20, 30, 40, 30, 40 }, factors);
+        }
+
+        [Fact]
         public void FocusMoveInsideControlTab_KeepsTheTickedBox()
         {
             if (!ProgramDir.Run(this, nameof(FocusMoveInsideControlTab_KeepsTheTickedBox)))
