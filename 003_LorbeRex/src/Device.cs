@@ -661,9 +661,10 @@ namespace LorbeRex
                 {
                     // Under Mono a form closed from inside a DoEvents loop (a menu or key handled
                     // while a device wait pumps) loses the loop's quit message; the loop is then
-                    // ended at the next idle time once the form is gone.
+                    // ended at the next idle time once the form is gone (disposed, or no longer held by the
+                    // context, as after a message box that followed the close).
                     ApplicationContext context = new ApplicationContext(mform);
-                    Application.Idle += delegate { if (context.MainForm != null && context.MainForm.IsDisposed) { context.MainForm = null; context.ExitThread(); } };
+                    Application.Idle += delegate { if (context.MainForm == null || context.MainForm.IsDisposed) { context.MainForm = null; context.ExitThread(); } };
                     Application.Run(context);
                     FinalizeRequest();
                 }

@@ -203,12 +203,19 @@ namespace LorbeRexTests
             if (!ProgramDir.Run(this, nameof(CloseFromInsideDoEvents_EndsMain)))
                 return;
 
-            // Exit chosen while a device wait pumps closes the dialog from inside DoEvents; a Main
-            // that never returns keeps the child process alive until ProgramDir.Run gives up
+            // Exit chosen while a device wait pumps closes the dialog from inside DoEvents, and the
+            // failed read then shows a message; a Main that never returns keeps the child process
+            // alive until ProgramDir.Run gives up
             RunMain(null, form =>
             {
                 form.BeginInvoke(new MethodInvoker(form.Close));
                 Application.DoEvents();
+                using (Timer ok = new Timer { Interval = 500 })
+                {
+                    ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList().ForEach(f => f.Close());
+                    ok.Start();
+                    MessageBox.Show("Cannot read back device configuration!");
+                }
             });
         }
     }
