@@ -11,7 +11,8 @@ namespace Tests.LibSMXReport
     /// <summary>
     /// The report jobs of LibSMXReport, called the way the main program calls them, on a small
     /// configuration binary: axis count at byte 0, extension devices at 1, CRC at 4, speed limit
-    /// (2 bytes) at 8, position limit (4 bytes) at 10, standstill flag in bit 0 of byte 14.
+    /// (2 bytes) at 8, position limit (4 bytes) at 10, standstill flag in bit 0 of byte 14. The
+    /// validation report reads a compact configuration instead (Compact).
     /// </summary>
     [Collection("LibSMXReport")]
     public class ReportJobTests
@@ -26,6 +27,16 @@ namespace Tests.LibSMXReport
             BitConverter.GetBytes((ushort)speed).CopyTo(b, 8);
             BitConverter.GetBytes(pos).CopyTo(b, 10);
             b[14] = (byte)(stop ? 1 : 0);
+            return b;
+        }
+
+        // a compact configuration without its header: CRC at 4, MSC-1 speed limit at 806, PSC-1 maximum position at 164
+        static byte[] Compact(short speed, int pos)
+        {
+            byte[] b = new byte[5464];
+            BitConverter.GetBytes((ushort)0x1234).CopyTo(b, 4);
+            BitConverter.GetBytes(speed).CopyTo(b, 806);
+            BitConverter.GetBytes(pos).CopyTo(b, 164);
             return b;
         }
 
@@ -90,23 +101,22 @@ namespace Tests.LibSMXReport
         [Fact]
         public void ValidationPdfShowsTheConfigurationValues()
         {
-            string text = PdfText(Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, 3000, true)), ReportGenerator.ReportType.pdf));
+            string text = PdfText(Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Compact(1800, 3000)), ReportGenerator.ReportType.pdf));
             Assert.Contains("(Speed limit)", text);
             Assert.Contains("(1800)", text);
             Assert.Contains("(3000)", text);
-            Assert.Contains("(305419896)", text);
+            Assert.Contains("(4660)", text);
         }
 
         [Fact]
         public void ValidationExcelFillsTheTableSheetAndTheHeader()
         {
-            byte[] xlsx = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, -20, false)), ReportGenerator.ReportType.excel);
+            byte[] xlsx = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Compact(1800, -20)), ReportGenerator.ReportType.excel);
             XLWorkbook wb = new XLWorkbook(new MemoryStream(xlsx));
             IXLWorksheet ws = wb.Worksheet("Configuration");
-            Assert.Equal("Speed limit", ws.Cell(5, 1).GetString());
-            Assert.Equal("1800", ws.Cell(5, 2).GetString());
-            Assert.Equal("-20", ws.Cell(6, 2).GetString());
-            Assert.Equal("0", ws.Cell(7, 2).GetString());
+            Assert.Equal("Speed limit", ws.Cell(4, 1).GetString());
+            Assert.Equal("1800", ws.Cell(4, 2).GetString());
+            Assert.Equal("-20", ws.Cell(5, 2).GetString());
             Assert.Equal("Press line 7", wb.Worksheet("Text").Cell(6, 1).GetString());
             Assert.Equal("Configuration Report", wb.Worksheet("Header").Cell(1, 1).GetString());
             Assert.Equal(XLWorksheetVisibility.VeryHidden, wb.Worksheet("P_CONFIG").Visibility);
@@ -132,7 +142,7 @@ namespace Tests.LibSMXReport
         [Fact]
         public void CompleteReportMergesTheThreeReports()
         {
-            byte[] v = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, 3000, true)), ReportGenerator.ReportType.pdf);
+            byte[] v = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Compact(1800, 3000)), ReportGenerator.ReportType.pdf);
             byte[] e = Export("export");
             byte[] m = Export("validation");
             ReportGenerator g = new ReportGenerator();

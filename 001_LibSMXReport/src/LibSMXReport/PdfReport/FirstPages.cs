@@ -39,8 +39,7 @@ namespace LibSMXReport.PdfReport
         /// order, with page breaks between them. doc must already be open on writer. cfgtype
         /// "OEM02" switches to a different layout, field order and label set. reportType picks the
         /// header and is appended to most form-field and tick-box names. The dictionary must hold
-        /// "Device Type", "Extension Devices", "FIRMWARE_UPLOAD_CNT" and "Axis Count"; every other
-        /// key is optional.
+        /// "Device Type" and "FIRMWARE_UPLOAD_CNT"; every other key is optional.
         /// </summary>
         public FirstPages(Document doc, PdfWriter writer, Dictionary<string, string> dict, int Langid, FastTranslate p, string cfgtype, string reportType, string path)
         {
@@ -1356,8 +1355,8 @@ namespace LibSMXReport.PdfReport
             cell.HorizontalAlignment = 2; //right
             table.AddCell(cell);
             // "Device Type" is read without a ContainsKey test, so the dictionary must hold this
-            // key. Its value is used as a translation key, not printed as stored. "Extension
-            // Devices", "FIRMWARE_UPLOAD_CNT" and "Axis Count" below are likewise required keys.
+            // key. Its value is used as a translation key, not printed as stored.
+            // "FIRMWARE_UPLOAD_CNT" below is likewise a required key.
             cell = new PdfPCell(new Phrase(ft.Translate(dict["Device Type"], LangID), FNormal));
             cell.Border = 0;
             cell.HorizontalAlignment = 1; //center
@@ -1567,36 +1566,39 @@ namespace LibSMXReport.PdfReport
                 }
             }
 
-            table = new PdfPTable(2);
-            table.TotalWidth = 385f;
-            table.LockedWidth = true;
-            table.SetWidths(new float[] { 2, 2 });
-            table.HorizontalAlignment = 0; //left
-            table.SpacingBefore = 13f;
-            cell = new PdfPCell(new Phrase(ft.Translate("ID_HEAD_EXT", LangID), FNormalBold));
-            cell.Border = 0;
-            cell.HorizontalAlignment = 2; //right
-            table.AddCell(cell);
-            // Indexed without ContainsKey, so an absent "Extension Devices" key throws
-            // KeyNotFoundException. The value is printed untranslated.
-            cell = new PdfPCell(new Phrase(dict["Extension Devices"], FNormal));
-            cell.Border = 0;
-            cell.HorizontalAlignment = 1; //center
-            table.AddCell(cell);
-            cell = new PdfPCell(new Phrase(" ", FNormalBold));
-            cell.Border = 0;
-            cell.HorizontalAlignment = 1; //center
-            table.AddCell(cell);
-            cell = new PdfPCell(new Phrase(ft.Translate("ID_HEAD_IDENT", LangID), FNormal));
-            cell.Border = 1;
-            cell.HorizontalAlignment = 2; //right
-            table.AddCell(cell);
-            doc.Add(table);
-            RadioCheckField radioCheck15 = new iTextSharp.text.pdf.RadioCheckField(writer, new iTextSharp.text.Rectangle(450, writer.GetVerticalPosition(false) + 10, 440, writer.GetVerticalPosition(false)), "check" + writer.GetVerticalPosition(false).ToString() + writer.PageNumber.ToString() + reportType, "Yes");
-            radioCheck15.BackgroundColor = new BaseColor(220, 220, 220);
-            radioCheck15.CheckType = iTextSharp.text.pdf.RadioCheckField.TYPE_CHECK;
-            CB = radioCheck15.CheckField;
-            writer.AddAnnotation(CB);
+            // Like the CRC row, the extension device and axis count rows appear only with their key.
+            if (dict.ContainsKey("Extension Devices"))
+            {
+                table = new PdfPTable(2);
+                table.TotalWidth = 385f;
+                table.LockedWidth = true;
+                table.SetWidths(new float[] { 2, 2 });
+                table.HorizontalAlignment = 0; //left
+                table.SpacingBefore = 13f;
+                cell = new PdfPCell(new Phrase(ft.Translate("ID_HEAD_EXT", LangID), FNormalBold));
+                cell.Border = 0;
+                cell.HorizontalAlignment = 2; //right
+                table.AddCell(cell);
+                // The value is printed untranslated.
+                cell = new PdfPCell(new Phrase(dict["Extension Devices"], FNormal));
+                cell.Border = 0;
+                cell.HorizontalAlignment = 1; //center
+                table.AddCell(cell);
+                cell = new PdfPCell(new Phrase(" ", FNormalBold));
+                cell.Border = 0;
+                cell.HorizontalAlignment = 1; //center
+                table.AddCell(cell);
+                cell = new PdfPCell(new Phrase(ft.Translate("ID_HEAD_IDENT", LangID), FNormal));
+                cell.Border = 1;
+                cell.HorizontalAlignment = 2; //right
+                table.AddCell(cell);
+                doc.Add(table);
+                RadioCheckField radioCheck15 = new iTextSharp.text.pdf.RadioCheckField(writer, new iTextSharp.text.Rectangle(450, writer.GetVerticalPosition(false) + 10, 440, writer.GetVerticalPosition(false)), "check" + writer.GetVerticalPosition(false).ToString() + writer.PageNumber.ToString() + reportType, "Yes");
+                radioCheck15.BackgroundColor = new BaseColor(220, 220, 220);
+                radioCheck15.CheckType = iTextSharp.text.pdf.RadioCheckField.TYPE_CHECK;
+                CB = radioCheck15.CheckField;
+                writer.AddAnnotation(CB);
+            }
 
 
             table = new PdfPTable(2);
@@ -1634,39 +1636,41 @@ namespace LibSMXReport.PdfReport
             CB = radioCheck16.CheckField;
             writer.AddAnnotation(CB);
 
-            table = new PdfPTable(2);
-            table.TotalWidth = 385f;
-            table.LockedWidth = true;
-            table.SetWidths(new float[] { 2, 2 });
-            table.HorizontalAlignment = 0; //left
-            table.SpacingBefore = 13f;
-            cell = new PdfPCell(new Phrase(ft.Translate("ID_AXISCOUNT", LangID), FNormalBold));
-            cell.Border = 0;
-            cell.HorizontalAlignment = 2; //right
-            table.AddCell(cell);
-            // Required key. An absent "Axis Count" throws KeyNotFoundException.
-            cell = new PdfPCell(new Phrase(dict["Axis Count"], FNormal));
-            cell.Border = 0;
-            cell.HorizontalAlignment = 1; //center
-            table.AddCell(cell);
-            cell = new PdfPCell(new Phrase(" ", FNormalBold));
-            cell.Border = 0;
-            cell.HorizontalAlignment = 1; //center
-            table.AddCell(cell);
-            cell = new PdfPCell(new Phrase(ft.Translate("ID_HEAD_IDENT", LangID), FNormal));
-            cell.Border = 1;
-            cell.HorizontalAlignment = 2; //right
-            table.AddCell(cell);
-            // As in the upload-counter table, this fifth cell opens a row that is never completed.
-            // Only the two complete rows are laid out, and the box below is placed for that
-            // height.
-            table.AddCell(cell);
-            doc.Add(table);
-            RadioCheckField radioCheck17 = new iTextSharp.text.pdf.RadioCheckField(writer, new iTextSharp.text.Rectangle(450, writer.GetVerticalPosition(false) + 10, 440, writer.GetVerticalPosition(false)), "check" + writer.GetVerticalPosition(false).ToString() + writer.PageNumber.ToString() + reportType, "Yes");
-            radioCheck17.BackgroundColor = new BaseColor(220, 220, 220);
-            radioCheck17.CheckType = iTextSharp.text.pdf.RadioCheckField.TYPE_CHECK;
-            CB = radioCheck17.CheckField;
-            writer.AddAnnotation(CB);
+            if (dict.ContainsKey("Axis Count"))
+            {
+                table = new PdfPTable(2);
+                table.TotalWidth = 385f;
+                table.LockedWidth = true;
+                table.SetWidths(new float[] { 2, 2 });
+                table.HorizontalAlignment = 0; //left
+                table.SpacingBefore = 13f;
+                cell = new PdfPCell(new Phrase(ft.Translate("ID_AXISCOUNT", LangID), FNormalBold));
+                cell.Border = 0;
+                cell.HorizontalAlignment = 2; //right
+                table.AddCell(cell);
+                cell = new PdfPCell(new Phrase(dict["Axis Count"], FNormal));
+                cell.Border = 0;
+                cell.HorizontalAlignment = 1; //center
+                table.AddCell(cell);
+                cell = new PdfPCell(new Phrase(" ", FNormalBold));
+                cell.Border = 0;
+                cell.HorizontalAlignment = 1; //center
+                table.AddCell(cell);
+                cell = new PdfPCell(new Phrase(ft.Translate("ID_HEAD_IDENT", LangID), FNormal));
+                cell.Border = 1;
+                cell.HorizontalAlignment = 2; //right
+                table.AddCell(cell);
+                // As in the upload-counter table, this fifth cell opens a row that is never completed.
+                // Only the two complete rows are laid out, and the box below is placed for that
+                // height.
+                table.AddCell(cell);
+                doc.Add(table);
+                RadioCheckField radioCheck17 = new iTextSharp.text.pdf.RadioCheckField(writer, new iTextSharp.text.Rectangle(450, writer.GetVerticalPosition(false) + 10, 440, writer.GetVerticalPosition(false)), "check" + writer.GetVerticalPosition(false).ToString() + writer.PageNumber.ToString() + reportType, "Yes");
+                radioCheck17.BackgroundColor = new BaseColor(220, 220, 220);
+                radioCheck17.CheckType = iTextSharp.text.pdf.RadioCheckField.TYPE_CHECK;
+                CB = radioCheck17.CheckField;
+                writer.AddAnnotation(CB);
+            }
 
             // Only OEM02 adds this checklist. The 140-point header is right-aligned and split 1 :
             // 3, giving 35 and 105 points for the ID_OK and ID_TOUCH_UP columns.
