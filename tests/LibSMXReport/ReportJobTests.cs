@@ -40,7 +40,7 @@ namespace Tests.LibSMXReport
             return b;
         }
 
-        internal static ReportGenerator Generator(string xml, byte[] cfg, string desc = "ParamDesc.xml")
+        internal static ReportGenerator Generator(string xml, byte[] cfg, string desc = "ParamDesc.xml", byte[] export = null)
         {
             ReportGenerator g = new ReportGenerator();
             if (cfg != null) g.AddBinary(cfg);
@@ -57,7 +57,7 @@ namespace Tests.LibSMXReport
                 g.AddSetting("Fld_Des_" + f, "-");
             g.SetParamDesc(File.ReadAllBytes(Path.Combine(Dir, desc)), 1000);
             g.AddSetting("NormilizedOffsetTable", true);
-            g.LoadParamExport(File.ReadAllBytes(Path.Combine(Dir, "ParamExport.xml")));
+            g.LoadParamExport(export ?? File.ReadAllBytes(Path.Combine(Dir, "ParamExport.xml")));
             return g;
         }
 
@@ -137,6 +137,23 @@ namespace Tests.LibSMXReport
             string text = PdfText(Export("validation"));
             Assert.Contains("(Speed limit axis 1)", text);
             Assert.Contains("(3000)", text);
+        }
+
+        [Fact]
+        public void ExportReportPrintsTheListTextTheGridShows()
+        {
+            // MSC-1 mode of the shipped compact descriptor stored as bit 0, which the grid shows as "Off"
+            byte[] cfg = new byte[5464];
+            cfg[804] = 1;
+            byte[] pex = Encoding.UTF8.GetBytes("<PEX><Parameter Nbr=\"0\"><MIRENO_ID Type=\"str\">&lt;MIRENO/Supervision(Axis=\"0\")/MSC(Id=\"0\")/Mode&gt;</MIRENO_ID>"
+                + "<DispTxt Type=\"str\">MSC mode</DispTxt><Unit Type=\"str\"></Unit></Parameter></PEX>");
+            ReportGenerator table = Generator(Path.Combine(Dir, "ReportStructPmt.xml"), null, "../MIRENO_Compact.xml", pex);
+            table.LoadParamModified(cfg, cfg);
+            ReportGenerator g = Generator(Path.Combine(Dir, "ReportStructPmt.xml"), null, "../MIRENO_Compact.xml", pex);
+            g.SetBinary(cfg);
+            g.AddSetting("mireno_mode", "export");
+            g.SetParamTable(table.GetParamTable());
+            Assert.Contains("(Off)", PdfText(Run(g, ReportGenerator.ReportType.pdf)));
         }
 
         [Fact]
