@@ -11,7 +11,8 @@ namespace Tests.LibSMXReport
     /// <summary>
     /// The report jobs of LibSMXReport, called the way the main program calls them, on a small
     /// configuration binary: axis count at byte 0, extension devices at 1, CRC at 4, speed limit
-    /// (2 bytes) at 8, position limit (4 bytes) at 10, standstill flag in bit 0 of byte 14.
+    /// (2 bytes) at 8, position limit (4 bytes) at 10, standstill flag in bit 0 of byte 14. The
+    /// validation report reads a compact configuration instead (Compact).
     /// </summary>
     [Collection("LibSMXReport")]
     public class ReportJobTests
@@ -29,7 +30,17 @@ namespace Tests.LibSMXReport
             return b;
         }
 
-        internal static ReportGenerator Generator(string xml, byte[] cfg, string desc = "ParamDesc.xml")
+        // a compact configuration without its header: CRC at 4, MSC-1 speed limit at 806, PSC-1 maximum position at 164
+        static byte[] Compact(short speed, int pos)
+        {
+            byte[] b = new byte[5464];
+            BitConverter.GetBytes((ushort)0x1234).CopyTo(b, 4);
+            BitConverter.GetBytes(speed).CopyTo(b, 806);
+            BitConverter.GetBytes(pos).CopyTo(b, 164);
+            return b;
+        }
+
+        internal static ReportGenerator Generator(string xml, byte[] cfg, string desc = "ParamDesc.xml", byte[] export = null)
         {
             ReportGenerator g = new ReportGenerator();
             if (cfg != null) g.AddBinary(cfg);
@@ -46,7 +57,7 @@ namespace Tests.LibSMXReport
                 g.AddSetting("Fld_Des_" + f, "-");
             g.SetParamDesc(File.ReadAllBytes(Path.Combine(Dir, desc)), 1000);
             g.AddSetting("NormilizedOffsetTable", true);
-            g.LoadParamExport(File.ReadAllBytes(Path.Combine(Dir, "ParamExport.xml")));
+            g.LoadParamExport(export ?? File.ReadAllBytes(Path.Combine(Dir, "ParamExport.xml")));
             return g;
         }
 
@@ -90,23 +101,22 @@ namespace Tests.LibSMXReport
         [Fact]
         public void ValidationPdfShowsTheConfigurationValues()
         {
-            string text = PdfText(Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, 3000, true)), ReportGenerator.ReportType.pdf));
+            string text = PdfText(Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Compact(1800, 3000)), ReportGenerator.ReportType.pdf));
             Assert.Contains("(Speed limit)", text);
             Assert.Contains("(1800)", text);
             Assert.Contains("(3000)", text);
-            Assert.Contains("(305419896)", text);
+            Assert.Contains("(4660)", text);
         }
 
         [Fact]
         public void ValidationExcelFillsTheTableSheetAndTheHeader()
         {
-            byte[] xlsx = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, -20, false)), ReportGenerator.ReportType.excel);
+            byte[] xlsx = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Compact(1800, -20)), ReportGenerator.ReportType.excel);
             XLWorkbook wb = new XLWorkbook(new MemoryStream(xlsx));
             IXLWorksheet ws = wb.Worksheet("Configuration");
-            Assert.Equal("Speed limit", ws.Cell(5, 1).GetString());
-            Assert.Equal("1800", ws.Cell(5, 2).GetString());
-            Assert.Equal("-20", ws.Cell(6, 2).GetString());
-            Assert.Equal("0", ws.Cell(7, 2).GetString());
+            Assert.Equal("Speed limit", ws.Cell(4, 1).GetString());
+            Assert.Equal("1800", ws.Cell(4, 2).GetString());
+            Assert.Equal("-20", ws.Cell(5, 2).GetString());
             Assert.Equal("Press line 7", wb.Worksheet("Text").Cell(6, 1).GetString());
             Assert.Equal("Configuration Report", wb.Worksheet("Header").Cell(1, 1).GetString());
             Assert.Equal(XLWorksheetVisibility.VeryHidden, wb.Worksheet("P_CONFIG").Visibility);
@@ -130,9 +140,26 @@ namespace Tests.LibSMXReport
         }
 
         [Fact]
+        public void ExportReportPrintsTheListTextTheGridShows()
+        {
+            // MSC-1 mode of the shipped compact descriptor stored as bit 0, which the grid shows as "Off"
+            byte[] cfg = new byte[5464];
+            cfg[804] = 1;
+            byte[] pex = Encoding.UTF8.GetBytes("<PEX><Parameter Nbr=\"0\"><MIRENO_ID Type=\"str\">&lt;MIRENO/Supervision(Axis=\"0\")/MSC(Id=\"0\")/Mode&gt;</MIRENO_ID>"
+                + "<DispTxt Type=\"str\">MSC mode</DispTxt><Unit Type=\"str\"></Unit></Parameter></PEX>");
+            ReportGenerator table = Generator(Path.Combine(Dir, "ReportStructPmt.xml"), null, "../MIRENO_Compact.xml", pex);
+            table.LoadParamModified(cfg, cfg);
+            ReportGenerator g = Generator(Path.Combine(Dir, "ReportStructPmt.xml"), null, "../MIRENO_Compact.xml", pex);
+            g.SetBinary(cfg);
+            g.AddSetting("mireno_mode", "export");
+            g.SetParamTable(table.GetParamTable());
+            Assert.Contains("(Off)", PdfText(Run(g, ReportGenerator.ReportType.pdf)));
+        }
+
+        [Fact]
         public void CompleteReportMergesTheThreeReports()
         {
-            byte[] v = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Cfg(1800, 3000, true)), ReportGenerator.ReportType.pdf);
+            byte[] v = Run(Generator(Path.Combine(Dir, "ReportStruct.xml"), Compact(1800, 3000)), ReportGenerator.ReportType.pdf);
             byte[] e = Export("export");
             byte[] m = Export("validation");
             ReportGenerator g = new ReportGenerator();
