@@ -226,9 +226,9 @@ namespace LorbeRex
                                 return false;
                             }
 
-                            // Transmit_State is set to RX_TX_Fails even after a successful
-                            // validate command, before the reply bytes are checked.
-                            ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Error;
+                            // The validation transfer is over: Transmit_State goes back to Idle, so
+                            // that the flash sector and verify commands of the lock below are sent.
+                            ConnectClass.Transmit_State = ConnectionConfig.Transmit_State.Idle;
                             // The validate reply is read as six bytes. Byte 0 is the configuration
                             // result and byte 1 is the offset table result, where 1 means passed.
                             // Bytes 2-3 hold the failing configuration offset and bytes 4-5 hold

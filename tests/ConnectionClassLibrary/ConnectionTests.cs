@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using ConnectionClassLibrary;
 using DeviceSimulator;
 using Xunit;
@@ -208,6 +209,22 @@ namespace Tests.ConnectionClassLibrary
 
             Assert.Equal(Upload_State.Success, cc.Upload(smf, UploadCommand.SMF));
             Assert.Equal(smf.Take(2256).ToArray(), cc.Download_SMF(out int crc));
+        }
+
+        [Fact]
+        public void ModularCrcTableWrittenComesBackOnRead()
+        {
+            Open(true);
+            ToStop();
+            // the project's CRC table as the main program writes it (export, Send Config): DS_MIRENO_CRC with the table as data
+            MIRENO_CRC_Modular table = new MIRENO_CRC_Modular { Send_Mode = 3, CRC_LDV = 0x1234567, CRC_PEV = 0x89ABCDE };
+            Command cmd = new Command(cc.ConnectedDeviceType, Command_Code.DS_MIRENO_CRC, 0, cc.CurrentSendMode);
+            GCHandle pin = GCHandle.Alloc(cmd.StopModeSendPacket.Data, GCHandleType.Pinned);
+            Marshal.StructureToPtr(table, pin.AddrOfPinnedObject(), false);
+            pin.Free();
+            Assert.Equal(Command_State.Success, cc.SendCommand(ref cmd));
+
+            Assert.True(table.Equals(cc.Download_CRC_TABLE_Modular()));
         }
 
         [Fact]

@@ -1,9 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
+using ConnectionClassLibrary;
+using DeviceSimulator;
 using LorbeRex;
 using Xunit;
 using static ConnectionClassLibrary.ConnectionConfig;
@@ -15,6 +18,7 @@ namespace LorbeRexTests
     /// Device.Init reads the files, the configuration is decoded into the device structure and
     /// DataClass.XMLParser builds the tree and the parameters from the descriptor XML.
     /// The project files are made here from the descriptor XMLs beside the program.
+    /// A modular project so opened is then locked on the device simulator (Validation > Lock Configuration).
     /// </summary>
     [Collection("LorbeRex static state")]
     public class ProjectTests : IDisposable
@@ -154,6 +158,49 @@ namespace LorbeRexTests
             File.WriteAllBytes(file, MakeConfiguration("MIRENO_Compact.xml", 5964, (24, new byte[] { 1 })));
             DataClass without = Open(device, new TreeView());
             Assert.Null(Find(without.Configuration.TotalParameters, "Device", "FastChannel"));
+        }
+
+        [Fact]
+        public void LockConfiguration_OnModularDevice_ChecksAndLocksIt()
+        {
+            if (!ProgramDir.Run(this, nameof(LockConfiguration_OnModularDevice_ChecksAndLocksIt)))
+                return;
+            string file = Path.Combine(dir, "test.CFD100CONF1");
+            File.WriteAllBytes(file, MakeConfiguration("MIRENO_Modular.xml", 16276, (6836, BitConverter.GetBytes(10)), (15444, new byte[] { 8 })));
+            File.WriteAllBytes(Path.Combine(dir, "test.CFD100PROG1"), new byte[24636]);
+            Device device = new Device { Device_Type = Connected_Device_Type.Modular, Standalone = true, inputFilename = file };
+            Open(device, new TreeView());
+            device.peXml.LoadXml("<PEX/>");
+            device.CRC_Table_Modular = new MIRENO_CRC_Modular();   // as the CRC file beside the project gives it
+            Simulator sim = null;
+            for (int i = 0; sim == null; i++)
+            {
+                var s = new Simulator(true, IPAddress.Parse("127.0.0." + new Random().Next(100, 250)));
+                try { s.Start(); sim = s; }
+                catch (System.Net.Sockets.SocketException) { if (i > 5) throw; }
+            }
+            ConnectClass cc = new ConnectClass(false);
+            string savedIP = cc.IP;
+            Connect_Media savedMedia = cc.Connection_Media;
+            cc.Connection_Media = Connect_Media.TCP;
+            cc.IP = sim.Address.ToString();
+            // the lock asks the user to confirm the device's CRCs: answered Yes
+            Timer answer = new Timer { Interval = 200 };
+            answer.Tick += (o, e) => Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text == "Yes")?.PerformClick();
+            answer.Start();
+            try
+            {
+                Assert.True(new DataClass(device, cc).MIRENOLockConfigbutton(out string error, false), error);
+                Assert.Equal(Device.OrgCfg.Skip(HeaderLength), sim.Store["config_ori"].Take(Device.OrgCfg.Length - HeaderLength));
+            }
+            finally
+            {
+                answer.Dispose();
+                cc.IP = savedIP;
+                cc.Connection_Media = savedMedia;
+                cc.Dispose();
+                sim.Stop();
+            }
         }
     }
 }
