@@ -21,6 +21,8 @@ namespace LibLORLEVOReport.Handler.SMF
 
 			try
 			{
+				if (Data.Length < Marshal.SizeOf(typeof(tPrfTransferType)))
+					throw new ArgumentException("Data is shorter than the structure size.", "data");
 				PrfData = StructWrapper.GetStruct<tPrfTransferType>(Data);
 			}
 			catch (Exception e2)
