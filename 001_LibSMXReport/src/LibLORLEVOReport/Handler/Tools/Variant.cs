@@ -44,7 +44,7 @@ namespace LibLORLEVOReport.Handler.Tools
 				return new Variant(v1.ToLong() - v2.ToLong());
 			} else
 			{
-				return new Variant(v1.ToText().Replace(v2.ToText(), ""));
+				return new Variant(v2.ToText().Length == 0 ? v1.ToText() : v1.ToText().Replace(v2.ToText(), ""));
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace LibLORLEVOReport.Handler.Tools
 
 		public override string ToString()
 		{
-			return "Variant (" + (Value.GetType())?.ToString() + "): " + Value.ToString();
+			return "Variant (" + (Value?.GetType())?.ToString() + "): " + Value?.ToString();
 		}
 
 		public string ToText()
@@ -262,7 +262,7 @@ namespace LibLORLEVOReport.Handler.Tools
 			}
 			// Up to seven decimals without trailing zeros: 2.50 gives "2.5" and 1.0/3 gives
 			// "0.3333333". Floats always show seven decimals: 1.5f gives "1.5000000".
-			if (Value is double)
+			if (Value is double || Value is decimal)
 			{
 				return String.Format("{0:0.#######}", Value);
 			}
@@ -430,7 +430,7 @@ namespace LibLORLEVOReport.Handler.Tools
 			System.Globalization.CultureInfo provider = new System.Globalization.CultureInfo("en-GB");
 			if (IsNative())
 			{
-				retVal = Convert.ToDouble(Value, provider);
+				retVal = Value is char ? (char)Value : Convert.ToDouble(Value, provider);
 			}
 			else
 			{
@@ -650,7 +650,7 @@ namespace LibLORLEVOReport.Handler.Tools
 			do
 			{
 				str = (code % 2 == 0 ? "0" : "1") + str;
-				code >>= 1;
+				code = (int)((uint)code >> 1);
 			} while (code != 0);
 
 			return str;

@@ -33,7 +33,7 @@ namespace LibSMXReport.Handler.Tools
             if (v1.IsNumeric() && v2.IsNumeric())
                 return new Variant(v1.ToLong() - v2.ToLong());
             else
-                return new Variant(v1.ToText().Replace(v2.ToText(), ""));
+                return new Variant(v2.ToText().Length == 0 ? v1.ToText() : v1.ToText().Replace(v2.ToText(), ""));
         }
 
         /// <summary>
