@@ -157,7 +157,8 @@ namespace LibSMXReport.PdfReport
         /// </summary>
         public void SetItalic()
         {
-            cell.Phrase.Font.SetStyle("italic");
+            if (cell.Phrase != null)
+                cell.Phrase.Font.SetStyle("italic");
         }
 
         public void SetBorder(int border)
@@ -167,12 +168,14 @@ namespace LibSMXReport.PdfReport
 
         public void SetBold()
         {
-            cell.Phrase.Font.SetStyle("bold");
+            if (cell.Phrase != null)
+                cell.Phrase.Font.SetStyle("bold");
         }
 
         public void SetUnderline()
         {
-            cell.Phrase.Font.SetStyle("underline");
+            if (cell.Phrase != null)
+                cell.Phrase.Font.SetStyle("underline");
         }
 
         public void ChangeHorizontalAlignment(int alignment)
