@@ -90,7 +90,7 @@ namespace LibSMXReport.PdfReport
             }
             else
             {
-                Widths = new float[5];
+                Widths = new float[] { 1, 1, 1, 1, 1 };
             }
 
             table = new PdfPTable(columnsNew);
@@ -151,7 +151,7 @@ namespace LibSMXReport.PdfReport
             }
             else
             {
-                Widths = new float[5];
+                Widths = new float[] { 1, 1, 1, 1, 1 };
             }
 
             table = new PdfPTable(columnsNew);
