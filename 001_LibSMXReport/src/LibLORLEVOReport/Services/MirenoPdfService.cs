@@ -55,7 +55,16 @@ namespace LibLORLEVOReport.Services
 
         private void FileChanged(object sender, FileSystemEventArgs e)
         {
-            var uncheckedCheckboxNumber = GetUncheckedReportCheckBoxesNumber();
+            int? uncheckedCheckboxNumber;
+            try
+            {
+                uncheckedCheckboxNumber = GetUncheckedReportCheckBoxesNumber();
+            }
+            catch (Exception) when (e != null)
+            {
+                // A file still being written is skipped; the watcher raises again on its next change.
+                return;
+            }
             // A file with no form or no checkbox list gives null, and then no listener is told.
             if (uncheckedCheckboxNumber.HasValue)
             {
@@ -72,12 +81,14 @@ namespace LibLORLEVOReport.Services
         /// </summary>
         private int? GetUncheckedReportCheckBoxesNumber()
         {
-            var pdfFile = new PdfDocument();
-            pdfFile.LoadFromFile(_trackedFilePath);
-            var form = pdfFile.Form as PdfFormWidget;
-            // Only checkbox widgets count; every other field type is dropped.
-            var formWidget = form?.FieldsWidget?.List?.Cast<PdfField>()?.OfType<PdfCheckBoxWidgetFieldWidget>();
-            return formWidget?.Where(d => !d.Checked).Count();
+            using (var pdfFile = new PdfDocument())
+            {
+                pdfFile.LoadFromFile(_trackedFilePath);
+                var form = pdfFile.Form as PdfFormWidget;
+                // Only checkbox widgets count; every other field type is dropped.
+                var formWidget = form?.FieldsWidget?.List?.Cast<PdfField>()?.OfType<PdfCheckBoxWidgetFieldWidget>();
+                return formWidget?.Where(d => !d.Checked).Count();
+            }
         }
 
         private void AddListener(IPdfServiceListener listener)
