@@ -103,8 +103,9 @@ namespace LibSMXReport.Handler
         /// </summary>
         public void Clear()
         {
-            // Last is not cleared here, so Get can still return the last set value after Clear.
+            // Last is cleared too, so Get cannot return a value that is no longer in Values.
             Values.Clear();
+            Last = null;
         }
 
         public override string ToString()
