@@ -78,7 +78,7 @@ namespace LibSMXReport.Handler
             // workaround for incorrect order in firmware 
             // (should be device, currently is index)
             // HWPN-30-7
-            if ((Devices[0].ID == 5151) || (Devices[0].ID == 5152) || (Devices[0].ID == 5190))
+            if (Devices.Count > 0 && ((Devices[0].ID == 5151) || (Devices[0].ID == 5152) || (Devices[0].ID == 5190)))
             {
                 // For these three first-device IDs the bit position is returned as counted from 1,
                 // without the -1 below.
