@@ -830,7 +830,7 @@ namespace LibSMXReport.Handler.Devices
 
         /// <summary>
         /// Positions 0 to 15 and then 20 to 21, the same gaps as DEVICEEA_SMX31_OUT; 16 to 19 have
-        /// no name. Y[%d].0 and Y[%d].1 appear both at 0–1 and at 20–21. IQQ suffix = position − 6.
+        /// no name. Y[%d].0 and Y[%d].1 appear at 0–1, 4–5 and 20–21. IQQ suffix = position − 6.
         /// Used by 4225, 6225 and 7031 to 7038.
         /// </summary>
         public static DeviceEAName[] SCH_DEVICEEA_SMX31_OUT = new DeviceEAName[]{
@@ -838,8 +838,8 @@ namespace LibSMXReport.Handler.Devices
 				new DeviceEAName("Y[%d].1", 1), //SVO30-033
 				new DeviceEAName("Q[%d].2_P/_PP", 2), //SVO30-031
 				new DeviceEAName("Q[%d].3_N/_PP", 3), //SVO30-034
-				new DeviceEAName("abc", 4), //SVO30-032
-				new DeviceEAName("def", 5), //SVO30-035
+				new DeviceEAName("Y[%d].0", 4), //SVO30-032
+				new DeviceEAName("Y[%d].1", 5), //SVO30-035
 				new DeviceEAName("IQQ[%d].00", 6), //30-01-13
 				new DeviceEAName("IQQ[%d].01", 7), //30-01-14
 				new DeviceEAName("IQQ[%d].02", 8), //30-01-15
