@@ -74,7 +74,7 @@ namespace LibLORLEVOReport.Handler.Devices
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return DeviceID.GetHashCode();
 		}
 
 		/// <summary>

@@ -53,8 +53,8 @@ namespace LibSMXReport.Handler.Devices
         }
 
         /// <summary>
-        /// Equality uses DeviceID only, but GetHashCode stays reference based, so equal devices can
-        /// hash differently in dictionaries and sets.
+        /// Equality uses DeviceID only, and GetHashCode uses DeviceID as well, so equal devices
+        /// hash alike in dictionaries and sets.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -69,7 +69,7 @@ namespace LibSMXReport.Handler.Devices
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return DeviceID.GetHashCode();
         }
 
         /// <summary>
