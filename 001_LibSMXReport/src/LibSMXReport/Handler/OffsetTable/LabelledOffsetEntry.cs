@@ -381,16 +381,15 @@ namespace LibSMXReport.Handler.OffsetTable
 
         /// <summary>
         /// Returns the path part that starts at the token, taken after its first '-' and cut at the
-        /// next '/'. For example, token "axis" on "x/axis-2/y" gives "2". The path is lower-cased
-        /// but the token is not, so a token with capitals finds its start with Contains yet IndexOf
-        /// returns -1.
+        /// next '/'. For example, token "axis" on "x/axis-2/y" gives "2". The path and the token
+        /// are both lower-cased before the search.
         /// </summary>
         public Variant GetPathComponent(string token)
         {
             if(Path.ToLower().Contains(token.ToLower()))
             {
                 string tmpPath = (Path).ToLower();
-                string component = tmpPath.Substring(tmpPath.IndexOf(token));
+                string component = tmpPath.Substring(tmpPath.IndexOf(token.ToLower()));
                 if (component.Contains("-"))
                     component = component.Substring(component.IndexOf("-") + 1);
                 if (component.Contains("/"))
