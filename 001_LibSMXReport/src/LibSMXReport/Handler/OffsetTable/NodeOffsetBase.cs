@@ -210,7 +210,7 @@ namespace LibSMXReport.Handler.OffsetTable
             {
                 _attribute = GetAttribute("id");
                 if (_attribute != null)
-                    _axis = _attribute.ToInt();
+                    _axis += _attribute.ToInt();
             }
             if (Parent == null)
                 return _axis;
@@ -509,7 +509,7 @@ namespace LibSMXReport.Handler.OffsetTable
                     return le;
                 }
             }
-            return le;
+            return null;
         }
 
         public override string ToString()
