@@ -323,6 +323,11 @@ namespace LibSMXReport.Handler.OffsetTable
             /* Rewrite offset table */
             this.Table = new uint[NUM_ENTRIES];
             sortedEntries.Sort();
+            if (sortedEntries.Count > NUM_ENTRIES)
+            {
+                this.Table = null;
+                return numDiffs;
+            }
             for (i = 0; i < sortedEntries.Count; i++)
             {
                 this.Table[i] = sortedEntries[i].SerializeLong();
