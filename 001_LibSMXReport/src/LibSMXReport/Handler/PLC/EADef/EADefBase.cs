@@ -58,13 +58,12 @@ namespace LibSMXReport.Handler.PLC.EADef
         }
 
         /// <summary>
-        /// The array grows by twice the appended count, but only the first half is filled; the rest
-        /// stays 0 and still counts in Length.
+        /// The array grows by the appended count, and every new entry is filled from the source.
         /// </summary>
         public void Append(ref int[] eadef)
         {
             var count = EA.Count();
-            Array.Resize(ref EA, EA.Count() + eadef.Count() * 2);
+            Array.Resize(ref EA, EA.Count() + eadef.Count());
             for (int i = 0; i < eadef.Count(); i++)
             {
                 EA[count + i] = eadef[i];
