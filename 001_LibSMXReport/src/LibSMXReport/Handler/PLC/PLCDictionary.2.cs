@@ -185,7 +185,7 @@ namespace LibSMXReport.Handler.PLC
                 {1105, new PLCAddressOffset("SOS_EN")},
                 {1106, new PLCAddressOffset("SLP_EN[%d]")},
                 {1107, new PLCAddressOffset("SEL_EN[%d]")},
-                {1108, new PLCAddressOffset("SLS_EN[%d]")},
+                {1108, new PLCAddressOffset("SLS_EN")},
                 {1109, new PLCAddressOffset("SDI_EN[%d]")},
                 {1110, new PLCAddressOffset("SAC_EN[%d]")},
                 {1111, new PLCAddressOffset("PDM_EN[%d]")},
