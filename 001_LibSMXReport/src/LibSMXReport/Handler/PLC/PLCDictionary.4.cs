@@ -545,7 +545,7 @@ namespace LibSMXReport.Handler.PLC
             {
             }
 
-            public PLCAddressOffsetInput(string name, int offset) : base(name, offset, IO_TYPE.IO_INPUT)
+            public PLCAddressOffsetInput(string name, int offset) : base(name, offset, 0, IO_TYPE.IO_INPUT)
             {
             }
             /// <summary>
@@ -563,7 +563,7 @@ namespace LibSMXReport.Handler.PLC
             /// <param name="name">name of the signal</param>
             /// <param name="offset">offset to the index</param>
             /// <param name="iotype">type of the PLC object => Input, Output or IO</param>
-            public PLCAddressOffsetInput(string name, int offset, IO_TYPE iotype) : base(name, offset, iotype)
+            public PLCAddressOffsetInput(string name, int offset, IO_TYPE iotype) : base(name, offset, 0, iotype)
             {
             }
 
