@@ -442,12 +442,11 @@ namespace LibSMXReport.Handler.PLC
         }
 
         /// <summary>
-        /// The hash is per instance, so elements that are equal by address hash differently, and
-        /// hash-based collections will not treat them as duplicates.
+        /// The hash follows byte and bit, so elements that are equal by address hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ByteAdr.GetHashCode() * 31 + BitAdr.GetHashCode();
         }
 
         /// <summary>

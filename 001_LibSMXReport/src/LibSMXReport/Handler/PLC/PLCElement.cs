@@ -587,7 +587,7 @@ namespace LibSMXReport.Handler.PLC
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ByteAdr.GetHashCode() * 31 + BitAdr.GetHashCode();
         }
 
         /// <summary>
