@@ -357,7 +357,7 @@ namespace LibSMXReport.Handler.PLC
                     else if (DevHandler != null && ByteAdr < 87)
                     {
                         Device dev = DevHandler.Get(DeviceIndex);
-                        if (dev != null)
+                        if (dev != null && ret != null)
                         {
                             return dev.GetInput(ret.GetIndex(BitAdr));
                         }
@@ -452,7 +452,7 @@ namespace LibSMXReport.Handler.PLC
                     else if (DevHandler != null && DeviceIndex != 0)
                     {
                         Device dev = DevHandler.Get(DeviceIndex);
-                        if (dev != null)
+                        if (dev != null && ret != null)
                         {
                             return dev.GetOutput(ret.GetIndex(BitAdr));
                         }
