@@ -512,6 +512,8 @@ namespace LibSMXReport.Handler
                 op += (index - (index % 8)) / 8;
                 e = new PLCElement100(2, op, index % 8, -1, Devices);
             }
+            if (e.Index >= 0 && !ContainsElement(ref AWLInput, ref e, ReportGenerator.IsTOC))
+                AWLInput.Add(e);
         }
 
         public void LoadResetAlarm(int offset, bool Safeplc2)
