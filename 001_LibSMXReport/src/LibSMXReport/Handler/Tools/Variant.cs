@@ -164,6 +164,7 @@ namespace LibSMXReport.Handler.Tools
 
         public override string ToString()
         {
+            if (Value == null) return "Variant (null): <null>";
             return "Variant (" + Value.GetType().ToString() + "): " + Value.ToString() ;
         }
 
@@ -178,7 +179,7 @@ namespace LibSMXReport.Handler.Tools
                 return "<null>";
             if (Value is string)
                 return (string)Value;
-            if (Value is double || Value is Double)
+            if (Value is double || Value is Double || Value is decimal)
                 return String.Format("{0:0.#######}", Value);
             if (Value is ushort || Value is UInt16)
                 return String.Format("{0:d}", ToUShort());
@@ -313,7 +314,7 @@ namespace LibSMXReport.Handler.Tools
             double r = 0;
             System.Globalization.CultureInfo cultureinfo = new System.Globalization.CultureInfo("en-GB");
             if (IsNative())
-                r = Convert.ToDouble(Value, cultureinfo);
+                r = Value is char ? (char)Value : Convert.ToDouble(Value, cultureinfo);
             else 
                 try
                 {
@@ -354,7 +355,8 @@ namespace LibSMXReport.Handler.Tools
             else
                 try
                 {
-                    r = long.Parse((string)Value);
+                    if (!long.TryParse((string)Value, out r))
+                        r = (long)double.Parse((string)Value);
                 }
                 catch (Exception e)
                 {
@@ -476,12 +478,12 @@ namespace LibSMXReport.Handler.Tools
         }
 
         /// <summary>
-        /// Binary text with no padding, so 0 gives "0". A negative value keeps its sign bits and
-        /// the loop does not end.
+        /// Binary text with no padding, so 0 gives "0". A negative value is written as its 32-bit
+        /// two's complement.
         /// </summary>
         public string ToMask()
         {
-            int i = this.ToInt();
+            uint i = (uint)this.ToInt();
             string text = "";
 
             do
