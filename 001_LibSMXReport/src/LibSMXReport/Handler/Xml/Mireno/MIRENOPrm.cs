@@ -105,7 +105,7 @@ namespace LibSMXReport.Handler.Xml.Mireno
             if (List != null)
             {
                 var index = ret.ToInt();
-                if (index < List.Count)
+                if (index >= 0 && index < List.Count)
                     ret = new Variant(List[index]);
             }
             return ret;
@@ -128,8 +128,9 @@ namespace LibSMXReport.Handler.Xml.Mireno
                             Len = Reader.Value;
                         }
                     }
+                    Reader.MoveToElement();
                 }
-                if(Reader.NodeType == XmlNodeType.Element) {
+                if(Reader.NodeType == XmlNodeType.Element && !Reader.IsEmptyElement) {
                     Reader.Read(); // Skip node
                     if(Reader.NodeType == XmlNodeType.Text) {
                         AddElement(xmlname, Reader.Value);
@@ -211,7 +212,7 @@ namespace LibSMXReport.Handler.Xml.Mireno
                 name = tmp;
             } else {
                 // note: if this is a 3-Line table we want to give both lines:
-                Variant tail = new Variant(name.Substring(name.Length - 2));
+                Variant tail = new Variant(name.Substring(Math.Max(0, name.Length - 2)));
                 // Names longer than 31 characters are cut; a two-digit numeric tail is kept, e.g.
                 // 40 characters ending "12" become the first 28 plus " 12".
                 if(name.Length > 31) {
