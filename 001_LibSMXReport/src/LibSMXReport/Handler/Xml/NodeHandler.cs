@@ -400,6 +400,11 @@ namespace LibSMXReport.Handler.Xml
                 classIndex = param.ToInt();
             }
             Device dev = Tools.Devices.Get(Index);
+            if (dev == null)
+            {
+                Tools.ReportProgress();
+                return;
+            }
             // Compact replaces the device's EA with a fresh EADefBase before loading, dropping
             // anything loaded earlier.
             if (compact)
