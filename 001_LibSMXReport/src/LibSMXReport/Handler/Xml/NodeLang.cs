@@ -28,6 +28,7 @@ namespace LibSMXReport.Handler.Xml
             // child.
             var attribute = GetAttribute("id");
             string ID;
+            bool textUsedAsID = false;
 
             // a) read ID from id=""
             if (attribute != null)
@@ -47,9 +48,9 @@ namespace LibSMXReport.Handler.Xml
             {
                 NodeText.Proceed();
                 ID = NodeText.GetValue().ToText();
-                // Clearing NodeText here stops it from being appended again below, so its value
-                // appears only once; the node is then lost for later calls.
-                NodeText = null; // Will not be added any more.
+                // Marking NodeText as used here stops it from being appended again below, so its
+                // value appears only once; the node is kept for later calls.
+                textUsedAsID = true; // Will not be added any more.
             }
 
             // d) ID_UNKNOWN
@@ -68,7 +69,7 @@ namespace LibSMXReport.Handler.Xml
             if (!Value.IsNull()) text += " " + Value.ToText();
 
             // Append text
-            if (NodeText != null)
+            if (NodeText != null && !textUsedAsID)
             {
                 NodeText.Proceed();
                 Variant v = NodeText.GetValue();
