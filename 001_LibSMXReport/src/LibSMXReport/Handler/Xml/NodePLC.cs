@@ -89,31 +89,31 @@ namespace LibSMXReport.Handler.Xml
                 toctable = Tools.GetTocStructArray(ClassID.GetValue().ToInt(), 0);
             }
 
-            if (ph != null)
+            if (ph != null && Offset != null && Count != null && CountMax != null && ESize != null)
                 ph.Load(Offset.GetValue().ToInt(), ESize.GetValue().ToInt(), Count.GetValue().ToInt(), CountMax.GetValue().ToInt(), safeplc2, toctable, extended, mode, toc);
             // EA definition slots 0, 1 and 2 belong to base, 311 and 312 respectively. They must
             // load after Load and before SortElements.
             if (EADefBase != null)
             {
                 EADefBase.Proceed();
-                ph.LoadEADef(0, EADefBase.GetValue().ToInt());
+                if (ph != null) ph.LoadEADef(0, EADefBase.GetValue().ToInt());
             }
             if (EADef311 != null)
             {
                 EADef311.Proceed();
-                ph.LoadEADef(1, EADef311.GetValue().ToInt());
+                if (ph != null) ph.LoadEADef(1, EADef311.GetValue().ToInt());
             }
             if (EADef312 != null)
             {
                 EADef312.Proceed();
-                ph.LoadEADef(2, EADef312.GetValue().ToInt());
+                if (ph != null) ph.LoadEADef(2, EADef312.GetValue().ToInt());
             }
             if (ResetAlarm != null)
             {
                 ResetAlarm.Proceed();
-                ph.LoadResetAlarm(ResetAlarm.GetValue().ToInt(), safeplc2);
+                if (ph != null) ph.LoadResetAlarm(ResetAlarm.GetValue().ToInt(), safeplc2);
             }
-            else if (ClassID == null)
+            else if (ClassID == null && ph != null)
             {
                 ph.LoadResetAlarm(safeplc2);
             }
