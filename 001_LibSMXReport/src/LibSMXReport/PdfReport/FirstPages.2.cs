@@ -308,17 +308,6 @@ namespace LibSMXReport.PdfReport
             // columns whose labels end at x=70, 220 and 390, with 90pt boxes 5pt to the right.
             doc.Pages[1].Canvas.DrawString(label, FBiggerUnderlineBold, brush, 0f, 0f, leftAlign);
 
-            label = ft.Translate("ID_AKZ", LangID);
-            doc.Pages[1].Canvas.DrawString(label, FNormalBold, brush, 70, 30, rightAlign);
-            field = new PdfTextBoxField(doc.Pages[1], "ID_AKZ");
-            field.Font = FBigger;
-            field.Bounds = new System.Drawing.RectangleF(80, 30, 60, 18);
-            field.BorderWidth = 0.75f;
-            field.BorderStyle = PdfBorderStyle.Solid;
-            field.Multiline = false;
-            field.Scrollable = false;
-            doc.Form.Fields.Add(field);
-
             if (!dict.ContainsKey("Fld_Des_AKZ") || dict["Fld_Des_AKZ"] == null || dict["Fld_Des_AKZ"].Trim() == "" || dict["Fld_Des_AKZ"].Trim() == "<null>" || dict["Fld_Des_AKZ"].Trim() == "<empty>")
             {
                 s = "";
