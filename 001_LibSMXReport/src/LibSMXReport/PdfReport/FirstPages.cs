@@ -753,6 +753,8 @@ namespace LibSMXReport.PdfReport
                 cell = new PdfPCell(new Phrase(dict["Fld_Des_Fax4"]));
             }
             table.AddCell(cell);
+            table.DefaultCell.Border = 0;
+            table.CompleteRow();
             doc.Add(table);
             par = new Paragraph(ft.Translate("ID_ANLAGENBESCHR", LangID), FBiggerUnderline);
             par.SpacingAfter = 10f;
