@@ -268,6 +268,7 @@ namespace LibSMXReport.PdfReport
 
                                     }
                                     tablecol = 0;
+                                    inThisTable = false;
                                 }
 
                             }
@@ -425,16 +426,16 @@ namespace LibSMXReport.PdfReport
 
                         }
 
-                        // The last cell of the whole list flushes the pending row. The second test
-                        // is always true here because it repeats the outer condition.
+                        // The last cell of the whole list flushes the row still open in this table.
                         if (j == cells.Count - 1)
                         {
-                            if (j == cells.Count - 1 || last_check_cells[j].Table != last_check_cells[j + 1].Table && inThisTable != false)
+                            if (inThisTable)
                             {
                                 fillgrey = !fillgrey;
 
                                 for (int p = 0; p < intable.TableColumns; p++)
                                 {
+                                    if (tableCells[p] == null) continue;
                                     if (nevergrey)
                                     {
                                         tableCells[p].ChangeBGColor(150, 150, 150);
@@ -547,6 +548,7 @@ namespace LibSMXReport.PdfReport
             // The document is saved and reloaded so that FindText can search the rendered text of
             // the table pages.
             PdfDocument UpdatedPDF = new PdfDocument();
+            OutStream.Position = 0;
             UpdatedPDF.LoadFromStream(OutStream);
 
             UpdatedPDF.AllowCreateForm = true;
@@ -584,9 +586,10 @@ namespace LibSMXReport.PdfReport
                 }
             }
 
-            // Saving to the same stream leaves its position at the end, so LoadFromStream may not
-            // read this second save.
+            // The second save goes into a fresh stream, which is read back from its start.
+            OutStream = new MemoryStream();
             UpdatedPDF.SaveToStream(OutStream);
+            OutStream.Position = 0;
             UpdatedPDF.LoadFromStream(OutStream);
 
             float pageWidth = 0;
@@ -726,6 +729,7 @@ namespace LibSMXReport.PdfReport
             CompleteReport.PageSettings.Margins.All = 50;
 
             CompleteReport.SaveToStream(OutStream);
+            OutStream.Position = 0;
             CompleteReport.LoadFromStream(OutStream);
 
             PdfTrueTypeFont font = new PdfTrueTypeFont(new Font("HELVETICA", 10f, FontStyle.Regular), true);
@@ -768,6 +772,7 @@ namespace LibSMXReport.PdfReport
             }
 
 
+            OutStream = new MemoryStream();
             CompleteReport.SaveToStream(OutStream);
             OutStream.Position = 0;
 
