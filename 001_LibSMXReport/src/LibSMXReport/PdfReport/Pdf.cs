@@ -261,6 +261,7 @@ namespace LibSMXReport.PdfReport
                                         }
                                     }
                                     findcol = 0;
+                                    visible = false;
                                 }                    
                             }
                             // Marker values add no cell; they only pick the text that follows the
@@ -410,7 +411,7 @@ namespace LibSMXReport.PdfReport
                         // Cells stay null when the table had no rows.
                         if (i == cells.Count - 1)
                         {
-                            if (i == cells.Count - 1 || (Tablecells[i].Table != Tablecells[i + 1].Table && visible != false))
+                            if (visible != false)
                             {
                                 grey = !grey;
                                 for (int j = 0; j < table.TableColumns; j++)
