@@ -99,7 +99,7 @@ namespace LibSMXReport.PdfReport
                     wids[i] = BaseColumnWidth[i];
                 }
                 // When columns is 0 the widths stay all zero; the sum below is then 0 and the
-                // division gives infinity or NaN widths.
+                // column sizing is skipped.
                 Widths = wids;
             }
             // normale Table
@@ -126,7 +126,7 @@ namespace LibSMXReport.PdfReport
                 {
                     wod += Widths[i];
                 }
-                for (int i = 0; i < Widths.Length; i++)
+                for (int i = 0; wod > 0 && i < Widths.Length; i++)
                 {
                     // Each width is scaled so the columns together fill 742 points, the usable
                     // landscape A4 width used here.
