@@ -102,6 +102,7 @@ namespace LibSMXReport
             HHub.Worker = null;
             HHub.Offsets = new OffsetTableHandler(1000, HHub);
             HHub.ListOfToc = new List<HandlerHub.TocStructure>();
+            if (XML != null) SetXML(XML);
         }
 
         public int GetErrorCount()
@@ -341,8 +342,9 @@ namespace LibSMXReport
         public void RunPDF()
         {
             // The setting picks the device family: without a normalised offset table the device is
-            // "modular"; with one it is "compact". FW_5 is only ever set to true here and never
-            // reset, and it stays set across instances because it is static.
+            // "modular"; with one it is "compact". FW_5 is reset here and set to true only for a
+            // compact device with firmware 5; it is static, so it is shared across instances.
+            FW_5 = false;
             if (!HHub.Settings.Get("NormilizedOffsetTable").ToBool())
             {
                 DeviceType = "modular";
@@ -397,7 +399,7 @@ namespace LibSMXReport
             }
 #endregion
 
-            // There is no retry branch in this loop: it either runs once and stops, or spins while
+            // There is no retry branch in this loop: it either runs once and stops, or returns when
             // Errors.Fine is false. Progress and cancel state are reset before each pass.
             while (retry)
             {
@@ -425,6 +427,10 @@ namespace LibSMXReport
                     HHub.ReportProgressComplete();
 
                     retry = false;
+                }
+                else
+                {
+                    return;
                 }
 
             }
@@ -560,6 +566,10 @@ namespace LibSMXReport
                         HHub.Excel.Save(out OutStream, FileOutput);
                         HHub.ReportProgressComplete();
 
+                        retry = false;
+                    }
+                    else
+                    {
                         retry = false;
                     }
                 }
