@@ -252,7 +252,7 @@ namespace ConnectionClassLibrary
             { Command_Code.DS_UPLDATABLOCK_FIN_SMF, Command_Code.DS_DATAUPLOAD_FIN_ACK_SMF },
             { Command_Code.DS_DATAUPLOAD_FIN_ACK_FW, Command_Code.DS_UPLDATABLOCK_FIN_FW },
             { Command_Code.DL_REQDATABLOCK_CFG, Command_Code.DL_DATADNLOAD_ACK_CFG },
-            { Command_Code.DL_REQDATABLOCK_DVID, Command_Code.DL_DATADNLOAD_ACK_CFG },
+            { Command_Code.DL_REQDATABLOCK_DVID, Command_Code.DL_DATADNLOAD_ACK_DVID },
             { Command_Code.DL_REQDATABLOCK_FW, Command_Code.DL_DATADNLOAD_ACK_FW },
             { Command_Code.DS_SETFLASHSECTOR1, Command_Code.DS_SETFLASHSECTOR1_ACK },
             { Command_Code.DS_SETFLASHSECTOR2, Command_Code.DS_SETFLASHSECTOR2_ACK },
