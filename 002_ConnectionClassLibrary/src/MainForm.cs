@@ -799,11 +799,16 @@ namespace ConnectionClassLibrary
 
             IntPtr ptr = Marshal.AllocHGlobal(len);
 
-            Marshal.StructureToPtr(obj, ptr, true);
+            try
+            {
+                Marshal.StructureToPtr(obj, ptr, false);
 
-            Marshal.Copy(ptr, arr, 0, len);
-
-            Marshal.FreeHGlobal(ptr);
+                Marshal.Copy(ptr, arr, 0, len);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(ptr);
+            }
 
             return arr;
         }
