@@ -199,9 +199,13 @@ namespace ConnectionClassLibrary
                 }
             }
             //Setting for timeout
-            Int32.TryParse(TimeoutmaskedTextBox.Text, out ConnectionConfig.Command_Timeout_Interval);
-            // The TryParse above writes 0 into Command_Timeout_Interval when the text is not a
-            // whole number, and CalcTimeouts then runs on that value.
+            int TimeoutTmp;
+            if (Int32.TryParse(TimeoutmaskedTextBox.Text, out TimeoutTmp))
+            {
+                ConnectionConfig.Command_Timeout_Interval = TimeoutTmp;
+            }
+            // Command_Timeout_Interval keeps its previous value when the text is not a whole
+            // number, and CalcTimeouts then runs on that value.
             ConnectionConfig.CalcTimeouts();
 
             MyParentClass.Connection_State = ConnectionConfig.Connect_State.Disconnected;
@@ -218,9 +222,12 @@ namespace ConnectionClassLibrary
 
         private void SetupForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Every way of closing runs the Cancel path, so Connection_State returns to
-            // Disconnected and the Configure state set in Load never outlives the dialog.
-            Cancelbutton_Click(sender, null);
+            // Closing while still in the Configure state set in Load runs the Cancel path, so
+            // Connection_State returns to Disconnected and Configure never outlives the dialog.
+            if (MyParentClass.Connection_State == ConnectionConfig.Connect_State.Configure)
+            {
+                Cancelbutton_Click(sender, null);
+            }
         }
 
         private void SetupForm_KeyDown(object sender, KeyEventArgs e)
@@ -231,7 +238,10 @@ namespace ConnectionClassLibrary
             {
                 case Keys.Enter:
                     SettingOkbutton_Click(sender, EventArgs.Empty);
-                    this.DialogResult = DialogResult.OK;
+                    if (this.DialogResult != DialogResult.None)
+                    {
+                        this.DialogResult = DialogResult.OK;
+                    }
                     break;
                 case Keys.Escape:
                     this.DialogResult = DialogResult.Cancel;
