@@ -733,7 +733,7 @@ namespace LorbeRex
                         m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                         {
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Supply Voltage", m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SUPPLYVOLTAGE.e24V, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eSupplyVoltage},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10,   m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 1024, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = false,m_pParName = "",                  m_DataType = IF_REC_DATA_TYPE.eNo, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
@@ -760,7 +760,7 @@ namespace LorbeRex
                         m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                         {
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Supply Voltage", m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SUPPLYVOLTAGE.e24V, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eSupplyVoltage},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10, m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 1024, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = false,m_pParName = "",                  m_DataType = IF_REC_DATA_TYPE.eNo, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
@@ -787,7 +787,7 @@ namespace LorbeRex
                         m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                         {
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Supply Voltage", m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SUPPLYVOLTAGE.e24V, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eSupplyVoltage},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10,   m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 1024, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = false,m_pParName = "",                  m_DataType = IF_REC_DATA_TYPE.eNo, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
@@ -814,7 +814,7 @@ namespace LorbeRex
                         m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                         {
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Supply Voltage", m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SUPPLYVOLTAGE.e24V, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eSupplyVoltage},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Encodertype   ",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SINCOSTYP.eSimple, m_numMin = 0, m_numMax = 0, m_RefID = (int) IF_SEL_LIST_TYPE.eSinCostyp},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10,   m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 1024, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
@@ -840,7 +840,7 @@ namespace LorbeRex
                             m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                             {
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Supply Voltage", m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SUPPLYVOLTAGE.e24V, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eSupplyVoltage},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10,   m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 1024, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 11,      m_Visibility = true, m_pParName = "Offset",           m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 0, m_numMin = -16777215, m_numMax = 16777215, m_RefID=0},
@@ -868,7 +868,7 @@ namespace LorbeRex
                         m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                         {
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Supply Voltage", m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SUPPLYVOLTAGE.e24V, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eSupplyVoltage},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10,   m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 1024, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 11,      m_Visibility = true, m_pParName = "Offset",           m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 0, m_numMin = -16777215, m_numMax = 16777215, m_RefID=0},
@@ -958,7 +958,7 @@ namespace LorbeRex
                         m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                         {
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                            new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10,   m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 64, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = false,m_pParName = "",                  m_DataType = IF_REC_DATA_TYPE.eNo, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
                             new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = false,m_pParName = "",                  m_DataType = IF_REC_DATA_TYPE.eNo, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
@@ -985,7 +985,7 @@ namespace LorbeRex
                             m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                             {
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Supply Voltage", m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SUPPLYVOLTAGE.e24V, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eSupplyVoltage},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10,   m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 64, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = false,m_pParName = "",                  m_DataType = IF_REC_DATA_TYPE.eNo, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
@@ -1012,7 +1012,7 @@ namespace LorbeRex
                             m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                             {
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Supply Voltage", m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.SUPPLYVOLTAGE.e24V, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eSupplyVoltage},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 10,   m_Visibility = true, m_pParName = "Resolution",     m_DataType = IF_REC_DATA_TYPE.eDblEdit, m_numDefault = 64, m_numMin = 1, m_numMax = 2000000, m_RefID=0},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = false,m_pParName = "",                  m_DataType = IF_REC_DATA_TYPE.eNo, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
@@ -1039,7 +1039,7 @@ namespace LorbeRex
                             m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                             {
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Formfactor",    m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.FORMFACTOR.eFfSinus, m_numMin = 0, m_numMax = 0, m_RefID=(int)IF_SEL_LIST_TYPE.eFormFactor},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Resolver Ratio",m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.RESOLVERRATIO.e2_to_1, m_numMin = 0, m_numMax = 0, m_RefID=(int)IF_SEL_LIST_TYPE.eResolverRatio},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Polpaare",      m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = 1, m_numMin = 0, m_numMax = 0, m_RefID=(int)IF_SEL_LIST_TYPE.eResPolpairs},
@@ -1067,7 +1067,7 @@ namespace LorbeRex
                             m_Records = new IF_PARAMETER_RECORD_CSharp[] 
                             {
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Parameter",     m_DataType = IF_REC_DATA_TYPE.eHeadl, m_numDefault = 0, m_numMin = 0, m_numMax = 0, m_RefID = 0},
-                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID = 2},
+                                new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Direction",     m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.COUNTDIRECTION.eUp, m_numMin = 0, m_numMax = 0, m_RefID =(int)IF_SEL_LIST_TYPE.eCountDirection},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Formfactor",    m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.FORMFACTOR.eFfSinus, m_numMin = 0, m_numMax = 0, m_RefID=(int)IF_SEL_LIST_TYPE.eFormFactor},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Resolver Ratio",m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = (int)IF.RESOLVERRATIO.e2_to_1, m_numMin = 0, m_numMax = 0, m_RefID=(int)IF_SEL_LIST_TYPE.eResolverRatio},
                                 new IF_PARAMETER_RECORD_CSharp {m_ParamID = 0,  m_Visibility = true, m_pParName = "Polpaare",      m_DataType = IF_REC_DATA_TYPE.eBitSel, m_numDefault = 1, m_numMin = 0, m_numMax = 0, m_RefID=(int)IF_SEL_LIST_TYPE.eResPolpairs},
