@@ -160,6 +160,13 @@ namespace LorbeRex
                 }
                 ReportGen.SetBinary(temp);
                 Offset_Table = Get_Offset_Table(out ModifiedCounter);
+                if (Offset_Table == null)
+                {
+                    error_message = FastTranslate.Translate("Cannot read back device Offset Table!", MyParentClass.languageID);
+                    if (warn)
+                        MessageBox.Show(error_message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
                 // Empty CRC tables are created so the CRC fields below have an object to read from
                 // in direct mode; any stored original CRCs are replaced.
                 MyParentClass.OriCRC_Table_Compact = new ConnectionConfig.MIRENO_CRC_Compact();
