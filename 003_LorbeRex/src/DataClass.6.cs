@@ -417,7 +417,7 @@ namespace LorbeRex
 		// ReportGeneration stays true while the generator runs, and it is cleared on every path
 		// out of this step.
 		ReportGeneration = true;
-		if (!(1 == ReportGen.RunStandalone()) && warn)
+		if (!(1 == ReportGen.RunStandalone()))
 		{
 			ReportGeneration = false;
 			error_message = FastTranslate.Translate("Cannot Execute Validation Report !", MyParentClass.languageID);
