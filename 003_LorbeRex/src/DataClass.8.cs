@@ -341,41 +341,41 @@ namespace LorbeRex
                     switch (MyParentClass.Device_Type)
                     {
                         case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Compact:
-                            writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD", FileMode.OpenOrCreate));
+                            writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD", FileMode.Create));
                             writer.Write(Device.Cfg);
                             writer.Close();
 
                             if (Config.FormCase == Config.ShowingCase.MIRENO)
                             {
-                                writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD_ORI", FileMode.OpenOrCreate));
+                                writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD_ORI", FileMode.Create));
                                 writer.Write(Device.OrgCfg);
                                 writer.Close();
                             }
                             else
                             {
-                                writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD_ORI", FileMode.OpenOrCreate));
+                                writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD_ORI", FileMode.Create));
                                 writer.Write(Device.Cfg);
                                 writer.Close();
                             }
                             break;
                         case ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.Modular:
-                            writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100CONF1", FileMode.OpenOrCreate));
+                            writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100CONF1", FileMode.Create));
                             writer.Write(Device.Cfg);
                             writer.Close();
 
-                            BinaryWriter writer1 = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100PROG1", FileMode.OpenOrCreate));
+                            BinaryWriter writer1 = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100PROG1", FileMode.Create));
                             writer1.Write(MyParentClass.ProgBuffer);
                             writer1.Close();
 
                             if (Config.FormCase == Config.ShowingCase.MIRENO)
                             {
-                                writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100CONF1_ORI", FileMode.OpenOrCreate));
+                                writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100CONF1_ORI", FileMode.Create));
                                 writer.Write(Device.OrgCfg);
                                 writer.Close();
                             }
                             else
                             {
-                                writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100CONF1_ORI", FileMode.OpenOrCreate));
+                                writer = new BinaryWriter(File.Open(MyParentClass.outputFilename + ".CFD100CONF1_ORI", FileMode.Create));
                                 writer.Write(Device.Cfg);
                                 writer.Close();
                             }
