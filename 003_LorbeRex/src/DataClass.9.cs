@@ -66,10 +66,14 @@ namespace LorbeRex
                             byte byte8val = this.bindata.ToByte();                            
                             Val = Convert.ToDouble(byte8val);
                             // Bitfield index stored as a one-hot byte: the index is the number of
-                            // the set bit, e.g. 0x08 gives 3. A zero byte stays 0 so that Log is
-                            // never taken of 0.
+                            // the set bit, e.g. 0x08 gives 3 for type 10 and 4 for type 8, which
+                            // counts from 1. A zero byte stays 0 so that Log is never taken of 0.
                             if (Val != 0)
+                            {
                                 Val = Math.Log(Val, 2); //Index berechnen
+                                if (PType == 8)
+                                    Val = Val + 1;
+                            }
                             break;
                         case 9://bitfield value
                             byte bytebitval = this.bindata.ToByte();                            
