@@ -1083,7 +1083,7 @@ namespace LorbeRex
             {
                 int len = Marshal.SizeOf(obj);
                 uint[] temp_array = new uint[len - index];
-                int[] arrRet = new int[len];
+                byte[] arrRet = new byte[len];
 
                 IntPtr buff = Marshal.AllocHGlobal(len);
                 Marshal.StructureToPtr(obj, buff, true);
@@ -2045,9 +2045,9 @@ namespace LorbeRex
                                             Buffer.BlockCopy(PM.GetFileContent(filename), 500, tmparray, 0, tmparray.Length);
                                         GCHandle gch = GCHandle.Alloc(tmparray, GCHandleType.Pinned);
                                         this.CRC_Table_Compact = (ConnectionConfig.MIRENO_CRC_Compact)Marshal.PtrToStructure(gch.AddrOfPinnedObject(), typeof(ConnectionConfig.MIRENO_CRC_Compact));
-                                        // Being a struct copy, Ori keeps the values as loaded
+                                        // A clone, so Ori keeps the values as loaded
                                         // while CRC_Table_Compact is edited.
-                                        this.OriCRC_Table_Compact = CRC_Table_Compact;
+                                        this.OriCRC_Table_Compact = (ConnectionConfig.MIRENO_CRC_Compact)CRC_Table_Compact.Clone();
                                         gch.Free();
                                         break;
                                     case ".CRCM":
@@ -2058,7 +2058,7 @@ namespace LorbeRex
                                             Buffer.BlockCopy(PM.GetFileContent(filename), 500, tmparray, 0, tmparray.Length);
                                         gch = GCHandle.Alloc(tmparray, GCHandleType.Pinned);
                                         this.CRC_Table_Modular = (ConnectionConfig.MIRENO_CRC_Modular)Marshal.PtrToStructure(gch.AddrOfPinnedObject(), typeof(ConnectionConfig.MIRENO_CRC_Modular));
-                                        this.OriCRC_Table_Modular = CRC_Table_Modular;
+                                        this.OriCRC_Table_Modular = (ConnectionConfig.MIRENO_CRC_Modular)CRC_Table_Modular.Clone();
                                         gch.Free();
                                         break;
                                     case ".CFD":
@@ -2162,7 +2162,7 @@ namespace LorbeRex
                             FS.Close();
                             GCHandle gch = GCHandle.Alloc(temp_array, GCHandleType.Pinned);
                             this.CRC_Table_Compact = (ConnectionConfig.MIRENO_CRC_Compact)Marshal.PtrToStructure(gch.AddrOfPinnedObject(), typeof(ConnectionConfig.MIRENO_CRC_Compact));
-                            this.OriCRC_Table_Compact = CRC_Table_Compact;
+                            this.OriCRC_Table_Compact = (ConnectionConfig.MIRENO_CRC_Compact)CRC_Table_Compact.Clone();
                             gch.Free();
                         }
                         if (System.IO.File.Exists(GetDirectoryNameX(inputFilename) + System.IO.Path.GetFileNameWithoutExtension(inputFilename) + ".CRCM"))
@@ -2179,7 +2179,7 @@ namespace LorbeRex
                             FS.Close();
                             GCHandle gch = GCHandle.Alloc(temp_array, GCHandleType.Pinned);
                             this.CRC_Table_Modular = (ConnectionConfig.MIRENO_CRC_Modular)Marshal.PtrToStructure(gch.AddrOfPinnedObject(), typeof(ConnectionConfig.MIRENO_CRC_Modular));
-                            this.OriCRC_Table_Modular = CRC_Table_Modular;
+                            this.OriCRC_Table_Modular = (ConnectionConfig.MIRENO_CRC_Modular)CRC_Table_Modular.Clone();
                             gch.Free();
                         }
                     }
