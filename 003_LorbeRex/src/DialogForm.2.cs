@@ -674,7 +674,7 @@ namespace LorbeRex
             // With null arguments this refreshes the panels for the node selected above, or for
             // none when the tree is empty. Below it, the PRF/SMF tab is dropped when the parent
             // holds neither table. Otherwise it is put back in front of ProjecttabPage if it is
-            // missing, so ProjecttabPage must be in the collection at that point.
+            // missing, or at the end when ProjecttabPage is not in the collection.
             ElementstreeView_AfterSelect(null, null);
 
 
@@ -684,7 +684,12 @@ namespace LorbeRex
                 MaintabControl.TabPages.Remove(PrfSmftabPage);
             else
                 if (!MaintabControl.TabPages.Contains(PrfSmftabPage))
-                MaintabControl.TabPages.Insert(MaintabControl.TabPages.IndexOf(ProjecttabPage), PrfSmftabPage);
+                {
+                    if (MaintabControl.TabPages.Contains(ProjecttabPage))
+                        MaintabControl.TabPages.Insert(MaintabControl.TabPages.IndexOf(ProjecttabPage), PrfSmftabPage);
+                    else
+                        MaintabControl.TabPages.Add(PrfSmftabPage);
+                }
 
 
             //Runtime
