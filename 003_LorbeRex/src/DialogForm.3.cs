@@ -196,12 +196,12 @@ namespace LorbeRex
 				{
 					// The whole file is read into memory first, so no handle on splash.bmp stays
 					// open while the images built from it are alive. Both images decode from the
-					// same stream, which is left positioned after the first read.
+					// same bytes, each through its own stream.
 					MemoryStream ms = new MemoryStream( File.ReadAllBytes(Path.GetDirectoryName(Application.ExecutablePath) + @"\Pic\splash.bmp"));
 					MyParentClass.PictureBoxImage = Image.FromStream((ms));
 					// The logo keeps its own Bitmap, separate from PictureBoxImage, so making
 					// white transparent here leaves the parent's copy unchanged.
-					LogopictureBox.Image = Image.FromStream((ms));
+					LogopictureBox.Image = Image.FromStream(new MemoryStream(ms.ToArray()));
 					((Bitmap)LogopictureBox.Image).MakeTransparent(System.Drawing.Color.White);
 					LogopictureBox.BackColor = System.Drawing.Color.Transparent;
 				}
@@ -263,10 +263,10 @@ namespace LorbeRex
 					this.P_LockcheckBox.Visible = this.MIRENOLockConfigurationcheckBox.Visible = false;
 					this.D_LockcheckBox.Visible = false;
 				}
-				if (Config.AnalogFunctions)
+				if (!Config.AnalogFunctions)
 				{
 					// The parent's analog flag is cleared before the scope is set up, so
-					// initScopeControl receives false whenever Config.AnalogFunctions is set.
+					// initScopeControl receives false whenever Config.AnalogFunctions is off.
 					MyParentClass.AnalogFunctions = false;
 				}
 
