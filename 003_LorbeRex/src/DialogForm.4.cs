@@ -354,8 +354,11 @@ namespace LorbeRex
                     if (Param.ParamType.ToUpper() == "IDX")
                         bias = 1;
                     if (Param.DataList == null)
-                        double.TryParse(celVal.Value.ToString(), System.Globalization.NumberStyles.Any,
-                            System.Globalization.CultureInfo.CurrentCulture.NumberFormat, out val);
+                    {
+                        if (!double.TryParse(celVal.Value.ToString(), System.Globalization.NumberStyles.Any,
+                            System.Globalization.CultureInfo.CurrentCulture.NumberFormat, out val))
+                            val = Param.Val;
+                    }
                     else
                     {
                         try
@@ -453,10 +456,9 @@ namespace LorbeRex
                     DataClass.Parameter Zweitparam = Param.GetDependAddiererFactorParameter();
                     if (null != Zweitparam)
                     {
-                        // The row is taken from the dependent parameter's position in its parent's
-                        // ActiveParameters list. The Rows.Count check keeps the index within the
-                        // grid.
-                        int idx = Zweitparam.Parent.ActiveParameters.IndexOf(Zweitparam);
+                        // The row is taken from the dependent parameter's RowID. The Rows.Count
+                        // check keeps the index within the grid.
+                        int idx = Zweitparam.RowID;
                         if (idx > -1 && ParametersdataGridView.Rows.Count > idx)
                         {
                             DataGridViewCell c = ParametersdataGridView.Rows[idx].Cells["ValColumn"];
