@@ -305,14 +305,16 @@ namespace LorbeRex
                     {
                         Authenticate_state = Authenticate_States.Deny;
                         MessageBox.Show(FastTranslate.Translate("Wrong password!", MyParentClass.languageID), FastTranslate.Translate("Wrong password!", MyParentClass.languageID), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        HoldAll(false);
                         return;
                     }
                 }
-                else return;
+                else { HoldAll(false); return; }
                 if (passtext == 0)
                 {
                     Authenticate_state = Authenticate_States.Deny;
                     MessageBox.Show(FastTranslate.Translate("Wrong password!", MyParentClass.languageID), FastTranslate.Translate("Wrong password!", MyParentClass.languageID), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    HoldAll(false);
                     return;
                 }
 
