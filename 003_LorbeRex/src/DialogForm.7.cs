@@ -404,6 +404,11 @@ namespace LorbeRex
                 else
                     PRFYdataGridView.Visible = false;
             }
+            else
+            {
+                PRFXdataGridView.Visible = false;
+                PRFYdataGridView.Visible = false;
+            }
 
             if (null != SMF)
             {
