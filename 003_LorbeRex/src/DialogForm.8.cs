@@ -185,7 +185,7 @@ namespace LorbeRex
 				ConnectionClassLibrary.ConnectClass.Wait(500);
 				DataDoc.Boarding = FastTranslate.Translate("Sending Firmware", MyParentClass.languageID);
 				byte[] data = DataDoc.LoadfileRequest("Firmware Files|*.cfg", 0);
-				if (data == null)
+				if (data == null || data.Length < Marshal.SizeOf(typeof(smx_cfg.Firmware_TYP)))
 					return;
 
 				// The array is pinned so the garbage collector cannot move it while the struct is
