@@ -55,7 +55,7 @@ namespace LorbeRex
             /// the managed array to be created with exactly this length before conversion to native
             /// memory.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 3)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 3)]
             public short[] free;               //                                3
         }
 
@@ -78,7 +78,7 @@ namespace LorbeRex
             /// <summary>
             /// This reserve holds 64 elements after the two CRCs and eight parameters.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 64)]
             public short[] free;
         }
 
@@ -91,11 +91,11 @@ namespace LorbeRex
             /// <summary>
             /// There are 32 entries in each of PAE and PAA, and 8 in free.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 32)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 32)]
             public short[] PAE;                     //  64 
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 32)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 32)]
             public short[] PAA;                     //  64
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 8)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 8)]
             public short[] free;                    //  16
 
         }
@@ -111,9 +111,9 @@ namespace LorbeRex
             public short UT_Offset;
             public short param1;
             public short param2;
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 8)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 8)]
             public short[] Analog_K0; // Array mit 8 * 2 * Byte 
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 8)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 8)]
             public short[] Analog_K1; // Array mit 8 * 2 * Byte
             public short Analog_free1;
             public short Analog_free2;
@@ -414,12 +414,12 @@ namespace LorbeRex
             // Klassen ID dez:0x2110 Eingänge Digital	
             public short KlassenID;
             public short General_flags;
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 2)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 2)]
             public short[] free;
             /// <summary>
             /// This has 14 entries, matching ANZAHL_INPUT_SIGNALS.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 14)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 14)]
             public short[] Indef; // cInDigital-TYP
             public short Reset_Alarm;
             public short free1;
@@ -486,7 +486,7 @@ namespace LorbeRex
             public ushort General_flags;
             public short K1;
             public short K2;
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 4)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 4)]
             public short[] free; // MessungsWert 2, 3, 4, Mittlung-Wert
         }
 
@@ -578,7 +578,7 @@ namespace LorbeRex
             public UInt16 Device_ID;
             public Byte Timeout;
             public Byte LogicDeviceNr;
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 2)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 2)]
             public short[] free;
         }
 
@@ -600,7 +600,7 @@ namespace LorbeRex
             // Sonstige
             [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = ANZAHL_EMU2)]
             public EMU2_TYP[] EMU2;
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 8)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 8)]
             public short[] free;
         }
 
@@ -676,7 +676,7 @@ namespace LorbeRex
             public PRF_TYP Prf;										// Parameter Klasse:    0x20FC  + Offset	= 8444
             public SMF_TYP Smf;										// Parameter Klasse                         = 8445
             public SMXMelde_Typ MeldeAnz;							// Parameter Klasse                         = 8457
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 12),]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U2, SizeConst = 12),]
             public ushort[] free;						// =12*2								50 Bytes
         }
 
@@ -685,7 +685,7 @@ namespace LorbeRex
         {	// Klassen ID dez: 8456  0x20fd
             public short KlassenID;
             public short Level;																		// 2
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 4)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 4)]
             public short[] IPAdresse;                                                 // 2x6 = 12
             [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 20)]
             public byte[] Bearbeiter;																// 20
@@ -720,7 +720,7 @@ namespace LorbeRex
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 8)]
             public Byte[] ObjektLinkName;								// ANZ_ACHSBAUGRUPPEN*8	M8
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 2)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 2)]
             public short[] free;
         }
 
@@ -762,9 +762,9 @@ namespace LorbeRex
             /// <summary>
             /// This has 16 descriptors, matching ANZ_DIAGNOSEVARS.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 16)]
             public short[] Frame2_Descr;								//		M16
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 2)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 2)]
             public short[] free;
         }
 
@@ -774,9 +774,9 @@ namespace LorbeRex
             /// <summary>
             /// This has 25 entries per direction, matching ANZ_SMXPROFILE.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 25)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 25)]
             public short[] PAE;										//		M100
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 25)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 25)]
             public short[] PAA;
         }
 
@@ -789,7 +789,7 @@ namespace LorbeRex
             /// <summary>
             /// There are 24 timers of 4 bytes each (96 bytes), matching ANZAHL_PLC_TIMER.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 24)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = 24)]
             public int[] PLC_Timer;													// (M24*4) = 96
         }
 
@@ -828,7 +828,7 @@ namespace LorbeRex
             [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 24)]
             public Byte[] PLC_Name;			// 24
             public short Plc_len;
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 4)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 4)]
             public short[] free;
             /// <summary>
             /// The logic program occupies a fixed 800 slots of 4 bytes each, which is 3200 bytes.
@@ -868,9 +868,9 @@ namespace LorbeRex
             /// Four input words and six output words follow the eight header words. The counts are
             /// fixed by SizeConst, whatever the anzahl_ fields say.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 4)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U2, SizeConst = 4)]
             public ushort[] process_inputs;		// j040, j041, j042, j043	// M8		46 Byte bis hierhin
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 6)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U2, SizeConst = 6)]
             public ushort[] process_outputs;	// j044, j045, j046, 0 0 0	//				74 Bytes
 
         }
@@ -892,7 +892,7 @@ namespace LorbeRex
             /// <summary>
             /// This has 22 reserve entries after the two header fields.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 22)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 22)]
             public short[] free;
         }
 
@@ -954,25 +954,25 @@ namespace LorbeRex
             public short PDF_Number_Items;
             public short free;
             // Function Description
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 64)]
             public short[] Function_flags;
 
             // neue Parameter der PDF
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = 64)]
             public Int32[] PDF_PosA1;         // M4
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = 64)]
             public Int32[] PDF_PosA2;			          // cPDF
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = 64)]
             public Int32[] PDF_PosB1;                   // cPDF
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = 64)]
             public Int32[] PDF_PosB2;                   // cPDF
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = 64)]
             public Int32[] PDF_Toleranz;                // cPDF
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = 64)]
             public Int32[] PDF_Distanz;                 // cPDF
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = 64)]
             public Int32[] PDF_Pos_Expected;            // cPDF
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 20)]
             public short[] reserve;              // == 0
         }
 
@@ -1028,7 +1028,7 @@ namespace LorbeRex
             public UInt32 CRC_Cellvalue;					// cCellvalue-CRC
             public short Anzahl_X;						// benutzte Elemente in Tabelle
             public short Anzahl_Y; // benutzte Elemente in Tabelle
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 4)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 4)]
             public short[] reserve1;              // == 0
         }
 
@@ -1043,7 +1043,7 @@ namespace LorbeRex
             public UInt32 CRC_Cellvalue;					// cCellvalue-CRC
             public short Anzahl_X;						// benutzte Elemente in Tabelle
             public short Anzahl_Y; // benutzte Elemente in Tabelle
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 94)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 94)]
             public short[] reserve2;              // == 0
 
             // Maximaler 2-dimensionaler Speicher
@@ -1061,9 +1061,9 @@ namespace LorbeRex
             /// entries (512 bytes). Used_Pos_X and Used_Pos_Y say how many of these entries are in
             /// use.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = ANZAHL_POS_X)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = ANZAHL_POS_X)]
             public Int32[] PTableX; // Tabelle mit x-Koordinaten
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = ANZAHL_POS_Y)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I4, SizeConst = ANZAHL_POS_Y)]
             public Int32[] PTableY; // Tabelle mit y-Koordinaten
             /// <summary>
             /// These counts are 16-bit unsigned values. They can describe up to the full 2048 X or
@@ -1073,7 +1073,7 @@ namespace LorbeRex
             public ushort Used_Pos_Y;
             public ushort CRC_X_Table;                      // CRC der Tabelle
             public ushort CRC_Y_Table;
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 20)]
             public short[] reserve;              // == 0
         }
 
@@ -1089,7 +1089,7 @@ namespace LorbeRex
             /// </summary>
             public Position_Table_Typ PositionTables;
             public UInt32 CRC_PositionTable;					// PositionsintervalTabelle-CRC
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 20)]
             public short[] reserve;              // == 0
         }
 
@@ -1113,7 +1113,7 @@ namespace LorbeRex
             public Char[] UserName;// Kennwort für User                      20
             [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 8)]
             public Char[] Password;              // Kennwort für Firmware-Wechsel           8
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 20)]
             public short[] ProductData;          // Produkteinfo                           40
 
             /// <summary>
@@ -1129,7 +1129,7 @@ namespace LorbeRex
             public short V_Firm_x3;
             public Byte V_Firm_x4;
             public Byte free2;
-            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.U1, SizeConst = 9)]
+            [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.I2, SizeConst = 9)]
             public short[] free;
         }
 
