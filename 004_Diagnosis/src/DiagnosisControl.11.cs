@@ -299,9 +299,9 @@ namespace Diagnosis
         {
             FunctionBlockIndex FBIndex = new FunctionBlockIndex();
             FBIndex.FB = FB;
-            // A block is added only if no listed block has the same ConnectorCount, so a second
-            // block with an equal count is silently ignored.
-            if (!FBIndexes.Exists(item => item.FB.ConnectorCount == FB.ConnectorCount))
+            // A block is added only if no listed block has the same BlockID, so adding the same
+            // block again is silently ignored.
+            if (!FBIndexes.Exists(item => item.FB.BlockID == FB.BlockID))
             {
                 int rowindex = FunctionBlockdataGridView.Rows.Add(
                     FBIndex.FB.BlockID.ToString(),

@@ -10,6 +10,9 @@ namespace Diagnosis
     [ComVisible(true)]
     public struct FunctionBlockStruct
     {
+        /// <summary>
+        /// A block is listed once per BlockID.
+        /// </summary>
         public Int32 BlockID;
         /// <summary>
         /// "NAME.VALUE", for example "EMU.2" (compact) or "EAE12.3" (modular).
@@ -20,9 +23,6 @@ namespace Diagnosis
         /// State of the symbol address: 0 or 1, -1 = no value.
         /// </summary>
         public Int16 Value;
-        /// <summary>
-        /// A block is listed once per ConnectorCount.
-        /// </summary>
         public Int32 ConnectorCount;
     }
 }
