@@ -621,19 +621,19 @@ namespace Diagnosis
 				// Each SMMC module owns two consecutive EAE_SMMC entries. The entry is (VarValue -
 				// 1) / 8 plus 2 per module, so SMMC1 number 9 reads entry 3.
 				a = (VarValue - 1) / 8;
-				value = (short)GetBitValue(PI.PAE.EAE_SMMC[a], VarValue - 1);
+				value = (short)GetBitValue(PI.PAE.EAE_SMMC[a], VarValue - a * 8 - 1);
 				break;
 			case "SMMC1":
 				a = (VarValue - 1) / 8;
-				value = (short)GetBitValue(PI.PAE.EAE_SMMC[a + 2], VarValue - 1);
+				value = (short)GetBitValue(PI.PAE.EAE_SMMC[a + 2], VarValue - a * 8 - 1);
 				break;
 			case "SMMC2":
 				a = (VarValue - 1) / 8;
-				value = (short)GetBitValue(PI.PAE.EAE_SMMC[a + 4], VarValue - 1);
+				value = (short)GetBitValue(PI.PAE.EAE_SMMC[a + 4], VarValue - a * 8 - 1);
 				break;
 			case "SMMC3":
 				a = (VarValue - 1) / 8;
-				value = (short)GetBitValue(PI.PAE.EAE_SMMC[a + 6], VarValue - 1);
+				value = (short)GetBitValue(PI.PAE.EAE_SMMC[a + 6], VarValue - a * 8 - 1);
 				break;
 			case "SMMC_EN":
 				value = (short)GetBitValue(PI.PAA.EAA_SMMC, VarValue - 1);
