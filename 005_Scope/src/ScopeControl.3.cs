@@ -143,10 +143,10 @@ namespace Scope
                 // once they match the new schema.
                 DeviceClockGen.Stop();
                 // The enum value doubles as the SchemacomboBox index, so the ScopeType order must
-                // match the combo item order. Values above the item count fall back to
+                // match the combo item order. Values at or above the item count fall back to
                 // eSpeedEncoder.
                 if (change)
-                    if ((int)value <= SchemacomboBox.Items.Count)
+                    if ((int)value < SchemacomboBox.Items.Count)
                         CurrentSchemaValue = value;
                     else
                         CurrentSchemaValue = ScopeType.eSpeedEncoder;
