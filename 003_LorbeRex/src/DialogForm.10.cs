@@ -253,8 +253,11 @@ namespace LorbeRex
                 LogtextBox.AppendText(Jetz + FastTranslate.Translate("Sequence ended Successfully", MyParentClass.languageID) + Environment.NewLine);
 
             }
-            catch
+            catch (Exception ex)
             {
+                LogtextBox.AppendText(Jetz + ex.Message + Environment.NewLine);
+                ErrorpictureBox.Visible = true;
+                StatuspictureBox.Visible = false;
             }
         }
         /// <summary>
@@ -549,8 +552,11 @@ namespace LorbeRex
                 StatuspictureBox.Visible = false;
                 LogtextBox.AppendText(Jetz + FastTranslate.Translate("Sequence ended Successfully", MyParentClass.languageID) + Environment.NewLine);
             }
-            catch
+            catch (Exception ex)
             {
+                LogtextBox.AppendText(Jetz + ex.Message + Environment.NewLine);
+                ErrorpictureBox.Visible = true;
+                StatuspictureBox.Visible = false;
             }
         }
         /// <summary>
