@@ -62,7 +62,7 @@ namespace LorbeRex.Tools
             {   // Replacement
                 // Removes every occurrence of the right-hand text: "a-b-c" - "-" gives "abc". An
                 // empty right-hand text makes string.Replace throw.
-                return new Variant(v1.ToText().Replace(v2.ToText(),""));
+                return new Variant(v2.ToText().Length == 0 ? v1.ToText() : v1.ToText().Replace(v2.ToText(),""));
             }
         }
 
@@ -298,8 +298,7 @@ namespace LorbeRex.Tools
         public override string ToString()
         {
             string retString;
-            // Value must not be null here; ToText is the method that handles null.
-            retString = "Variant (" + Value.GetType() + "): "+Value.ToString();
+            retString = "Variant (" + Value?.GetType() + "): "+Value?.ToString();
             return retString;
         }
 
@@ -513,7 +512,7 @@ namespace LorbeRex.Tools
             double result = 0;
             if (IsNative())
             {
-                result = Convert.ToDouble(Value);
+                result = Value is char ? (char)Value : Convert.ToDouble(Value);
             }
             else
             {
@@ -733,13 +732,12 @@ namespace LorbeRex.Tools
         {
             int n = this.ToInt();
             string s = "";
-            // The do-while makes 0 yield "0"; 6 yields "110". The value must be non-negative,
-            // because the loop stops only when n reaches 0, which right-shifting a negative int
-            // never does.
+            // The do-while makes 0 yield "0"; 6 yields "110". The shift is unsigned, so a
+            // negative value also reaches 0.
             do
             {
                 s = (((n % 2) == 0) ? "0" : "1") + s;
-                n = n >> 1;
+                n = (int)((uint)n >> 1);
             }
             while (n != 0);
             return s;
