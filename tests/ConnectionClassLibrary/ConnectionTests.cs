@@ -113,8 +113,10 @@ namespace Tests.ConnectionClassLibrary
             Assert.True(disconnected);
         }
 
-        [Fact]
-        public void SettingsWithAnInvalidAddressStayOpenAfterTheMessage()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SettingsWithAnInvalidAddressStayOpenAfterTheMessage(bool enterKey)
         {
             cc = new ConnectClass(false);
             savedIP = cc.IP;
@@ -131,7 +133,11 @@ namespace Tests.ConnectionClassLibrary
                     setup = top;
                     ((RadioButton)setup.Controls.Find("EthrradioButton", true)[0]).Checked = true;
                     setup.Controls.Find("IPmaskedTextBox", true)[0].Text = "300.1.2.3";
-                    setup.BeginInvoke((Action)((Button)setup.Controls.Find("SettingOkbutton", true)[0]).PerformClick);
+                    if (enterKey)
+                        setup.BeginInvoke((Action)(() => typeof(SetupForm).GetMethod("SetupForm_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(setup, new object[] { setup, new KeyEventArgs(Keys.Enter) })));
+                    else
+                        setup.BeginInvoke((Action)((Button)setup.Controls.Find("SettingOkbutton", true)[0]).PerformClick);
                 }
                 else if (setup != null && top != null && top != setup)
                 {

@@ -109,6 +109,23 @@ namespace Tests.Diagnosis
         }
 
         [Fact]
+        public void SmmcSignalsPastEightReadTheirBitInTheSecondEntry()
+        {
+            var dc = new DiagnosisControl();
+            // SMMC1.9 is bit 0 of module 1's second entry (EAE_SMMC[3]); SMMC0.2 is bit 1 of EAE_SMMC[0].
+            var l = AddBlocks(dc, "SMMC1.9", "SMMC0.2");
+            int smmc = Offset<ConnectionConfig.PAE_A_Compact_Typ_ex>("EAE_SMMC");
+            var PI = new ConnectionConfig.ProzessabbildA_Compact_Typ_EX
+            {
+                PAE = FromBytes<ConnectionConfig.PAE_A_Compact_Typ_ex>((smmc + 3, 0x01), (smmc, 0x02)),
+                PAA = FromBytes<ConnectionConfig.PAA_A_Compact_Typ_ex>(),
+            };
+            dc.ShowFunctionBlock_Compact(PI);
+
+            Assert.Equal(new short[] { 1, 1 }, new[] { l.Values[0], l.Values[1] });
+        }
+
+        [Fact]
         public void AlarmMutingSplitsResetCounter()
         {
             var dc = new DiagnosisControl();

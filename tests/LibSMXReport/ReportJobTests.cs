@@ -53,6 +53,8 @@ namespace Tests.LibSMXReport
             g.AddSetting("FIRMWARE_VERSION", "9.9.9.9");
             g.AddSetting("FIRMWARE_UPLOAD_CNT", 42);
             g.AddSetting("Fld_Des_Installation", "Press line 7");
+            g.AddSetting("Fld_Des_Phone4", "0815-4711");
+            g.AddSetting("Fld_Des_Fax4", "0815-4712");
             foreach (string f in new[] { "Customer", "Supplier", "Installer", "Version", "Phone1", "Phone2", "Phone3", "Phone4", "AKZ", "Fax1", "Fax2", "Fax3", "Fax4", "FunctionalCharacteristic", "Desc", "EndCustomer", "Labelling", "Location", "InstallerDesc", "Configuration", "Date", "Hardware" })
                 g.AddSetting("Fld_Des_" + f, "-");
             g.SetParamDesc(File.ReadAllBytes(Path.Combine(Dir, desc)), 1000);
@@ -106,6 +108,9 @@ namespace Tests.LibSMXReport
             Assert.Contains("(1800)", text);
             Assert.Contains("(3000)", text);
             Assert.Contains("(4660)", text);
+            // the partner table's last row, half full
+            Assert.Contains("(0815-4711)", text);
+            Assert.Contains("(0815-4712)", text);
         }
 
         [Fact]

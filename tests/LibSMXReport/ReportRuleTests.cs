@@ -39,6 +39,17 @@ namespace Tests.LibSMXReport
             Assert.Equal(expected, value);
         }
 
+        [Fact]
+        public void LangWithATextChildIsTranslatedOnEveryRun()
+        {
+            string xml = Write("lang.xml", "<report><section><table>Configuration</table><columns>2</columns><inreport>1</inreport>"
+                + "<line><row>4</row><excelset><lang><text>ID_SPEED_LIMIT</text></lang></excelset></line></section></report>");
+            ReportGenerator g = ReportJobTests.Generator(xml, ReportJobTests.Cfg(1800, 0, true));
+            ReportJobTests.Run(g, ReportGenerator.ReportType.excel);
+            byte[] xlsx = ReportJobTests.Run(g, ReportGenerator.ReportType.excel);
+            Assert.Equal("Speed limit", new XLWorkbook(new MemoryStream(xlsx)).Worksheet("Configuration").Cell(4, 1).GetString());
+        }
+
         [Theory]
         [InlineData(1, "/MIRENO/Supervision-1/PosLimit")]
         [InlineData(0, "Unknown parameter.")]

@@ -162,10 +162,12 @@ namespace LorbeRexTests
                 BitConverter.GetBytes(10 * (i + 1)).CopyTo(cfg, 500 + offsets[i]);
             File.WriteAllBytes(file, cfg);
             var factors = new System.Collections.Generic.List<long>();
+            bool analog = false;
 
             RunMain("<Config ShowCase=\"D\"><Device>C</Device></Config>", form =>
             {
                 var scope = (Scope.ScopeControl)form.Controls.Find("ScopeControl", true)[0];
+                analog = scope.AnalogFunctions;
                 var diag = (Diagnosis.DiagnosisControl)form.Controls.Find("DiagnosisControl", true)[0];
                 for (byte axis = 1; axis <= 2; axis++)
                 {
@@ -175,6 +177,8 @@ namespace LorbeRexTests
             }, file);
 
             Assert.Equal(new long[] { 10, 20, 10, 20, 30, 40, 30, 40 }, factors);
+            // the analog schemes are offered unless the side XML deactivates them
+            Assert.True(analog);
         }
 
         [Fact]
