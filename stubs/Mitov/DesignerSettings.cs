@@ -1,6 +1,6 @@
 // Stands in for the settings objects of the PlotLab, SignalLab and TimingLab components and
 // their Vcl and OpenWire helper types: plain property bags holding what the designer code of
-// ScopeControl sets (generated from ScopeControl.2.cs).
+// ScopeControl sets (generated from ScopeControl.InitializeComponent.cs).
 
 using System.Drawing;
 using System.Windows.Forms;
