@@ -1,4 +1,4 @@
-// Example host of the Device component of 003_LorbeRex: it does the part of the PLC IDE, which is
+// Example host of the Device component of LorbeRex: it does the part of the PLC IDE, which is
 // not here. Console entry point: DeviceHost.exe <project.CFD | project.CFD100CONF1> [device|export]
 // It hands the project's configuration over as the IDE hands over what it has compiled, opens the
 // Device view (with three function blocks) or the Export view, writes the events to the console
