@@ -81,7 +81,7 @@ namespace LorbeRex
 			if (ConnectClass.CurrentSendMode != ConnectClass.RelatedStopMode && !ConnectClass.GotoStop)
 				return;
 
-			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* 002 lacks Write_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
+			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* ConnectionClassLibrary lacks Write_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
 			int size = Marshal.SizeOf(crcModular);
 			IntPtr buffer = Marshal.AllocHGlobal(size);
 			// The destination is newly allocated and holds no earlier structure, yet passing true
@@ -98,7 +98,7 @@ namespace LorbeRex
 			ConnectionConfig.MIRENO_CRC_Modular crcModular = new ConnectionConfig.MIRENO_CRC_Modular();
 			crcModular.Send_Mode = 1;
 
-			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* 002 lacks Read_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
+			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* ConnectionClassLibrary lacks Read_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
 			ConnectClass.SendCommand(ref command);
 
 			int size = Marshal.SizeOf(crcModular);
@@ -117,7 +117,7 @@ namespace LorbeRex
 			if (ConnectClass.CurrentSendMode != ConnectClass.RelatedStopMode && !ConnectClass.GotoStop)
 				return;
 
-			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* 002 lacks Write_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
+			ConnectionConfig.Command command = new ConnectionConfig.Command(ConnectClass.ConnectedDeviceType, ConnectionConfig.Command_Code.Unknown /* ConnectionClassLibrary lacks Write_MIRENO_CRC_Modular */, 0, ConnectClass.CurrentSendMode);
 			byte[] data = DataDoc.LoadfileRequest("MIRENO CRC Modlar Files|*.pcm", 0);
 			if (data == null)
 				return;
@@ -224,7 +224,7 @@ namespace LorbeRex
 
 			// On Modular devices the target flash sector has to be selected first, and the upload
 			// runs only if that selection succeeds.
-			if (ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.Unknown /* 002 lacks Offset_Table_Sector */))
+			if (ConnectClass.SetFlashSector(ConnectionConfig.Command_Code.Unknown /* ConnectionClassLibrary lacks Offset_Table_Sector */))
 				ConnectClass.Upload(DataDoc.LoadfileRequest("Offset Table Files|*.ot", 0), ConnectionConfig.UploadCommand.Offset_Table);
 		}
 
@@ -233,20 +233,20 @@ namespace LorbeRex
 			if (ConnectClass.ConnectedDeviceType != ConnectionConfig.Connected_Device_Type.Modular)
 				return;
 
-			DataDoc.SavefileRequest(ConnectClass.Download(ConnectionConfig.Command_Code.Unknown /* 002 lacks Read_Flash_Sector */, ConnectionConfig.Command_Code.Unknown /* 002 lacks Offset_Table_Sector */), "Offset Table Files|*.ot", 0, "Untitled.ot");
+			DataDoc.SavefileRequest(ConnectClass.Download(ConnectionConfig.Command_Code.Unknown /* ConnectionClassLibrary lacks Read_Flash_Sector */, ConnectionConfig.Command_Code.Unknown /* ConnectionClassLibrary lacks Offset_Table_Sector */), "Offset Table Files|*.ot", 0, "Untitled.ot");
 		}
 
 		private void deviceToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			string result;
-			DataDoc.Validation(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Device; its reports are PDFs */, out result, true, true);
+			DataDoc.Validation(ReportGenerator.ReportType.pdf /* LibSMXReport has no ReportType.Device; its reports are PDFs */, out result, true, true);
 		}
 
 		private void exportToolStripMenuItem_Click_1(object sender, EventArgs e)
 		{
 			DataDoc.BuildPEXML();
 			string result;
-			DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Device; its reports are PDFs */, out result, true, true);
+			DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* LibSMXReport has no ReportType.Device; its reports are PDFs */, out result, true, true);
 			// Focus is returned to this form after the export.
 			this.Focus();
 		}
@@ -254,7 +254,7 @@ namespace LorbeRex
 		private void mireNoToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			string result;
-			DataDoc.MIRENOValidation(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Device; its reports are PDFs */, out result, true, true);
+			DataDoc.MIRENOValidation(ReportGenerator.ReportType.pdf /* LibSMXReport has no ReportType.Device; its reports are PDFs */, out result, true, true);
 			this.Focus();
 		}
 
@@ -310,7 +310,7 @@ namespace LorbeRex
 
 			switch (MyParentClass.Device_Type)
 			{
-				// SMX is 002's Compact, handled below:
+				// SMX is ConnectionClassLibrary's Compact, handled below:
 				// case ConnectionConfig.Connected_Device_Type.SMX:
 				// 	DataDoc.SavefileRequest(data, "Binary Files|*.bin", 500, "");
 				// 	break;

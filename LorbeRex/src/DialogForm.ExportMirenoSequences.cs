@@ -623,7 +623,7 @@ namespace LorbeRex
         /// </summary>
         private void programToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // 002 has no PPM_V5 device type:
+            // ConnectionClassLibrary has no PPM_V5 device type:
             // if (ConnectClass.ConnectedDeviceType == ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.PPM_V5)
             //     return;
 

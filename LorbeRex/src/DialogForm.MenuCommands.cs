@@ -157,7 +157,7 @@ namespace LorbeRex
         {
             string ex;
             DataDoc.MIRENOExport(out ex, true);
-            DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Internal; its reports are PDFs */, out ex, true, false);
+            DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* LibSMXReport has no ReportType.Internal; its reports are PDFs */, out ex, true, false);
         }
         #endregion
 
@@ -221,7 +221,7 @@ namespace LorbeRex
             if (!ConnectClass.GotoRun)
                 MessageBox.Show(FastTranslate.Translate("Cannot goto Run mode!", MyParentClass.languageID));
             else
-            if (false /* 002 has no Connect_Media.USB */)
+            if (false /* ConnectionClassLibrary has no Connect_Media.USB */)
             {
                 if (!ConnectClass.Config_Verify)
                 {
@@ -296,7 +296,7 @@ namespace LorbeRex
 
             int passtext = 0;
             Authenticate_state = Authenticate_States.Check;
-            if (false /* 002 has no Connect_Media.USB */)
+            if (false /* ConnectionClassLibrary has no Connect_Media.USB */)
             {
                 string ptx = "";
                 if (GetPassword(out ptx))
@@ -350,7 +350,7 @@ namespace LorbeRex
 
                 if (Authenticate_state == Authenticate_States.Check)
                 {
-                    if (false /* 002 has no Connect_Media.USB */)
+                    if (false /* ConnectionClassLibrary has no Connect_Media.USB */)
                     {
                         if (Authenticate_state == Authenticate_States.Check)
                         {
@@ -423,7 +423,7 @@ namespace LorbeRex
             {
                 case Config.ShowingCase.Export:
                     DataDoc.MIRENOExport(out un, true);
-                    DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Internal; its reports are PDFs */, out un, true, false);
+                    DataDoc.ExportReport(ReportGenerator.ReportType.pdf /* LibSMXReport has no ReportType.Internal; its reports are PDFs */, out un, true, false);
                     break;
                 case Config.ShowingCase.MIRENO:
                     if (ParametersdataGridView.CurrentCell != null)
@@ -520,7 +520,7 @@ namespace LorbeRex
             if (SetIdleCase(true))
             {
                 string un;
-                DataDoc.MIRENOValidation(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Internal; its reports are PDFs */, out un, true, false);
+                DataDoc.MIRENOValidation(ReportGenerator.ReportType.pdf /* LibSMXReport has no ReportType.Internal; its reports are PDFs */, out un, true, false);
             }
         }
         private void generateMIRENOReportToolStripMenuItem_Click(object sender, EventArgs e)
@@ -542,7 +542,7 @@ namespace LorbeRex
             if (SetIdleCase(true))
             {
                 string un;
-                DataDoc.Validation(ReportGenerator.ReportType.pdf /* 001 has no ReportType.Internal; its reports are PDFs */, out un, true, false);
+                DataDoc.Validation(ReportGenerator.ReportType.pdf /* LibSMXReport has no ReportType.Internal; its reports are PDFs */, out un, true, false);
             }
         }
         private void generateReportToolStripMenuItem_Click(object sender, EventArgs e)

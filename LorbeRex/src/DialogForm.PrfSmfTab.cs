@@ -159,7 +159,7 @@ namespace LorbeRex
             ScopeControl.Einheit = 5;
             // For this device type the scope numbers devices one higher than the project does.
             // Decrementing a byte of 0 wraps to 255, which matches no axis.
-            // 002 has no OSAI_SMX device type:
+            // ConnectionClassLibrary has no OSAI_SMX device type:
             // if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
             //     --DeviceNo;
             // The first project axis on the device is used. The search is repeated only to get the
@@ -191,7 +191,7 @@ namespace LorbeRex
             ScopeControl.Einheit = 5;
             byte DeviceNo = ScopeControl.CurrentDevice;
 
-            // 002 has no OSAI_SMX device type:
+            // ConnectionClassLibrary has no OSAI_SMX device type:
             // if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
             //     --DeviceNo;
             if (DataDoc.AchsBG.TotalAxis.Find(
@@ -219,7 +219,7 @@ namespace LorbeRex
             // keeps the last unit when no axis matches.
             DiagnosisControl.VFactor = 1;
             DiagnosisControl.PFactor = 1;
-            // 002 has no OSAI_SMX device type:
+            // ConnectionClassLibrary has no OSAI_SMX device type:
             // if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
             //     --DeviceNo;
             if (DataDoc.AchsBG.TotalAxis.Find(
@@ -247,7 +247,7 @@ namespace LorbeRex
             DiagnosisControl.PFactor = 1;
             byte DeviceNo = DiagnosisControl.CurrentDevice;
 
-            // 002 has no OSAI_SMX device type:
+            // ConnectionClassLibrary has no OSAI_SMX device type:
             // if (ConnectionClassLibrary.ConnectionConfig.Connected_Device_Type.OSAI_SMX == ConnectClass.ConnectedDeviceType)
             //     --DeviceNo;
             if (DataDoc.AchsBG.TotalAxis.Find(
@@ -278,7 +278,7 @@ namespace LorbeRex
             Suppervision_Fcts = new List<DataClass.Element>();
             switch (Function)
             {
-                // 005's ScopeType has no Function_SLS / Funktion_SCA:
+                // Scope's ScopeType has no Function_SLS / Funktion_SCA:
                 /* case Scope.ScopeControl.ScopeType.Function_SLS:
                     Suppervision_Fcts = DataDoc.Supervision.Elements.FindAll(
                             delegate(DataClass.Element item) { return (item.Name == "SLS"); }

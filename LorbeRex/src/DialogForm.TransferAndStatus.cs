@@ -461,7 +461,7 @@ namespace LorbeRex
                     case Transmit_State.Download: // DownloadConfig
                     case Transmit_State.UploadSmf:
                     case Transmit_State.UploadPrf:
-                    case Transmit_State.DownloadBinary: // DirectDownloadProgram; 002 has no BootDownloadProgram
+                    case Transmit_State.DownloadBinary: // DirectDownloadProgram; ConnectionClassLibrary has no BootDownloadProgram
                         DUStatustoolStripStatusLabel.Text = DataDoc.Boarding + " (" + ConnectClass.CurrentProcessPercent + "%)";
                         // The freeze is set only once per transfer; it is released in the
                         // connected-and-idle branch above, which also calls SetDiagMode again.
@@ -474,7 +474,7 @@ namespace LorbeRex
                         if (DeviceProgressBar.Value != ConnectClass.CurrentProcessPercent)
                             DeviceProgressBar.Value = ConnectClass.CurrentProcessPercent;
                         return;
-                    case Transmit_State.Idle: // None; 002 has no Recover
+                    case Transmit_State.Idle: // None; ConnectionClassLibrary has no Recover
                         break;
                 }
 

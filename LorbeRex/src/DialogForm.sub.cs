@@ -89,7 +89,7 @@ namespace LorbeRex
                 this.ScopetabPage.Controls.Add(this.ScopeControl);
                 this.ScopeControl.CurrentAccessID = 1;
                 this.ScopeControl.CurrentAxis = 1;
-                // 005's ScopeType has no Configuration; 005's own ScopeForm starts with eSpeedEncoder, the
+                // Scope's ScopeType has no Configuration; Scope's own ScopeForm starts with eSpeedEncoder, the
                 // schema its setter also falls back to.
                 this.ScopeControl.CurrentSchema = ScopeControl.ScopeType.eSpeedEncoder;
                 this.ScopeControl.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -22,7 +22,7 @@ namespace Tests.Diagnosis
             public void OnSelectBlock(FunctionBlockStruct FB) { Selected.Add(FB.BlockID); }
         }
 
-        /// <summary>A 002 structure read from zeroed bytes, with bytes set first.</summary>
+        /// <summary>A ConnectionClassLibrary structure read from zeroed bytes, with bytes set first.</summary>
         internal static T FromBytes<T>(params (int index, byte value)[] set)
         {
             byte[] buf = new byte[Marshal.SizeOf(typeof(T))];
