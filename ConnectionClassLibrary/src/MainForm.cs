@@ -602,8 +602,8 @@ namespace ConnectionClassLibrary
             // Saved configuration and program files carry a 500-byte zero header before the device
             // data. For example, 2048 bytes from the device become a 2548-byte file, with the data
             // at offsets 500 to 2547. The upload handlers seek to offset 500 to skip this header.
-            byte[] WriteData = new byte[DATA.Length + 500];
-            DATA.CopyTo(WriteData, 500);
+            byte[] WriteData = new byte[DATA.Length + ConnectionConfig.HeaderLen];
+            DATA.CopyTo(WriteData, ConnectionConfig.HeaderLen);
 
             FileStream FileD=null;
             // Create replaces an existing file and CreateNew makes a new one. Either way the file
@@ -637,7 +637,7 @@ namespace ConnectionClassLibrary
             // Skips the 500-byte header written by the download handler. Exactly Device_ConfigLen
             // bytes are requested from there. If the file holds fewer bytes, the rest of the new
             // buffer stays zero.
-            FileD.Position = 500;
+            FileD.Position = ConnectionConfig.HeaderLen;
             FileD.Read(Filedata, 0, Filedata.Length);
             FileD.Close();
 
@@ -681,7 +681,7 @@ namespace ConnectionClassLibrary
             byte[] Filedata = new byte[MyParentClass.Device_ProgLen];
             // Same 500-byte header as configuration files. Device_ProgLen bytes are requested
             // after it.
-            FileD.Position = 500;
+            FileD.Position = ConnectionConfig.HeaderLen;
             FileD.Read(Filedata, 0, Filedata.Length);
             FileD.Close();
 

@@ -133,7 +133,7 @@ namespace LorbeRex
         /// <summary>
         /// short, not int. It is used as a fixed length of 500.
         /// </summary>
-        public const short HeadrLen = 500;
+        public const short HeaderLen = 500;
 
         /// <summary>
         /// 2000 ms, that is, a refresh every 2 seconds.

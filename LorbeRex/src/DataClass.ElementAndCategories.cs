@@ -526,7 +526,7 @@ namespace LorbeRex
                             cfg_buf = CompactToModularAxis_Cfg(cfg_buf, P.Parent.MyAchsBG.Achs_PeripherieStruct(Configuration));
 
                         // Configuration und Offsets
-                        Array.Copy(cfg_buf, 0, Device.Cfg, PeripherieByteOffset + 500, cfg_buf.Length);
+                        Array.Copy(cfg_buf, 0, Device.Cfg, PeripherieByteOffset + Config.HeaderLen, cfg_buf.Length);
                     }
                 }
                 catch (Exception ex)

@@ -142,8 +142,8 @@ namespace LorbeRex
                 // table computed locally from it, and no device is contacted.
                 int ModifiedCounter = 0;
                 //Before calculating CRC, we should remove Var Sign Check
-                byte[] temp = new byte[Device.Cfg.Length - 500];
-                Buffer.BlockCopy(Device.Cfg, 500, temp, 0, temp.Length);
+                byte[] temp = new byte[Device.Cfg.Length - Config.HeaderLen];
+                Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, temp, 0, temp.Length);
                 switch (MyParentClass.Device_Type)
                 {
                     case ConnectionConfig.Connected_Device_Type.Compact:
@@ -152,7 +152,7 @@ namespace LorbeRex
                         // CRCs; the modular branch updates temp and ProgBuffer by reference
                         // instead.
                         temp = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(temp));
-                        Buffer.BlockCopy(temp, 0, Device.Cfg, 500, temp.Length);
+                        Buffer.BlockCopy(temp, 0, Device.Cfg, Config.HeaderLen, temp.Length);
                         break;
                     case ConnectionConfig.Connected_Device_Type.Modular:
                         MyParentClass.SetCRC_Modular(ref temp, ref MyParentClass.ProgBuffer);

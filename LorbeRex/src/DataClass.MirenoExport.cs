@@ -349,12 +349,12 @@ namespace LorbeRex
             }
 
             ///////////////////////////////////////////////////////////
-            byte[] cfg = new byte[Device.Cfg.Length - 500];//Copy from 0x2001:F4 to 0x2001:1980
+            byte[] cfg = new byte[Device.Cfg.Length - Config.HeaderLen];//Copy from 0x2001:F4 to 0x2001:1980
 
             // The first 500 bytes of Device.Cfg are skipped; only the remainder is processed and
             // sent, so cfg is always 500 bytes shorter than Device.Cfg. For example, a 6,528-byte
             // Cfg yields a 6,028-byte cfg.
-            System.Buffer.BlockCopy(Device.Cfg, 500, cfg, 0, cfg.Length);
+            System.Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, cfg, 0, cfg.Length);
 
            
 
@@ -367,7 +367,7 @@ namespace LorbeRex
                     // reads that CRC from Device.Cfg, so this write-back has to happen before that
                     // stage.
                     cfg = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(cfg));
-                    System.Buffer.BlockCopy(cfg, 0, Device.Cfg, 500, cfg.Length);
+                    System.Buffer.BlockCopy(cfg, 0, Device.Cfg, Config.HeaderLen, cfg.Length);
                     break;
 
                 case ConnectionConfig.Connected_Device_Type.Modular:
@@ -491,7 +491,7 @@ namespace LorbeRex
 
             // The configuration is copied again from Device.Cfg, not reused. On Compact this picks
             // up the CRC written back earlier in the method.
-            cfg = new byte[Device.Cfg.Length - 500]; System.Buffer.BlockCopy(Device.Cfg, 500, cfg, 0, cfg.Length);
+            cfg = new byte[Device.Cfg.Length - Config.HeaderLen]; System.Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, cfg, 0, cfg.Length);
 
             switch (ConnectClass.ConnectedDeviceType)
             {

@@ -154,8 +154,8 @@ namespace LorbeRex
             // Device.OrgCfg carries a 500-byte leading block that is not sent; only the bytes
             // after it go to the device. OrgCfg must be at least 500 bytes long, or the array size
             // is negative and this throws.
-            byte[] ConfigData = new byte[Device.OrgCfg.Length - 500];
-            System.Buffer.BlockCopy(Device.OrgCfg, 500, ConfigData, 0, ConfigData.Length);
+            byte[] ConfigData = new byte[Device.OrgCfg.Length - Config.HeaderLen];
+            System.Buffer.BlockCopy(Device.OrgCfg, Config.HeaderLen, ConfigData, 0, ConfigData.Length);
 
             switch (MyParentClass.Device_Type)
             {

@@ -194,8 +194,8 @@ namespace LorbeRex
 	    // Direct offset table Calculation 
 	    ///////////////////////////////////
 		// Make buffers
-		buffer = new byte[Device.Cfg.Length-500];
-		Buffer.BlockCopy(Device.Cfg, 500, buffer, 0, buffer.Length);
+		buffer = new byte[Device.Cfg.Length-Config.HeaderLen];
+		Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, buffer, 0, buffer.Length);
 
 		switch(MyParentClass.Device_Type)
 		{
@@ -203,7 +203,7 @@ namespace LorbeRex
 				// The structure with its CRC set is written back after the header, so Device.Cfg
 				// holds the same bytes that go into the report.
 				buffer = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(buffer));
-				Buffer.BlockCopy(buffer, 0, Device.Cfg, 500, buffer.Length);
+				Buffer.BlockCopy(buffer, 0, Device.Cfg, Config.HeaderLen, buffer.Length);
 			break;
 			case ConnectionConfig.Connected_Device_Type.Modular:
 				// On Modular devices the CRC is applied in place through the ref parameters, and
@@ -701,8 +701,8 @@ public bool LockConfigbutton(bool warn=true) // "Lock Device" button in User int
     {
         // The new 500 header bytes are all zero, and the configuration bytes follow them
         // unchanged.
-        byte[] buf = new byte[CRCBuf.Length + 500];
-        Buffer.BlockCopy(CRCBuf, 0, buf, 500, CRCBuf.Length);
+        byte[] buf = new byte[CRCBuf.Length + Config.HeaderLen];
+        Buffer.BlockCopy(CRCBuf, 0, buf, Config.HeaderLen, CRCBuf.Length);
         return buf;
     }
 #endregion

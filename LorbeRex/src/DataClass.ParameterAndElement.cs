@@ -308,7 +308,7 @@ namespace LorbeRex
                             // Starts from the current byte in the buffer. Every one of the 8 bits
                             // is then rewritten, so the result is one-hot: e.g. type 10 with
                             // EncodedVal 3 gives 0x08.
-                            tempArray[0] = Device.Cfg[ByteOffs + 500];
+                            tempArray[0] = Device.Cfg[ByteOffs + Config.HeaderLen];
                             BitArray inpData = new BitArray(tempArray);
                             
                             // Type 8 stores a 1-based index, so it is shifted down to the bit
@@ -342,7 +342,7 @@ namespace LorbeRex
                     if (tempArray != null)
                     {
                         for (int i = 0; i < tempArray.Length; i++)
-                            Device.Cfg[ByteOffs + i + 500] = tempArray[i];                        
+                            Device.Cfg[ByteOffs + i + Config.HeaderLen] = tempArray[i];                        
                     }
                 }
                 else // BitOffset
@@ -356,11 +356,11 @@ namespace LorbeRex
                     switch (PType)
                     {
                         case 1:
-                            inpData = new BitArray(BitConverter.GetBytes(BitConverter.ToInt16(Device.Cfg, ByteOffs + 500)));
+                            inpData = new BitArray(BitConverter.GetBytes(BitConverter.ToInt16(Device.Cfg, ByteOffs + Config.HeaderLen)));
                             temp1 = new BitArray(BitConverter.GetBytes(Convert.ToInt16(EncodedVal)));                            
                             break;
                         case 7:
-                            inpData = new BitArray(BitConverter.GetBytes(BitConverter.ToUInt16(Device.Cfg, ByteOffs + 500)));
+                            inpData = new BitArray(BitConverter.GetBytes(BitConverter.ToUInt16(Device.Cfg, ByteOffs + Config.HeaderLen)));
                             temp1 = new BitArray(BitConverter.GetBytes(Convert.ToUInt16(EncodedVal)));
                             break;
                         case 2:
@@ -368,18 +368,18 @@ namespace LorbeRex
                         case 5:
                         case 6:
                         case 9:                            
-                            destByte[0] = Device.Cfg[ByteOffs + 500];
+                            destByte[0] = Device.Cfg[ByteOffs + Config.HeaderLen];
                             inpData = new BitArray(destByte);
                             destByte[0] = Convert.ToByte(EncodedVal);
                             temp1 = new BitArray(destByte);                            
                             break;
                         case 4:
-                            inpData = new BitArray(BitConverter.GetBytes(BitConverter.ToInt32(Device.Cfg, ByteOffs + 500)));
+                            inpData = new BitArray(BitConverter.GetBytes(BitConverter.ToInt32(Device.Cfg, ByteOffs + Config.HeaderLen)));
                             temp1 = new BitArray(BitConverter.GetBytes(Convert.ToInt32(EncodedVal)));       
                             break;
                         case 8:
                         case 10:
-                            destByte[0] = Device.Cfg[ByteOffs + 500];
+                            destByte[0] = Device.Cfg[ByteOffs + Config.HeaderLen];
                             inpData = new BitArray(destByte);                            
 
                             // The index becomes an absolute bit number inside the byte. For
@@ -409,7 +409,7 @@ namespace LorbeRex
                       }
                     // Writes back as many bytes as inpData covers: 1, 2 or 4 depending on the
                     // type.
-                    inpData.CopyTo(Device.Cfg, ByteOffs + 500);                                      
+                    inpData.CopyTo(Device.Cfg, ByteOffs + Config.HeaderLen);                                      
                 }
             }
             #endregion

@@ -116,8 +116,8 @@ namespace LorbeRex
 
                 // The first 500 bytes of Cfg are a header that the checksum step skips, so Cfg
                 // must be at least 500 bytes long. For a 4596-byte Cfg the content is 4096 bytes.
-                byte[] content = new byte[Device.Cfg.Length - 500]; // 500 is the header length
-                Buffer.BlockCopy(Device.Cfg, 500, content, 0, content.Length); // Reserved for MIRENO Protocol
+                byte[] content = new byte[Device.Cfg.Length - Config.HeaderLen]; // 500 is the header length
+                Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, content, 0, content.Length); // Reserved for MIRENO Protocol
 
                 switch (MyParentClass.Device_Type)
                 {
@@ -125,7 +125,7 @@ namespace LorbeRex
                         // The recomputed checksum structure is copied back after the header, so
                         // the Cfg written below already holds the new checksums.
                         content = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(content));
-                        Buffer.BlockCopy(content, 0, Device.Cfg, 500, content.Length); // Reserved for MIRENO Protocol
+                        Buffer.BlockCopy(content, 0, Device.Cfg, Config.HeaderLen, content.Length); // Reserved for MIRENO Protocol
                         if (MyParentClass.OriCRC_Table_Compact != null)
                         {
                             // The original checksum table is turned into raw bytes so it can be

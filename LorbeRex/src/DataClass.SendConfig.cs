@@ -198,8 +198,8 @@ namespace LorbeRex
 
             // The first 500 bytes of Device.Cfg are skipped and the rest is sent; a Cfg of exactly
             // 500 bytes gives an empty array, and a shorter one throws.
-            byte[] ConfigArray = new byte[Device.Cfg.Length - 500];
-            Buffer.BlockCopy(Device.Cfg, 500, ConfigArray, 0, ConfigArray.Length);
+            byte[] ConfigArray = new byte[Device.Cfg.Length - Config.HeaderLen];
+            Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, ConfigArray, 0, ConfigArray.Length);
 
 
             #region CRC
@@ -430,8 +430,8 @@ namespace LorbeRex
 
                 Boarding = FastTranslate.Translate("Sending Configuration", MyParentClass.languageID);
                 
-                byte[] ConfigArray = new byte[Device.Cfg.Length - 500];
-                Buffer.BlockCopy(Device.Cfg, 500, ConfigArray, 0, ConfigArray.Length);
+                byte[] ConfigArray = new byte[Device.Cfg.Length - Config.HeaderLen];
+                Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, ConfigArray, 0, ConfigArray.Length);
 
                 #region CRC
 

@@ -172,14 +172,14 @@ namespace LorbeRex
             else //if DIF is not connected to Device, do direct Validation
             {
 
-                CfgModularCopy = new byte[Device.Cfg.Length - 500];
-                Buffer.BlockCopy(Device.Cfg, 500, CfgModularCopy, 0, CfgModularCopy.Length);
+                CfgModularCopy = new byte[Device.Cfg.Length - Config.HeaderLen];
+                Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, CfgModularCopy, 0, CfgModularCopy.Length);
 
                 switch (MyParentClass.Device_Type)
                 {
                     case Connected_Device_Type.Compact:
                         CfgModularCopy = Device.StructureToByteArray(MyParentClass.SetCRC_Compact(CfgModularCopy));
-                        Buffer.BlockCopy(CfgModularCopy, 0, Device.Cfg, 500, CfgModularCopy.Length);
+                        Buffer.BlockCopy(CfgModularCopy, 0, Device.Cfg, Config.HeaderLen, CfgModularCopy.Length);
                         break;
 
                     case Connected_Device_Type.Modular:
@@ -484,8 +484,8 @@ namespace LorbeRex
                 ConnectClass.Wait(1000);
                 Boarding = FastTranslate.Translate("Sending Configuration", MyParentClass.languageID);
 
-                byte[] CfgModularCopy = new byte[Device.Cfg.Length - 500];
-                Buffer.BlockCopy(Device.Cfg, 500, CfgModularCopy, 0, CfgModularCopy.Length);
+                byte[] CfgModularCopy = new byte[Device.Cfg.Length - Config.HeaderLen];
+                Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, CfgModularCopy, 0, CfgModularCopy.Length);
 
                 switch (MyParentClass.Device_Type)
                 {
@@ -576,7 +576,7 @@ namespace LorbeRex
                 byte[] buffer = ConnectClass.Download(ConnectionConfig.Command_Code.DL_REQDATABLOCK_CFG, ConnectionConfig.Command_Code.DS_SETFLASHSECTOR1);
                 if (buffer != null)
                 {
-                    buffer.CopyTo(Device.Cfg, 500);
+                    buffer.CopyTo(Device.Cfg, Config.HeaderLen);
                     MyParentClass.binfilehandler = new BinFileHandler(Device.Cfg);
                     result = true;
                     MessageBox.Show(FastTranslate.Translate("Configuration exchanged successfully.", MyParentClass.languageID), "", MessageBoxButtons.OK, MessageBoxIcon.Information);

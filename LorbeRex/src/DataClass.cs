@@ -479,8 +479,8 @@ namespace LorbeRex
                 // The first 500 bytes of Device.Cfg are never sent; only the remainder is
                 // uploaded. For a 4096-byte buffer this sends 3596 bytes starting at offset 500.
                 // Device.Cfg shorter than 500 bytes makes the array length negative and throws.
-                Byte[] Copy = new Byte[Device.Cfg.Length - 500];
-                Buffer.BlockCopy(Device.Cfg, 500, Copy, 0, Copy.Length);
+                Byte[] Copy = new Byte[Device.Cfg.Length - Config.HeaderLen];
+                Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, Copy, 0, Copy.Length);
 
                 if (MyParentClass.Device_Type != ConnectClass.ConnectedDeviceType)
                     Result = UploadState.NotCompatible;

@@ -2042,7 +2042,7 @@ namespace LorbeRex
                                         if (PM.GetFileContent(filename).Length == tmparray.Length)
                                             PM.GetFileContent(filename).CopyTo(tmparray, 0);
                                         else
-                                            Buffer.BlockCopy(PM.GetFileContent(filename), 500, tmparray, 0, tmparray.Length);
+                                            Buffer.BlockCopy(PM.GetFileContent(filename), Config.HeaderLen, tmparray, 0, tmparray.Length);
                                         GCHandle gch = GCHandle.Alloc(tmparray, GCHandleType.Pinned);
                                         this.CRC_Table_Compact = (ConnectionConfig.MIRENO_CRC_Compact)Marshal.PtrToStructure(gch.AddrOfPinnedObject(), typeof(ConnectionConfig.MIRENO_CRC_Compact));
                                         // A clone, so Ori keeps the values as loaded
@@ -2055,7 +2055,7 @@ namespace LorbeRex
                                         if (PM.GetFileContent(filename).Length == tmparray.Length)
                                             PM.GetFileContent(filename).CopyTo(tmparray, 0);
                                         else
-                                            Buffer.BlockCopy(PM.GetFileContent(filename), 500, tmparray, 0, tmparray.Length);
+                                            Buffer.BlockCopy(PM.GetFileContent(filename), Config.HeaderLen, tmparray, 0, tmparray.Length);
                                         gch = GCHandle.Alloc(tmparray, GCHandleType.Pinned);
                                         this.CRC_Table_Modular = (ConnectionConfig.MIRENO_CRC_Modular)Marshal.PtrToStructure(gch.AddrOfPinnedObject(), typeof(ConnectionConfig.MIRENO_CRC_Modular));
                                         this.OriCRC_Table_Modular = (ConnectionConfig.MIRENO_CRC_Modular)CRC_Table_Modular.Clone();
@@ -2156,7 +2156,7 @@ namespace LorbeRex
                                 FS.Read(temp_array, 0, Marshal.SizeOf(typeof(ConnectionConfig.MIRENO_CRC_Compact)));
                             else
                             {
-                                FS.Position = 500;
+                                FS.Position = Config.HeaderLen;
                                 FS.Read(temp_array, 0, Marshal.SizeOf(typeof(ConnectionConfig.MIRENO_CRC_Compact)));
                             }
                             FS.Close();
@@ -2173,7 +2173,7 @@ namespace LorbeRex
                                 FS.Read(temp_array, 0, Marshal.SizeOf(typeof(ConnectionConfig.MIRENO_CRC_Modular)));
                             else
                             {
-                                FS.Position = 500;
+                                FS.Position = Config.HeaderLen;
                                 FS.Read(temp_array, 0, Marshal.SizeOf(typeof(ConnectionConfig.MIRENO_CRC_Modular)));
                             }
                             FS.Close();

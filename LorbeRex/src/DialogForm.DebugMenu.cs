@@ -299,8 +299,8 @@ namespace LorbeRex
 			// Device.Cfg keeps a 500-byte prefix that is not part of the saved configuration; only
 			// the bytes after it are copied out. A Cfg shorter than 500 bytes gives a negative
 			// length and throws here.
-			byte[] data = new byte[Device.Cfg.Length - 500];
-			Buffer.BlockCopy(Device.Cfg, 500, data, 0, data.Length);
+			byte[] data = new byte[Device.Cfg.Length - Config.HeaderLen];
+			Buffer.BlockCopy(Device.Cfg, Config.HeaderLen, data, 0, data.Length);
 
 			// Compact devices get their CRC set on the copied bytes before saving, so the file
 			// carries a checksum that matches its own content. SMX and Modular data are saved as
@@ -315,10 +315,10 @@ namespace LorbeRex
 				// 	DataDoc.SavefileRequest(data, "Binary Files|*.bin", 500, "");
 				// 	break;
 				case ConnectionConfig.Connected_Device_Type.Compact:
-					DataDoc.SavefileRequest(data, "Binary Files|*.CFD", 500, "");
+					DataDoc.SavefileRequest(data, "Binary Files|*.CFD", Config.HeaderLen, "");
 					break;
 				case ConnectionConfig.Connected_Device_Type.Modular:
-					DataDoc.SavefileRequest(data, "Binary Files|*.CFD100CONF1", 500, "");
+					DataDoc.SavefileRequest(data, "Binary Files|*.CFD100CONF1", Config.HeaderLen, "");
 					break;
 			}
 		}
@@ -396,7 +396,7 @@ namespace LorbeRex
 		{
 			// Both files are chosen before the device is stopped. Either dialog may be cancelled,
 			// and a null file is simply skipped during the raw upload.
-			byte[] configuration = DataDoc.LoadfileRequest("Binary Files|*.cfd100Conf1", 500);
+			byte[] configuration = DataDoc.LoadfileRequest("Binary Files|*.cfd100Conf1", Config.HeaderLen);
 			byte[] offsetTable = DataDoc.LoadfileRequest("Offset Table Files|*.ot", 0);
 
 			if (ConnectClass.GotoStop)
@@ -443,7 +443,7 @@ namespace LorbeRex
 			{
 				ConnectionClassLibrary.ConnectClass.Wait(500);
 				DataDoc.Boarding = FastTranslate.Translate("Sending Original Configuration", MyParentClass.languageID);
-				ConnectionConfig.Upload_State state = ConnectClass.Upload(DataDoc.LoadfileRequest("Binary Files|*.cfd", 500), ConnectionConfig.UploadCommand.Config_Ori);
+				ConnectionConfig.Upload_State state = ConnectClass.Upload(DataDoc.LoadfileRequest("Binary Files|*.cfd", Config.HeaderLen), ConnectionConfig.UploadCommand.Config_Ori);
 				if (state != ConnectionConfig.Upload_State.Success)
 					MessageBox.Show(FastTranslate.Translate("Original Configuration Data send state : ", MyParentClass.languageID) + state.ToString());
 			}

@@ -83,7 +83,7 @@ namespace LorbeRex
 
                 DataDoc.Boarding = FastTranslate.Translate("Reading Configuration", MyParentClass.languageID);
 
-                this.DataDoc.SavefileRequest(ConnectClass.Download(Command_Code.DL_REQDATABLOCK_CFG), "Binary Files|*" + FileExtention, 500, MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + FileExtention);
+                this.DataDoc.SavefileRequest(ConnectClass.Download(Command_Code.DL_REQDATABLOCK_CFG), "Binary Files|*" + FileExtention, Config.HeaderLen, MyParentClass.GetDirectoryNameX(MyParentClass.outputFilename) + Path.GetFileNameWithoutExtension(MyParentClass.outputFilename) + FileExtention);
             }
         }
         private void DL_pRFTableToolStripMenuItem_Click(object sender, EventArgs e)
@@ -161,7 +161,7 @@ namespace LorbeRex
 
                     // The same filter string is used for the file dialog, with 500 passed to the
                     // load request as for the configuration download.
-                    Upload_State state = ConnectClass.Upload(this.DataDoc.LoadfileRequest(FileExtention, 500), UploadCommand.Config);
+                    Upload_State state = ConnectClass.Upload(this.DataDoc.LoadfileRequest(FileExtention, Config.HeaderLen), UploadCommand.Config);
 
                     // Any result other than Done is reported to the user with the state name; a
                     // successful upload shows nothing.
