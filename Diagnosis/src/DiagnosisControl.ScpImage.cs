@@ -631,9 +631,7 @@ namespace Diagnosis
             // The structure is copied into unmanaged memory and back into a managed byte array, so
             // the bits can be read byte by byte without unsafe code.
             System.IntPtr i1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(l);
-            // The third argument true asks the marshaller to delete the old contents of the
-            // freshly allocated block before writing into it.
-            System.Runtime.InteropServices.Marshal.StructureToPtr(obj, i1, true);
+            System.Runtime.InteropServices.Marshal.StructureToPtr(obj, i1, false);
             System.Runtime.InteropServices.Marshal.Copy(i1, buf1, 0, l);
             // The unmanaged block is released as soon as its bytes are in buf1; nothing after this
             // line reads from i1.

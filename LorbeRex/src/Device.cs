@@ -1055,8 +1055,7 @@ namespace LorbeRex
                 byte[] arrRet = new byte[len];
 
                 IntPtr buff = Marshal.AllocHGlobal(len);
-                // fDeleteOld is true on freshly allocated memory, which holds no prior structure.
-                Marshal.StructureToPtr(obj, buff, true);
+                Marshal.StructureToPtr(obj, buff, false);
                 Marshal.Copy(buff, arrRet, 0, len);
 
                 Buffer.BlockCopy(arrRet, index, temp_array, 0, len - index); // skip first byte 
@@ -1086,7 +1085,7 @@ namespace LorbeRex
                 byte[] arrRet = new byte[len];
 
                 IntPtr buff = Marshal.AllocHGlobal(len);
-                Marshal.StructureToPtr(obj, buff, true);
+                Marshal.StructureToPtr(obj, buff, false);
                 Marshal.Copy(buff, arrRet, 0, len);
 
                 Buffer.BlockCopy(arrRet, index, temp_array, 0, len - index); // skip first byte 
