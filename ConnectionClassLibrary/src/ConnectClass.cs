@@ -427,6 +427,7 @@ namespace ConnectionClassLibrary
         /// </summary>
         private void FinlizeDisconnect()
         {
+            RetryCounter = 0;
             if (Connection_State != Connect_State.Disconnected)
                 Connection_State = Connect_State.Disconnecting;
             Device_State = Device_State.None;
@@ -2006,7 +2007,8 @@ namespace ConnectionClassLibrary
             MIRENO_CRC_Modular myData = new MIRENO_CRC_Modular();
             myData.Send_Mode = 0x01;
             Command _Cmd = new Command(ConnectedDeviceType, Command_Code.DS_UPLDATABLOCK_INIT_OFFSET, 0, CurrentSendMode);
-            SendCommand(ref _Cmd);
+            if (SendCommand(ref _Cmd) != Command_State.Success)
+                return null;
 
             // Only SizeOf(MIRENO_CRC_Modular) bytes are copied from the reply data. The reply must
             // therefore carry at least that many bytes.
@@ -3923,7 +3925,7 @@ namespace ConnectionClassLibrary
                     if (Device_State == Device_State.Init || Device_State == Device_State.SelfCheck)
                         Wait(5000);
                 // Any unanswered auto-removed command (a timeout raises the counter) ends the
-                // connection, because only a received packet clears it.
+                // connection, because only a received packet or the disconnect clears it.
                 if (RetryCounter >= 1)
                     FinlizeDisconnect();
                 else

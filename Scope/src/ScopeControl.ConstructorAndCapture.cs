@@ -140,6 +140,8 @@ namespace Scope
         public short Einheit = 1;
 
         public double[] LiveValues = new double[1];
+        // LiveValues is replaced when the schema changes, so its readers and writers lock this.
+        private readonly object LiveValuesLock = new object();
         public double[] MaxValues = new double[1];
         public double[] MinValues = new double[1];
         public bool[] LiveOutputs = new bool[8];
@@ -337,9 +339,7 @@ namespace Scope
             // Get Diagnose Values
             Outputs = 0x00;
             bool dataAvailable = false;
-            // Other readers of LiveValues must lock this same array instance. Swapping the array
-            // object also changes the lock.
-            lock (LiveValues)
+            lock (LiveValuesLock)
             {
                 switch (CurrentSchemaValue)
                 {

@@ -199,8 +199,8 @@ namespace Scope
                 // plots and grids left as they were.
                 if (Outputs == 0)
                     return;
-                // Locks are taken in the order LiveValues, then CursordataGridView.
-                lock (LiveValues)
+                // Locks are taken in the order LiveValuesLock, then CursordataGridView.
+                lock (LiveValuesLock)
                 {
                     // Replaced on every call, so live readings are discarded even when the schema
                     // has not changed.

@@ -389,15 +389,26 @@ namespace Tests.ConnectionClassLibrary
         public void MissedReplyEndsTheConnection()
         {
             Open(false);
-            bool disconnected = false;
-            cc.OnDisconnect += (s, e) => disconnected = true;
+            int disconnects = 0;
+            cc.OnDisconnect += (s, e) => disconnects++;
             cc.Timeout_Interval = 500;
             ConnectClass.Wait(300);
 
             sim.Mute = true;
 
             Assert.True(WaitFor(() => cc.Connection_State == Connect_State.Disconnected, 8000));
-            Assert.True(disconnected);
+            ConnectClass.Wait(500);
+            Assert.Equal(1, disconnects);
+        }
+
+        [Fact]
+        public void UnansweredCrcTableReadOfAModularDeviceGivesNoTable()
+        {
+            Open(true);
+            cc.Timeout_Interval = 500;
+            sim.Mute = true;
+
+            Assert.Null(cc.Download_CRC_TABLE_Modular());
         }
 
         #endregion

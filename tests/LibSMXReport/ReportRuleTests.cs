@@ -25,12 +25,13 @@ namespace Tests.LibSMXReport
         }
 
         [Theory]
-        [InlineData(true, "1800")]
-        [InlineData(false, "")]
-        public void ConditionNodeWritesTheLineOnlyWhenItHolds(bool stop, string expected)
+        [InlineData("<binget bit=\"0\">14</binget>", true, "1800")]
+        [InlineData("<binget bit=\"0\">14</binget>", false, "")]
+        [InlineData("<text>False</text>", true, "")]
+        public void ConditionNodeWritesTheLineOnlyWhenItHolds(string condition, bool stop, string expected)
         {
             string xml = Write("cond.xml", "<report><section><table>Configuration</table><columns>2</columns><inreport>1</inreport>"
-                + "<line><row>4</row><condition><binget bit=\"0\">14</binget></condition>"
+                + "<line><row>4</row><condition>" + condition + "</condition>"
                 + "<excelset><text>speed</text><binget len=\"2\">8</binget></excelset></line></section></report>");
             byte[] xlsx = ReportJobTests.Run(ReportJobTests.Generator(xml, ReportJobTests.Cfg(1800, 0, stop)), ReportGenerator.ReportType.excel);
             XLWorkbook wb = new XLWorkbook(new MemoryStream(xlsx));
@@ -134,6 +135,52 @@ namespace Tests.LibSMXReport
                 + "<plcinfo filter=\"output\" type=\"count\"/><plcinfo filter=\"output\" type=\"name\"><index>0</index></plcinfo>"
                 + "<plcinfo filter=\"output\" type=\"redundant\"><index>1</index></plcinfo>");
             Assert.Equal(new[] { "6", "1", "2", "Lamp", "1" }, new[] { row.Cell(1).GetString(), row.Cell(2).GetString(), row.Cell(3).GetString(), row.Cell(4).GetString(), row.Cell(5).GetString() });
+        }
+
+        [Fact]
+        public void PlcOperandTextLeavesTheElementsAddressAsItWas()
+        {
+            // a TOC program of one record: LD on operand code 0x41 (MX), bit 3, byte 5
+            string xml = Write("plc200.xml", "<report><device><devindex>0</devindex><devid>4711</devid></device>"
+                + "<plc><classid>7</classid><offset>0</offset><count>1</count><countmax>1</countmax><esize>10</esize></plc>"
+                + "<section><table>Configuration</table><columns>3</columns><inreport>1</inreport><line><row>4</row><excelset>"
+                + "<plcinfo type=\"name\"/><plcinfo type=\"name\"/><plcinfo type=\"bitadr\"/></excelset></line></section></report>");
+            ReportGenerator g = ReportJobTests.Generator(xml, ReportJobTests.Cfg(1800, 0, true));
+            g.AddTocStruct(new byte[] { 2, 0x41, 3, 5, 0, 0, 0, 0 }, 7, 0, 0, 0);
+            IXLRow row;
+            try { row = new XLWorkbook(new MemoryStream(ReportJobTests.Run(g, ReportGenerator.ReportType.excel))).Worksheet("Configuration").Row(4); }
+            finally { ReportGenerator.IsTOC = false; }   // set for the whole process by AddTocStruct
+            Assert.Equal(new[] { "MX.1284", "MX.1284", "3" }, new[] { row.Cell(1).GetString(), row.Cell(2).GetString(), row.Cell(3).GetString() });
+        }
+
+        [Fact]
+        public void ExcelLineWithoutARowIsAddedBelowTheFilledRows()
+        {
+            string xml = Write("append.xml", "<report><section><table>Configuration</table><columns>2</columns><inreport>1</inreport>"
+                + "<line><row>3</row><excelset><text>a</text><text>b</text></excelset></line>"
+                + "<line><excelset><text>c</text><text>d</text></excelset></line></section></report>");
+            byte[] xlsx = ReportJobTests.Run(ReportJobTests.Generator(xml, ReportJobTests.Cfg(1800, 0, true)), ReportGenerator.ReportType.excel);
+            IXLWorksheet ws = new XLWorkbook(new MemoryStream(xlsx)).Worksheet("Configuration");
+            Assert.Equal(new[] { "a", "b", "c", "d" }, new[] { ws.Cell(3, 1).GetString(), ws.Cell(3, 2).GetString(), ws.Cell(4, 1).GetString(), ws.Cell(4, 2).GetString() });
+        }
+
+        [Fact]
+        public void TextNumbersReadTheSameOnAMachineWithDecimalCommas()
+        {
+            // the report's numbers are written with a decimal point, whatever the machine's culture;
+            // text with a decimal comma is no number there, so its product stays empty (not 1,5 read as 15)
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                IXLRow row = Row4("culture.xml", "<math><op>*</op><text>1.5</text><text>2</text></math><math><op>*</op><text>1,5</text><text>2</text></math>", ReportJobTests.Cfg(1800, 0, true));
+                Assert.Equal("3", row.Cell(1).GetString());
+                Assert.Equal(" ", row.Cell(2).GetString());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

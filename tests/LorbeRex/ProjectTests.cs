@@ -235,6 +235,28 @@ namespace LorbeRexTests
         }
 
         [Fact]
+        public void SendConfig_OnModularDevice_FailsWhenTheOffsetSectorCannotBeSet()
+        {
+            if (!ProgramDir.Run(this, nameof(SendConfig_OnModularDevice_FailsWhenTheOffsetSectorCannotBeSet)))
+                return;
+
+            OnModularDevice((device, data, sim) =>
+            {
+                sim.Unanswered = (int)Command_Code.DS_MIRENO_OFFSETS;
+                Assert.False(data.MIRENOSendConfig(out string error, false));
+                Assert.Equal("cannot Send Offset Table !", error);
+            });
+        }
+
+        [Fact]
+        public void TextValuesOfTheAlarmFile_ConvertAsTheirNumberOrWord()
+        {
+            Assert.Equal(4L, (new LorbeRex.Tools.Variant("2.7") + new LorbeRex.Tools.Variant("1")).ToLong());
+            Assert.False(new LorbeRex.Tools.Variant("False").ToBool());
+            Assert.Equal(string.Format("{0:0.#######}", 1.5), new LorbeRex.Tools.Variant(1.5f).ToText());
+        }
+
+        [Fact]
         public void RecoverAfterSendConfig_OnModularDevice_TakesTheDeviceValues()
         {
             if (!ProgramDir.Run(this, nameof(RecoverAfterSendConfig_OnModularDevice_TakesTheDeviceValues)))

@@ -317,7 +317,7 @@ namespace LorbeRex.Tools
             {
                 return (string)Value;
             }
-            else if (Value is double)
+            else if (Value is double || Value is float || Value is decimal)
             {
                 // Prints up to seven decimals with trailing zeros dropped, using the current
                 // culture's decimal separator. For example, 1.23456789 gives "1.2345679" and 2.0
@@ -550,7 +550,9 @@ namespace LorbeRex.Tools
             {
                 try
                 {
-                    result = long.Parse((string)Value);
+                    // Numeric text with a fraction or exponent is rounded as a native double is.
+                    if (!long.TryParse((string)Value, out result))
+                        result = Convert.ToInt64(double.Parse((string)Value));
                 }
                 catch (Exception e)
                 {
@@ -641,8 +643,9 @@ namespace LorbeRex.Tools
             else
             {
                 if (Value is Boolean) return (bool)Value;
-                // Non-numeric text is true whenever it is non-empty; the words in it are not
-                // interpreted.
+                // The text true or false, in any case, as IsBool accepts it, gives its value;
+                // other non-numeric text is true whenever it is non-empty.
+                if (Value is string && IsBool()) return bool.Parse((string)Value);
                 if (ToText().Length > 0)
                 {
                     result = true;

@@ -264,10 +264,10 @@ namespace LibSMXReport.Handler
             try
             {
                 SLStyle style;
-                // A row of zero or less means "append": the row comes from GetUsedRow.
+                // A row of zero or less means "append": the row after the one GetUsedRow gives.
                 if (row <= 0)
                 {
-                    row = GetUsedRow();
+                    row = GetUsedRow() + 1;
                 }
                 if (oWorkbook != null)
                 {
@@ -374,7 +374,8 @@ namespace LibSMXReport.Handler
             try
             {
                 // values must not be null; a null element is skipped by SetCell but still takes up
-                // a column.
+                // a column. An appended range takes one new row for all its cells.
+                if (row <= 0) { row = GetUsedRow() + 1; }
                 for (int i = 0; i < values.Length; i++)
                 {
                     error = SetCell(col + i, row, values[i]);

@@ -20,7 +20,7 @@ namespace LibLORLEVOReport.Handler.Tools
 
 		/// <summary>
 		/// Numeric operands are added as long. A native double is rounded by Convert.ToInt64 (2.5
-		/// becomes 2). A numeric string with a fraction fails Int64.Parse and counts as 0.
+		/// becomes 2). A numeric string with a fraction drops it, so "2.5" becomes 2.
 		/// Otherwise the texts are joined, with a null value appearing as "&lt;null&gt;".
 		/// </summary>
 		public static Variant operator +(Variant v1, Variant v2)
@@ -426,7 +426,8 @@ namespace LibLORLEVOReport.Handler.Tools
 		public double ToDouble()
 		{
 			double retVal = 0.0;
-			// en-GB fixes '.' as the decimal separator regardless of the machine's culture.
+			// en-GB fixes '.' as the decimal separator regardless of the machine's culture, and text
+			// has no thousands separator; IsNumeric parses the same way.
 			System.Globalization.CultureInfo provider = new System.Globalization.CultureInfo("en-GB");
 			if (IsNative())
 			{
@@ -436,7 +437,7 @@ namespace LibLORLEVOReport.Handler.Tools
 			{
 				try
 				{
-					retVal = Double.Parse((string)Value, provider);
+					retVal = Double.Parse((string)Value, System.Globalization.NumberStyles.Float, provider);
 				}
 				catch (Exception e)
 				{
@@ -459,7 +460,7 @@ namespace LibLORLEVOReport.Handler.Tools
 			{
 				try
 				{
-					retVal = float.Parse((string)Value, provider);
+					retVal = float.Parse((string)Value, System.Globalization.NumberStyles.Float, provider);
 				}
 				catch (Exception e)
 				{
@@ -481,7 +482,8 @@ namespace LibLORLEVOReport.Handler.Tools
 			{
 				try
 				{
-					retVal = Int64.Parse((string)Value);
+					if (!Int64.TryParse((string)Value, out retVal))
+						retVal = (long)ToDouble();
 				}
 				catch (Exception e)
 				{
@@ -566,6 +568,10 @@ namespace LibLORLEVOReport.Handler.Tools
 				if (Value is bool)
 				{
 					return (bool)Value;
+				}
+				if (Value is string && IsBool())
+				{
+					return bool.Parse((string)Value);
 				}
 				if (ToText().Length > 0)
 				{
@@ -668,7 +674,7 @@ namespace LibLORLEVOReport.Handler.Tools
 				}
 				else if (code == TypeCode.String)
 				{
-					return Double.TryParse((string)Value, out retVal);
+					return Double.TryParse((string)Value, System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("en-GB"), out retVal);
 				}
 			}
 			return false;

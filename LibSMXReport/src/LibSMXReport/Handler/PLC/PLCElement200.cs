@@ -246,10 +246,7 @@ namespace LibSMXReport.Handler.PLC
                             s = s + "." + this.BitAdr.ToString();
                             break;
                         case 0x41:
-                            // This increments the element's own BitAdr, so each call of GetOperand
-                            // on this code changes the element's state. The printed text uses
-                            // ByteAdrSQH + 1, not BitAdr.
-                            this.BitAdr++;
+                            // The printed text uses ByteAdrSQH + 1, not BitAdr.
                             s = s + "."  + (this.ByteAdrSQH + 1).ToString();
                             break;
                         case 0x13: // C

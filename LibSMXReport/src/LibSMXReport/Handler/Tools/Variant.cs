@@ -306,8 +306,8 @@ namespace LibSMXReport.Handler.Tools
         }
 
         /// <summary>
-        /// Culture is fixed to en-GB, so "." is the decimal separator. IsNumeric still parses with
-        /// the current culture, so the two can disagree.
+        /// Culture is fixed to en-GB, so "." is the decimal separator, and text has no thousands
+        /// separator; IsNumeric parses the same way.
         /// </summary>
         public double ToDouble()
         {
@@ -318,7 +318,7 @@ namespace LibSMXReport.Handler.Tools
             else 
                 try
                 {
-                    r = Double.Parse((String)Value, cultureinfo);
+                    r = Double.Parse((String)Value, System.Globalization.NumberStyles.Float, cultureinfo);
 
                 }
                 catch (Exception e)
@@ -337,7 +337,7 @@ namespace LibSMXReport.Handler.Tools
             else
                 try
                 {
-                    r = float.Parse((string)Value, cultureinfo);
+                    r = float.Parse((string)Value, System.Globalization.NumberStyles.Float, cultureinfo);
                 }
                 catch (Exception e)
                 {
@@ -356,7 +356,7 @@ namespace LibSMXReport.Handler.Tools
                 try
                 {
                     if (!long.TryParse((string)Value, out r))
-                        r = (long)double.Parse((string)Value);
+                        r = (long)ToDouble();
                 }
                 catch (Exception e)
                 {
@@ -396,6 +396,8 @@ namespace LibSMXReport.Handler.Tools
             }
             else if (Value is bool)
                 r = (bool)Value;
+            else if (Value is string && IsBool())
+                r = bool.Parse((string)Value);
             else
             {
                 if (ToText().Length > 0) r = true;
@@ -507,7 +509,7 @@ namespace LibSMXReport.Handler.Tools
                 double tester;
                 TypeCode typeCode = ((IConvertible)Value).GetTypeCode();
                 if (IsNative()) return true;
-                if (typeCode == TypeCode.String && double.TryParse((string)Value,out tester))
+                if (typeCode == TypeCode.String && double.TryParse((string)Value, System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("en-GB"), out tester))
                 {
                     return true;
                 }
