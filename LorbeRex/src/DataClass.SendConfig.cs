@@ -286,14 +286,15 @@ namespace LorbeRex
                         }
                         break;
                     case Connected_Device_Type.Modular:
-                        if (!ConnectClass.SetFlashSector(Command_Code.DS_MIRENO_OFFSETS) || ConnectClass.Upload(ConfigArray, UploadCommand.Config) != Upload_State.Success)
-                        {
-                            error_message = FastTranslate.Translate("cannot Send Offset Table !", MyParentClass.languageID);
-                            if (warn)
-                                MessageBox.Show(error_message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            Boarding = string.Empty;
-                            return false;
-                        }
+                        if (!ConnectClass.SetFlashSector(Command_Code.DS_MIRENO_OFFSETS) ||
+                            ConnectClass.Upload(ConfigArray, UploadCommand.Config) != Upload_State.Success)
+                            {
+                                error_message = FastTranslate.Translate("cannot Send Offset Table !", MyParentClass.languageID);
+                                if (warn)
+                                    MessageBox.Show(error_message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                Boarding = string.Empty;
+                                return false;
+                            }
                         break;
                 }
 

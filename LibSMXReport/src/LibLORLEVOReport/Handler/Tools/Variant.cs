@@ -20,7 +20,7 @@ namespace LibLORLEVOReport.Handler.Tools
 
 		/// <summary>
 		/// Numeric operands are added as long. A native double is rounded by Convert.ToInt64 (2.5
-		/// becomes 2). A numeric string with a fraction drops it, so "2.5" becomes 2.
+		/// becomes 2). A numeric string with a fraction fails Int64.Parse and counts as 0.
 		/// Otherwise the texts are joined, with a null value appearing as "&lt;null&gt;".
 		/// </summary>
 		public static Variant operator +(Variant v1, Variant v2)
@@ -426,8 +426,7 @@ namespace LibLORLEVOReport.Handler.Tools
 		public double ToDouble()
 		{
 			double retVal = 0.0;
-			// en-GB fixes '.' as the decimal separator regardless of the machine's culture, and text
-			// has no thousands separator; IsNumeric parses the same way.
+			// en-GB fixes '.' as the decimal separator regardless of the machine's culture.
 			System.Globalization.CultureInfo provider = new System.Globalization.CultureInfo("en-GB");
 			if (IsNative())
 			{
@@ -437,7 +436,7 @@ namespace LibLORLEVOReport.Handler.Tools
 			{
 				try
 				{
-					retVal = Double.Parse((string)Value, System.Globalization.NumberStyles.Float, provider);
+					retVal = Double.Parse((string)Value, provider);
 				}
 				catch (Exception e)
 				{
@@ -460,7 +459,7 @@ namespace LibLORLEVOReport.Handler.Tools
 			{
 				try
 				{
-					retVal = float.Parse((string)Value, System.Globalization.NumberStyles.Float, provider);
+					retVal = float.Parse((string)Value, provider);
 				}
 				catch (Exception e)
 				{
@@ -482,8 +481,7 @@ namespace LibLORLEVOReport.Handler.Tools
 			{
 				try
 				{
-					if (!Int64.TryParse((string)Value, out retVal))
-						retVal = (long)ToDouble();
+					retVal = Int64.Parse((string)Value);
 				}
 				catch (Exception e)
 				{
@@ -568,10 +566,6 @@ namespace LibLORLEVOReport.Handler.Tools
 				if (Value is bool)
 				{
 					return (bool)Value;
-				}
-				if (Value is string && IsBool())
-				{
-					return bool.Parse((string)Value);
 				}
 				if (ToText().Length > 0)
 				{
@@ -674,7 +668,7 @@ namespace LibLORLEVOReport.Handler.Tools
 				}
 				else if (code == TypeCode.String)
 				{
-					return Double.TryParse((string)Value, System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("en-GB"), out retVal);
+					return Double.TryParse((string)Value, out retVal);
 				}
 			}
 			return false;
